@@ -1,0 +1,6 @@
+namespace Atom.PeriodicTable.Views
+{
+	public class ElementControl : BaseElementControl
+	{
+	}
+}

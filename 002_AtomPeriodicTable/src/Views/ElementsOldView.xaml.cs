@@ -1,0 +1,13 @@
+using System.Windows;
+
+namespace Atom.PeriodicTable.Views
+{
+	public partial class ElementsOldView : ElementsViewBase
+	{
+		public ElementsOldView()
+			: base()
+		{
+			InitializeComponent();
+		}
+	}
+}

@@ -1,0 +1,13 @@
+using System.Windows;
+
+namespace Atom.PeriodicTable.Views
+{
+	public partial class ElementsStandardView : ElementsViewBase
+	{
+		public ElementsStandardView()
+			: base()
+		{
+			InitializeComponent();
+		}
+	}
+}

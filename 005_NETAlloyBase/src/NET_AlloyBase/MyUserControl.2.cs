@@ -1,0 +1,1081 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Windows.Forms;
+using MSXML2;
+
+namespace NET_AlloyBase
+{
+    public partial class MyUserControl : UserControl
+    {
+        private const uint OnCloseQuerySaveEvent = 49;
+
+        private const int ItemTypeAlloy = 1;
+        private const int ItemTypeFolder = 2;
+
+        private const int SearchColEnabled = 0;
+        private const int SearchColName = 1;
+        private const int SearchColType = 2;
+        private const int SearchColFrom = 3;
+        private const int SearchColTo = 4;
+
+        public void ATOM_OnDestroy()
+        {
+        }
+
+        public void ATOM_PluginUnload()
+        {
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool ATOM_Event(uint code, IntPtr pv)
+        {
+            switch(code)
+            {
+                case OnCloseQuerySaveEvent:
+                    if (!ATOM_FormClosing() && null != pv.ToPointer())
+                    {
+                        *((int*)pv.ToPointer()) = 0;
+                    }
+                    break;
+                default:
+                    break;
+            }
+		    return true;
+        }
+
+        private void OnChangeEditEnabled()
+        {
+            if (!m_bEditEnabled)
+            {
+                this.buttonEditMode.Text = "Разрешить редактировать";
+
+                this.buttonAddFolder.Enabled = false;
+                this.buttonAddAlloy.Enabled = false;
+                this.buttonDelete.Enabled = false;
+                this.buttonMoveUp.Enabled = false;
+                this.buttonMoveDown.Enabled = false;
+                this.buttonRemoveElement.Enabled = false;
+                this.buttonAddElement.Enabled = false;
+                this.UpdatePanelsAndButtonsVisibility(false);
+                this.checkBoxShowAutoAddLine.Enabled = false;
+                this.checkBoxShowAutoAddLine.Checked = false;
+
+                this.panelElementsManipulation.Visible = false;
+
+                this.textBoxAlloyName.ReadOnly = true;
+                this.textBoxAlloyReplacer.ReadOnly = true;
+                this.textBoxAlloyDocument.ReadOnly = true;
+                this.textBoxAlloyComment.ReadOnly = true;
+                this.panelSourcesManipulation.Visible = false;
+
+                this.textBoxFolderName.ReadOnly = true;
+                this.textBoxFolderComment.ReadOnly = true;
+                this.dataGridElements.ReadOnly = true;
+
+                this.panelSourceListManipulation.Visible = false;
+
+                dataGridElements.ClearSelection();
+                dataGridViewSourceList.ReadOnly = true;
+                dataGridViewSourceList.ClearSelection();
+
+                MainTree.LabelEdit = false;
+
+                panelWithButtons.Height = 44;
+            }
+            else
+            {
+                this.buttonEditMode.Text = "Запретить редактировать";
+
+                this.buttonAddFolder.Enabled = true;
+                this.buttonAddAlloy.Enabled = true;
+                this.buttonDelete.Enabled = true;
+                this.buttonMoveUp.Enabled = true;
+                this.buttonMoveDown.Enabled = true;
+                this.buttonRemoveElement.Enabled = true;
+                this.buttonAddElement.Enabled = true;
+                this.UpdatePanelsAndButtonsVisibility(false);
+                this.checkBoxShowAutoAddLine.Enabled = true;
+
+                this.textBoxAlloyName.ReadOnly = false;
+                this.textBoxAlloyReplacer.ReadOnly = false;
+                this.textBoxAlloyDocument.ReadOnly = false;
+                this.textBoxAlloyComment.ReadOnly = false;
+                this.panelSourcesManipulation.Visible = true;
+
+                this.textBoxFolderName.ReadOnly = false;
+                this.textBoxFolderComment.ReadOnly = false;
+                this.dataGridElements.ReadOnly = false;
+                this.panelElementsManipulation.Visible = true;
+
+                this.panelSourceListManipulation.Visible = true;
+                this.dataGridViewSourceList.ReadOnly = false;
+
+                MainTree.LabelEdit = true;
+
+                panelWithButtons.Height = 108;
+            }
+        }
+
+        // Update the text of the window form
+        private void UpdateFormTitle()
+        {
+            if (m_bFlagChangesDone)
+            {
+                this.Text = sOriginalWindowTitle + " /Сплавов:" + Convert.ToString(m_nSteelsTotal) + "/" + "   * (внесены изменения)";
+            }
+            else
+            {
+                this.Text = sOriginalWindowTitle + " /Сплавов:" + Convert.ToString(m_nSteelsTotal) + "/";
+            }
+        }
+
+        private void SetFlagChangesDone([MarshalAs(UnmanagedType.U1)] bool flag)
+        {
+            m_bFlagChangesDone = flag;
+
+            if (m_bFlagChangesDone)
+            {
+                buttonSave.Enabled = true;
+            }
+            else
+            {
+                buttonSave.Enabled= false;
+            }
+
+            UpdateFormTitle();
+        }
+
+        private void MyUserControl_Load(object sender, EventArgs e)
+        {
+        }
+
+        // Заполнить дерево сплавов данными из XML
+        private unsafe void FillTreeFromXML()
+        {
+            m_nSteelsTotal = 0;
+            
+            MainTree.BeginUpdate();
+            MainTree.Nodes.Clear();
+            RecursivelyLoadTree(((CParserXML*)m_pParserXML)->root, MainTree.Nodes, "/catalog/alloys_list");
+
+            if (MainTree.Nodes.Count > 0)
+            {
+                MainTree.Nodes[0].EnsureVisible();
+            }
+            MainTree.EndUpdate();
+
+            CalculateTotalAlloysNumber();
+
+            UpdateFormTitle();
+        }
+
+        private string GetNewNodeID()
+        {
+            NativeHelpers.NodeIdCounter++;
+            string ID = Convert.ToString(NativeHelpers.NodeIdCounter);
+            return ID;
+        }
+
+        // Сформулировать параметры для добавления сплава и добавить его
+        private unsafe void AddNewAlloy()
+        {
+            TreeNode nodeParent;
+            TreeNode nodeAfter = null;
+
+            nodeParent = null;
+            nodeAfter = null;
+
+            if (MainTree.SelectedNode != null)
+            {
+                nodeParent = null;
+                nodeAfter = null;
+
+                int itemtype = NativeHelpers.GetItemType(m_pParserXML, GetFullXPathFromTreeNode(MainTree.SelectedNode));
+                if (itemtype != ItemTypeFolder)
+                {
+                    nodeParent = MainTree.SelectedNode.Parent;
+                    nodeAfter = MainTree.SelectedNode;
+                }
+                else
+                {
+                    nodeParent = MainTree.SelectedNode;
+                    nodeAfter = null;
+                }
+
+                AddNewAlloy(nodeParent, nodeAfter);
+            }
+            else
+            {
+                AddNewAlloy(null, null);
+            }
+
+            SetFlagChangesDone(true);
+
+            if (!MainTree.SelectedNode.IsEditing)
+            {
+                MainTree.SelectedNode.BeginEdit();
+            }
+
+            SetFlagChangesDone(true);
+        }
+
+        // Переименование текущего узла дерева
+        private void MainTreePopUpItem_Rename_Click(object sender, EventArgs e)
+        {
+            if (MainTree.SelectedNode != null)
+            {
+                if (!MainTree.SelectedNode.IsEditing)
+                {
+                    MainTree.SelectedNode.BeginEdit();
+                }
+            }
+        }
+
+        // Обновить время и дату последнего изменения
+        // Только обновляет поля в самом pParserXML
+        private unsafe void UpdateChangeDataToNow(IXMLDOMNode* pNode)
+        {
+            string nowdatetimeassec = null;
+            string olddate = null;
+            long nanosecFor1jan1970;
+            DateTime jan1st1970;
+
+            DateTime nowdatetime = DateTime.Now;
+            jan1st1970 = new DateTime(1970, 1, 1, 0, 0, 0, 0);
+            nanosecFor1jan1970 = jan1st1970.Ticks;
+            nowdatetimeassec = Convert.ToString((nowdatetime.Ticks - nanosecFor1jan1970) / 10000000);
+
+            olddate = NativeHelpers.GetNodeValue(m_pParserXML, pNode, "date_changed", false, false);
+            if (olddate == null)
+            {
+                NativeHelpers.AddAttribute(m_pParserXML, pNode, "date_changed", nowdatetimeassec, false);
+            }
+            else
+            {
+                NativeHelpers.SetAttribute(m_pParserXML, pNode, "date_changed", nowdatetimeassec, false);
+            }
+
+            labelAlloyDateСhanged.Text = nowdatetime.ToString("H:mm:ss dd.MM.yyyy");
+        }
+
+        private void textBoxAlloyName_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == '\r')
+            {
+                textBoxAlloyName_Leave(null, null);
+            }
+        }
+
+        private void textBoxFolderName_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == '\r')
+            {
+                textBoxFolderName_Leave(null, null);
+            }
+        }
+
+        private void checkBoxShowAutoAddLine_CheckedChanged(object sender, EventArgs e)
+        {
+            dataGridElements.AllowUserToAddRows = checkBoxShowAutoAddLine.Checked;
+        }
+
+        private unsafe void MainTree_DragOver(object sender, DragEventArgs e)
+        {
+            TreeNode targetNode = null;
+            TreeNode nodeParent;
+            TreeNode dragNode = null;
+            nodeParent = null;
+
+            // Retrieve the client coordinates of the drop location.
+            Point targetPoint = new Point(e.X, e.Y);
+
+            // Convert the target screen coordinates to client coordinates.
+            Point clientPoint = MainTree.PointToClient(targetPoint);
+
+            // Get the node at the target location.
+            targetNode = MainTree.GetNodeAt(clientPoint);
+
+            // Retrieve the node that was dragged.
+            dragNode = e.Data.GetData(typeof(TreeNode)) as TreeNode;
+
+            MainTree.SelectedNode = targetNode;
+
+            if (targetNode == null)
+            {
+                e.Effect = e.AllowedEffect;
+                return;
+            }
+
+            int fulltype = NativeHelpers.GetItemType(m_pParserXML, GetFullXPathFromTreeNode(targetNode));
+
+            if (fulltype == ItemTypeFolder)
+            {
+                if (targetNode != null)
+                {
+                    if (ContainsNode(dragNode, targetNode))
+                    {
+                        e.Effect = DragDropEffects.None;
+                        return;
+                    }
+                }
+            }
+            else if (fulltype == ItemTypeAlloy)
+            {
+                nodeParent = targetNode.Parent;
+                if (nodeParent != null && ContainsNode(dragNode, nodeParent))
+                {
+                    e.Effect = DragDropEffects.None;
+                    return;
+                }
+            }
+            else
+            {
+                e.Effect = DragDropEffects.None;
+                return;
+            }
+
+            e.Effect = e.AllowedEffect;
+        }
+
+        private void MainTree_ItemDrag(object sender, ItemDragEventArgs e)
+        {
+            if (m_bEditEnabled && e.Button == MouseButtons.Left)
+            {
+                DoDragDrop(e.Item, DragDropEffects.Move);
+            }
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        private bool ContainsNode(TreeNode node1, TreeNode node2) 
+        {
+            if (node2.Equals(node1))
+            {
+                return true;
+            }
+            else if (node2.Parent == null)
+            {
+                return false;
+            }
+            else if (node2.Parent.Equals(node1))
+            {
+                return true;
+            }
+            else
+            {
+                return ContainsNode(node1, node2.Parent);
+            }
+        }
+
+        private unsafe void MainTree_MouseDown(object sender, MouseEventArgs e)
+        {
+            TreeNode clickedNode = null;
+
+            if (m_bEditEnabled && e.Button == MouseButtons.Right)
+            {
+                clickedNode = this.MainTree.GetNodeAt(e.X, e.Y);
+
+                if (clickedNode == null)
+                {
+                    MainTree.SelectedNode = null;
+
+                    MainTreePopUpItem_CreateAlloy.Visible = true;
+                    MainTreePopUpItem_CreateFolder.Visible = true;
+                    MainTreePopUpItem_Duplicate.Visible = false;
+                    MainTreePopUpItem_Rename.Visible = false;
+                    MainTreePopUpItem_Delete.Visible = false;
+
+                    MainTreePopUp.Show(MainTree, e.X, e.Y);
+                }
+                else
+                {
+                    MainTree.SelectedNode = clickedNode;
+
+                    int itemtype = NativeHelpers.GetItemType(m_pParserXML, GetFullXPathFromTreeNode(clickedNode));
+                    if (itemtype == ItemTypeFolder)
+                    {
+                        MainTreePopUpItem_CreateAlloy.Visible = true;
+                        MainTreePopUpItem_CreateFolder.Visible = true;
+                        MainTreePopUpItem_Duplicate.Visible = false;
+                    }
+                    else
+                    {
+                        MainTreePopUpItem_CreateAlloy.Visible = false;
+                        MainTreePopUpItem_CreateFolder.Visible = false;
+                        MainTreePopUpItem_Duplicate.Visible = true;
+                    }
+
+                    MainTreePopUpItem_Rename.Visible = true;
+                    MainTreePopUpItem_Delete.Visible = true;
+
+                    MainTreePopUp.Show(MainTree, e.X, e.Y);
+                }
+            }
+
+            if (e.Button == MouseButtons.Left && MainTree.GetNodeAt(e.X, e.Y) == null)
+            {
+                MainTree.SelectedNode = null;
+                UpdatePanelsAndButtonsVisibility(false);
+            }
+        }
+
+        // Получить IXMLDOMNode, ассоциированный с узлом дерева
+        private unsafe void GetNodeFromTreeNode(TreeNode treenode, IXMLDOMNode** ppNode)
+        {
+            string xpath = null;
+
+            *ppNode = null;
+            xpath = GetFullXPathFromTreeNode(treenode);
+            NativeHelpers.SelectNode(m_pParserXML, ppNode, xpath, true);
+        }
+
+        // Узнаем полный XPath, соотв. узлу дерева MyUserControl
+        private string GetFullXPathFromTreeNode(TreeNode treenode)
+        {
+            string fullpath;
+            fullpath = null;
+
+            if (treenode == null)
+            {
+                return "/catalog/alloys_list";
+            }
+
+            TreeNode pitem = null;
+            pitem = treenode;
+
+            fullpath = pitem.Tag + "";
+
+            while (pitem.Parent != null)
+            {
+                pitem = pitem.Parent;
+                fullpath = pitem.Tag + "/" + fullpath;
+            }
+
+            return ("/catalog/alloys_list/" + fullpath);
+        }
+
+        private void textBoxMask_TextChanged(object sender, EventArgs e)
+        {
+            string mask = null;
+            mask = textBoxMask.Text.Trim();
+            if (mask.Length == 0)
+            {
+                timerMaskApply.Stop();
+                if (!m_bMaskIsActive)
+                {
+                    checkBoxUseMask.Checked = false;
+                    labelMaskResultsCount.Visible = false;
+                    labelMaskResultsCount.Text = String.Empty;
+                    return;
+                }
+            }
+
+            checkBoxUseMask.Checked = true;
+            timerMaskApply.Stop();
+            timerMaskApply.Start();
+        }
+
+        private void FromMaskModeOrSearchToNormal()
+        {
+            if (MainTree.SelectedNode != null)
+            {
+                m_sSelectOnLoadOwnXPath = (string)MainTree.SelectedNode.Tag;
+            }
+            m_pTreeNodeToSelect = null;
+        
+            labelNothingFound.Visible = false;
+            FillTreeFromXML();
+
+            if (m_pTreeNodeToSelect != null)
+            {
+                m_pTreeNodeToSelect.Expand();
+                MainTree.SelectedNode = m_pTreeNodeToSelect;
+                m_pTreeNodeToSelect = null;
+            }
+
+            m_sSelectOnLoadOwnXPath = String.Empty;
+
+            UpdatePanelsAndButtonsVisibility(false);
+        }
+
+        // Обновим вид панели Подробностей
+        private void UpdateDetailsView()
+        {
+            if (m_bShowDatails == true)
+            {
+                linkLabelDetails.Text = "Скрыть подробности";
+
+                this.panelDetailsAlloy.Visible = this.panelDescAlloy.Visible;
+                this.panelDetailsFolder.Visible = this.panelDescFolder.Visible;
+                if (this.panelDetailsAlloy.Visible)
+                {
+                    this.panelDetails.Height = panelDetailsAlloy.Top + panelDetailsAlloy.Height + 3;
+                }
+                else if (this.panelDetailsFolder.Visible)
+                {
+                    this.panelDetails.Height = panelDetailsFolder.Top + panelDetailsFolder.Height + 3;
+                }
+                else
+                {
+                    this.panelDetails.Height = this.linkLabelDetails.Top + this.linkLabelDetails.Height + 3;
+                }
+            }
+            else
+            {
+                linkLabelDetails.Text = "Показать подробности";
+
+                this.panelDetailsAlloy.Visible = false;
+                this.panelDetailsFolder.Visible = false;
+                this.panelDetails.Height = this.linkLabelDetails.Top + this.linkLabelDetails.Height + 3;
+            }
+        }
+
+        private void linkLabelDetails_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            m_bShowDatails = !m_bShowDatails;
+            UpdateDetailsView();
+        }
+
+        private void textBoxConditionNameContains_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == '\r')
+            {
+                buttonSearch_Click(sender, new EventArgs());
+            }
+        }
+
+        private void textBoxConditionNameFreeFrom_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == '\r')
+            {
+                buttonSearch_Click(sender, new EventArgs());
+            }
+        }
+
+        private void textBoxConditionDocumentContains_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == '\r')
+            {
+                buttonSearch_Click(sender, new EventArgs());
+            }
+        }
+
+        private void textBoxConditionReplacerContains_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == '\r')
+            {
+                buttonSearch_Click(sender, new EventArgs());
+            }
+        }
+
+        private void textBoxConditionCommentContains_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == '\r')
+            {
+                buttonSearch_Click(sender, new EventArgs());
+            }
+        }
+
+        private void textBoxConditionNameContains_TextChanged(object sender, EventArgs e)
+        {
+            if (textBoxConditionNameContains.Text.Length == 0)
+            {
+                checkBoxConditionNameContains.Checked = false;
+            }
+            else
+            {
+                if (!checkBoxConditionNameContains.Checked)
+                {
+                    checkBoxConditionNameContains.Checked = true;
+                }
+            }
+        }
+
+        private void textBoxConditionNameFreeFrom_TextChanged(object sender, EventArgs e)
+        {
+            if (textBoxConditionNameFreeFrom.Text.Length == 0)
+            {
+                checkBoxConditionNameFreeFrom.Checked = false;
+            }
+            else
+            {
+                if (!checkBoxConditionNameFreeFrom.Checked)
+                {
+                    checkBoxConditionNameFreeFrom.Checked = true;
+                }
+            }
+        }
+
+        private void textBoxConditionReplacerContains_TextChanged(object sender, EventArgs e)
+        {
+            if (textBoxConditionReplacerContains.Text.Length == 0)
+            {
+                checkBoxConditionReplacerContains.Checked = false;
+            }
+            else
+            {
+                if (!checkBoxConditionReplacerContains.Checked)
+                {
+                    checkBoxConditionReplacerContains.Checked = true;
+                }
+            }
+        }
+
+        private void textBoxConditionDocumentContains_TextChanged(object sender, EventArgs e)
+        {
+            if (textBoxConditionDocumentContains.Text.Length == 0)
+            {
+                checkBoxConditionDocumentContains.Checked = false;
+            }
+            else
+            {
+                if (!checkBoxConditionDocumentContains.Checked)
+                {
+                    checkBoxConditionDocumentContains.Checked = true;
+                }
+            }
+        }
+
+
+        private void comboBoxConditionSource_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (comboBoxConditionSource.SelectedIndex == -1)
+            {
+                checkBoxConditionSource.Checked = false;
+            }
+            else
+            {
+                if (!checkBoxConditionSource.Checked)
+                {
+                    checkBoxConditionSource.Checked = true;
+                }
+            }
+        }
+
+        private void checkBoxConditionSourceOnly_CheckedChanged(object sender, EventArgs e)
+        {
+            if (checkBoxConditionSourceOnly.Checked)
+            {
+                checkBoxConditionSourceNotThis.Checked = false;
+            }
+        }
+
+        private void checkBoxConditionSourceNotThis_CheckedChanged(object sender, EventArgs e)
+        {
+            if (checkBoxConditionSourceNotThis.Checked)
+            {
+                checkBoxConditionSourceOnly.Checked = false;
+            }
+        }
+
+        private void checkBoxConditionSource_CheckedChanged(object sender, EventArgs e)
+        {
+            if (comboBoxConditionSource.SelectedIndex == -1)
+            {
+                comboBoxConditionSource.SelectedIndex = comboBoxConditionSource.Items.Count - 1;
+            }
+            if (comboBoxConditionSource.SelectedIndex == -1)
+            {
+                checkBoxConditionSource.Checked = false;
+            }
+
+            if (checkBoxConditionSource.Checked)
+            {
+                checkBoxConditionSourceOnly.Visible = true;
+                checkBoxConditionSourceNotThis.Visible = true;
+            }
+            else
+            {
+                checkBoxConditionSourceOnly.Visible = false;
+                checkBoxConditionSourceNotThis.Visible = false;
+            }
+        }
+
+        private void checkBoxConditionHasComment_CheckedChanged(object sender, EventArgs e)
+        {
+            if (checkBoxConditionHasComment.Checked)
+            {
+                checkBoxConditionHasNoComment.Checked = false;
+            }
+        }
+
+        private void checkBoxConditionHasNoComment_CheckedChanged(object sender, EventArgs e)
+        {
+            if (checkBoxConditionHasNoComment.Checked)
+            {
+                checkBoxConditionHasComment.Checked = false;
+            }
+        }
+
+        private void textBoxConditionCommentContains_TextChanged(object sender, EventArgs e)
+        {
+            if (textBoxConditionCommentContains.Text.Length == 0)
+            {
+                checkBoxConditionCommentContains.Checked = false;
+
+                if (!checkBoxConditionHasComment.Enabled)
+                {
+                    checkBoxConditionHasComment.Checked = false;
+                }
+                checkBoxConditionHasComment.Enabled = true;
+
+                if (!checkBoxConditionHasNoComment.Enabled)
+                {
+                    checkBoxConditionHasNoComment.Checked = false;
+                }
+                checkBoxConditionHasNoComment.Enabled = true;
+            }
+            else
+            {
+                if (!checkBoxConditionCommentContains.Checked)
+                {
+                    checkBoxConditionCommentContains.Checked = true;
+                    checkBoxConditionHasComment.Checked = true;
+                    checkBoxConditionHasComment.Enabled = false;
+                    checkBoxConditionHasNoComment.Checked = false;
+                    checkBoxConditionHasNoComment.Enabled = false;
+                }
+            }
+        }
+
+        private void checkBoxConditionCommentContains_CheckedChanged(object sender, EventArgs e)
+        {
+            if (checkBoxConditionCommentContains.Checked)
+            {
+                checkBoxConditionHasComment.Checked = true;
+                checkBoxConditionHasComment.Enabled = false;
+                checkBoxConditionHasNoComment.Checked = false;
+                checkBoxConditionHasNoComment.Enabled = false;
+            }
+            else
+            {
+                checkBoxConditionHasComment.Checked = false;
+                checkBoxConditionHasComment.Enabled = true;
+                checkBoxConditionHasNoComment.Checked = false;
+                checkBoxConditionHasNoComment.Enabled = true;
+            }
+        }
+
+        // Найти индекс item'а в DataGridViewComboBoxCell.Items для значения
+        private int GetIndexFor_DataGridViewComboBoxCell(DataGridViewComboBoxCell cell)
+        {
+            for (int i = 0; i < cell.Items.Count; i++)
+            {
+                if (String.Compare((string)cell.Value, (string)cell.Items[i], false) == 0)
+                {
+                    return i;
+                }
+            }
+            return -1;
+        }
+
+        // Заменить в строке запятые на точки для правильной работы с числами
+        public string ToDoubleString(string s)
+        {
+            if ((s == null) || (s.Length == 0))
+            {
+                return s;
+            }
+
+            s = s.Trim();
+            if ((s[0] == '.') || (s[0] == ','))
+            {
+                s = "0" + s;
+            }
+
+            return s.Replace(',', '.');
+        }
+
+        private void checkBoxSearchInFound_CheckedChanged(object sender, EventArgs e)
+        {
+            if (checkBoxSearchInFound.Checked)
+            {
+                checkBoxAddToFound.Checked = false;
+            }
+        }
+
+        private void checkBoxAddToFound_CheckedChanged(object sender, EventArgs e)
+        {
+            if (checkBoxAddToFound.Checked)
+            {
+                checkBoxSearchInFound.Checked = false;
+            }
+        }
+
+        private unsafe int GetSourceIdFromNumber(int number)
+        {
+            string xpath = null;
+            xpath = NativeHelpers.GetNodeValue(m_pParserXML, ((CParserXML*)m_pParserXML)->root, 
+            "/catalog/source_list/source["+ Convert.ToString(number + 1) +"]/id", true, false);
+            int id = Convert.ToInt32(xpath);
+            return id;
+        }
+
+        // Привести концы строк к формату \r\n
+        private unsafe string CorrectNewLinesInString(string text, uint* number_of_lines)
+        {
+            int i;
+            string newstring = null;
+
+            *number_of_lines = 1;
+            newstring = String.Empty;
+            
+            for (i = 0; i < text.Length; i++)
+            {
+                char c = text[i];
+
+                if (c == '\n')
+                {
+                    *number_of_lines = *number_of_lines + 1;
+                    if ((i == 0) || (text[i - 1] != '\r'))
+                    {
+                        newstring += '\r';
+                    }
+                }
+
+                newstring += text[i];
+            }
+
+            return (newstring);
+        }
+
+        private string CommentToToolTip(string orig)
+        {
+            StringBuilder res = null;
+            int cur_line_length, i;
+
+            if (orig == null)
+            {
+                return null;
+            }
+
+            StringBuilder word = null;
+            int maxlength = 30;
+
+            cur_line_length = 0;
+
+            res = new StringBuilder();
+            word = new StringBuilder();
+
+            for (i = 0; i < orig.Length; i++)
+            {
+                if ((orig[i] == ' ') || (orig[i] == '\t'))
+                {
+                    if ((cur_line_length + word.Length + 1) > maxlength)
+                    {
+                        res.Append("\n");
+                        cur_line_length = 0;
+                    }
+                    if (word.Length > 0)
+                    {
+                        res.Append(word);
+                        cur_line_length += word.Length;
+                        word.Length = 0;
+                    }
+                    if (cur_line_length > 0)
+                    {
+                        res.Append(orig[i]);
+                        ++cur_line_length;
+                    }
+                }
+                else
+                {
+                    word.Append(orig[i]);
+                }
+            }
+
+            if (word.Length > 0)
+            {
+                if (cur_line_length + word.Length > maxlength)
+                {
+                    res.Append("\n");
+                    cur_line_length = 0;
+                }
+                res.Append(word);
+                cur_line_length += word.Length;
+                word.Length = 0;
+            }
+
+            return res.ToString();
+        }
+
+        private void MainTree_DrawNode(object sender, DrawTreeNodeEventArgs e)
+        {
+            if ((MainTree.SelectedNode != null) && (e.Node == MainTree.SelectedNode))
+            {
+                if (!(MainTree.Focused))
+                {
+                    if (e.Node.ForeColor != SystemColors.HighlightText)
+                    {
+                        e.Node.ForeColor = SystemColors.HighlightText;
+                    }
+                    if (e.Node.BackColor != SystemColors.Highlight)
+                    {
+                        e.Node.BackColor = SystemColors.Highlight;
+                    }
+                }
+            }
+            else
+            {
+                if (e.Node.ForeColor != MainTree.ForeColor)
+                {
+                    e.Node.ForeColor = MainTree.ForeColor;
+                }
+                if (e.Node.BackColor != MainTree.BackColor)
+                {
+                    e.Node.BackColor = MainTree.BackColor;
+                }
+            }
+
+            e.DrawDefault = true;
+        }
+
+        private void dataGridViewSources_SelectionChanged(object sender, EventArgs e)
+        {
+            if (!m_bEditEnabled)
+            {
+                dataGridViewSources.ClearSelection();
+            }
+        }
+
+        private void dataGridViewSourceList_SelectionChanged(object sender, EventArgs e)
+        {
+            if (!m_bEditEnabled)
+            {
+                dataGridViewSourceList.ClearSelection();
+            }
+        }
+
+        private void tabControlMain_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (m_bSearchIsActive)
+            {
+                bool p1 = false;
+                bool p2 = false;
+
+                if (tabControlMain.SelectedTab == tabPageProperties)
+                {
+                    p1 = false;
+                    if (dataGridSearchElements.Rows.Count >= 1)
+                    {
+                        if (!dataGridSearchElements.Rows[0].IsNewRow)
+                        {
+                            p1 = true;
+                        }
+                    }
+                    p2 = p1;
+                }
+
+                if (p2)
+                {
+                    tableLayoutPanelProperties.Controls.Add(tableLayoutPanelSearch_Chemy, 0, 3);
+                    tableLayoutPanelProperties.RowStyles[3].SizeType = SizeType.Percent;
+                }
+                else
+                {
+                    tableLayoutSearch.Controls.Add(tableLayoutPanelSearch_Chemy, 0, 12);
+
+                    tableLayoutPanelProperties.RowStyles[3].SizeType = SizeType.AutoSize;
+                }
+            }
+        }
+
+        private void dataGridSearchElements_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            if (dataGridSearchElements.Tag != null)
+            {
+                return;
+            }
+            if (e.RowIndex < 0
+                || e.ColumnIndex < 0
+                || dataGridSearchElements.Rows[e.RowIndex].IsNewRow)
+            {
+                return;
+            }
+
+            if (
+                e.ColumnIndex == SearchColEnabled
+                && dataGridSearchElements.Rows[e.RowIndex].Cells[e.ColumnIndex] != null)
+            {
+                bool bEnabled = (bool)((DataGridViewCheckBoxCell)dataGridSearchElements.Rows[e.RowIndex].Cells[e.ColumnIndex]).Value;
+
+                if (!bEnabled)
+                {
+                    dataGridSearchElements.Rows[e.RowIndex].Cells[SearchColFrom].Style.Font = new Font(dataGridSearchElements.DefaultCellStyle.Font, FontStyle.Strikeout);
+                    dataGridSearchElements.Rows[e.RowIndex].Cells[SearchColTo].Style.Font = new Font(dataGridSearchElements.DefaultCellStyle.Font, FontStyle.Strikeout);
+                }
+                else
+                {
+                    dataGridSearchElements.Rows[e.RowIndex].Cells[SearchColFrom].Style.Font = new Font(dataGridSearchElements.DefaultCellStyle.Font, FontStyle.Regular);
+                    dataGridSearchElements.Rows[e.RowIndex].Cells[SearchColTo].Style.Font = new Font(dataGridSearchElements.DefaultCellStyle.Font, FontStyle.Regular);
+                }
+                CheckSearchGridString(e.RowIndex);
+            }
+
+            dataGridSearchElements.Tag = 1;
+
+            if (e.ColumnIndex == SearchColType)
+            {
+                dataGridSearchElements_My_UpdateOnCondChange(e.RowIndex);
+            }
+
+            dataGridSearchElements_My_CellErrorCheck(e.RowIndex, e.ColumnIndex);
+            dataGridSearchElements.Tag = null;
+        }
+        
+        private void dataGridSearchElements_CurrentCellDirtyStateChanged(object sender, EventArgs e)
+        {
+            if (dataGridSearchElements.IsCurrentCellDirty)
+            {
+                if ((dataGridSearchElements.CurrentCell.ColumnIndex == SearchColEnabled) 
+                    || (dataGridSearchElements.CurrentCell.ColumnIndex == SearchColName)
+                    || (dataGridSearchElements.CurrentCell.ColumnIndex == SearchColType))
+                {
+                    dataGridSearchElements.CommitEdit(DataGridViewDataErrorContexts.Commit);
+                }
+            }
+        }
+
+        private void dataGridSearchElements_CellEnter(object sender, DataGridViewCellEventArgs e)
+        {
+            DataGridViewComboBoxEditingControl ctrl = null;
+            if ((e.ColumnIndex == SearchColName) || (e.ColumnIndex == SearchColType))
+            {
+                dataGridSearchElements.BeginEdit(true);
+
+                ctrl = (DataGridViewComboBoxEditingControl)dataGridSearchElements.EditingControl;
+                if (ctrl != null)
+                {
+                    ctrl.DroppedDown = true;
+                }
+            }
+        }
+
+        private void dataGridSearchElements_UserAddedRow(object sender, DataGridViewRowEventArgs e)
+        {
+            e.Row.Cells[SearchColEnabled].Value = true;
+        }
+
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool p)
+        {
+            if (p)
+            {
+                try
+                {
+                    OnDestroyInternal();
+                }
+                finally
+                {
+                    base.Dispose(true);
+                }
+            }
+            else
+            {
+                base.Dispose(false);
+            }
+        }
+    }
+}

@@ -1,0 +1,5 @@
+namespace AtomMediaVisualizer
+{
+    public delegate void ResetColorsFunction();
+    public delegate void UpdatePreviewFunction();
+}

@@ -1,0 +1,70 @@
+using System;
+using System.Collections;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Privaren.Windows
+{
+	/// <summary>
+	/// Provides system wide settings for chrome based windows.
+	/// </summary>
+	public sealed class ChromeWindowSettings : System.ComponentModel.INotifyPropertyChanged
+	{
+
+		#region Singleton
+
+		// Notify PropertyChanged "boiler plate" begins
+		public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+		protected void NotifyPropertyChanged(string propertyName) {
+			var h = PropertyChanged;
+			if (h != null) h(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+		}// Notify PropertyChanged ends
+
+		private static ChromeWindowSettings _instance;
+
+		/// <summary>
+		/// Gets the singleton instance.
+		/// </summary>
+		public static ChromeWindowSettings Instance {
+			get {
+				if (_instance == null) _instance = new ChromeWindowSettings();
+				return _instance;
+			}
+		}
+
+		#endregion Singleton
+
+
+		public MenuItemCollection MenuItems {
+			get { return _menuItems; }
+			set {
+				if (_menuItems != value) {
+					_menuItems = value;
+					NotifyPropertyChanged("MenuItems");
+				}
+			}
+		}
+
+		#region implementation
+
+		private MenuItemCollection _menuItems;
+
+		public MenuItemCollection CreateDefault() {
+			object resource = Appl.Instance.Resources["WindowMenuItemCollection"];
+			IList list = ((System.Windows.Markup.ArrayExtension)resource).Items;
+			var cm = new MenuItem[list.Count];
+			list.CopyTo(cm, 0);
+			var menuItems = new MenuItemCollection(cm);
+			return menuItems;
+		}
+
+		#endregion implementation
+
+		/// <summary>
+		/// Creates the settings with the default menu items.
+		/// </summary>
+		public ChromeWindowSettings() {
+			MenuItems = CreateDefault();
+		}
+	}
+}
