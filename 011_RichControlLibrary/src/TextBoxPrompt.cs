@@ -10,7 +10,7 @@ namespace RichControlLibrary
     /// TextBoxの機能に加えて、入力ヒントの文字列を表示できるテキストボックスです
     /// </summary>
     [DefaultEvent("ValueTextChanged")]
-    public class TextBoxPrompt : TextBox, IPromptText
+    public class TextBoxPrompt : TextBox, ITextControl, IControl, IPromptText
     {
         #region Field
 
