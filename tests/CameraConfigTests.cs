@@ -41,5 +41,19 @@ namespace AtomSuite.Tests
             Assert.ThrowsAny<System.Exception>(() => loaded.LoadFromFile(file));
             Assert.Equal(string.Empty, loaded.m_sCameraName);
         }
+
+        [Fact]
+        public void CloneGivesASeparateCopy()
+        {
+            var config = new Config { m_sCameraName = "Cam", m_iCameraIndexInSameNames = 1, m_iSaveImages_Interval = 3M, m_bShowWindowWhileSaving = false };
+            Config clone = config.Clone();
+            config.m_sCameraName = "Other";
+            config.m_iSaveImages_Interval = 5M;
+
+            Assert.Equal("Cam", clone.m_sCameraName);
+            Assert.Equal(1, clone.m_iCameraIndexInSameNames);
+            Assert.Equal(3M, clone.m_iSaveImages_Interval);
+            Assert.False(clone.m_bShowWindowWhileSaving);
+        }
     }
 }

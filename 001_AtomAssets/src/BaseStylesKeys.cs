@@ -6,6 +6,9 @@ namespace Atom.Assets {
 	
 	public static class BaseStylesKeys {
 		
+		// Precise type initialisation: reading any key merges the dictionaries below.
+		static BaseStylesKeys() { }
+		
 		public static String WindowFontSize {
 			get { return "Privaren_WindowFontSize"; }
 		}

@@ -64,6 +64,12 @@ namespace AutoWL
             return C.du(@in, pCoeffs, coeffsLength);
         }
 
+        unsafe public static double Transform(double @in, double[] coeffs)
+        {
+            fixed (double* pCoeffs = coeffs)
+                return C.du(@in, pCoeffs, coeffs.Length);
+        }
+
         public static double Transform(double @in, Spline3 spline)
         {
             return spline.C0 + spline.C1 * @in + spline.C2 * @in * @in;
@@ -79,6 +85,21 @@ namespace AutoWL
             C.ds(startPixel, pOutPeaks, pInPeaks, length, spline.C0, spline.C1, spline.C2);
         }
         
+        unsafe public static void TransformPeaks(double[] outPeaks, double[] inPeaks, double[] coeffs, double startPixel)
+        {
+            fixed (double* pOutPeaks = outPeaks)
+            fixed (double* pInPeaks = inPeaks)
+            fixed (double* pCoeffs = coeffs)
+                C.ds(startPixel, pOutPeaks, pInPeaks, inPeaks.Length, pCoeffs, coeffs.Length);
+        }
+
+        public static double[] TransformPeaks(double[] inPeaks, double[] coeffs, double startPixel)
+        {
+            double[] res = new double[inPeaks.Length];
+            TransformPeaks(res, inPeaks, coeffs, startPixel);
+            return res;
+        }
+
         unsafe public static void MulComplexArrays(complex* pInOut, complex* pIn, int n)
         {
             C.dt(pInOut, pIn, n);
@@ -99,6 +120,14 @@ namespace AutoWL
         {
             double result = num <= 1 ? 0 : (to - from) / (num - 1);
             return result;
+        }
+
+        public static double[] ComputeXList(double from, double to, int num)
+        {
+            double[] res = new double[num];
+            for (int i = 0; i < num; i++)
+                res[i] = ComputeCount(from, to, num, i);
+            return res;
         }
 
         public static double ComputeCount(double from, double to, int num, int count)

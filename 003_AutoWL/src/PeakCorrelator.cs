@@ -15,6 +15,42 @@ namespace AutoWL
             double res = m_samplePeaks.Length;
             return res;
         }
+
+        /// <summary>
+        /// Кореллирует преобразованные пики: для каждого сдвига c0 из [m_correlationRangeBegin, m_correlationRangeEnd]
+        /// с шагом m_deltaValue считает пики образца, попадающие (с точностью до шага) на пик стандарта.
+        /// Каждый пик образца учитывается в отсчёте не более одного раза.
+        /// </summary>
+        protected override unsafe FunctionPoint64F CorrelateTransformedPeaks(double* pSamplePeaks)
+        {
+            double[] standard = m_standardPeaks.Coords;
+            for (int k = 0; k < m_n; ++k)
+            {
+                m_pCorrelationResult[k] = 0;
+                m_pCorrelationResultTemp[k] = -1;
+            }
+            for (int i = 0; i < m_samplePeaks.Length; ++i)
+            {
+                double from = pSamplePeaks[i] + m_correlationRangeBegin - m_deltaValue / 2;
+                int j = Array.BinarySearch(standard, 0, m_standardPeaks.Length, from);
+                if (j < 0) j = ~j;
+                for (; j < m_standardPeaks.Length; ++j)
+                {
+                    int k = (int)Math.Round((standard[j] - pSamplePeaks[i] - m_correlationRangeBegin) / m_deltaValue);
+                    if (k >= m_n) break;
+                    if (k < 0 || m_pCorrelationResultTemp[k] == i) continue;
+                    m_pCorrelationResultTemp[k] = i;
+                    m_pCorrelationResult[k] += 1;
+                }
+            }
+            FunctionPoint64F result = new FunctionPoint64F(m_correlationRangeBegin, m_pCorrelationResult[0]);
+            for (int k = 1; k < m_n; ++k)
+            {
+                if (m_pCorrelationResult[k] > result.Value)
+                    result = new FunctionPoint64F(m_correlationRangeBegin + k * m_deltaValue, m_pCorrelationResult[k]);
+            }
+            return result;
+        }
         #endregion
 
         /// <summary>

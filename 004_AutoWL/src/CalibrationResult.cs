@@ -10,7 +10,6 @@
 using System;
 using System.Linq;
 using AtomNET;
-using ComponentModel;
 using Privaren;
 using TWL_Net = AtomNET.TWL_Net;
 using Privaren.ViewModels;

@@ -1,12 +1,9 @@
-using Atom.Math;
-using Atom.Windows.Media;
 using System;
 using System.IO;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Threading;
 using System.Windows;
-using NumericalMethodsLibrary;
 
 namespace AutoWL
 {

@@ -30,8 +30,6 @@ namespace AutoWL
             _gap = -100;
             _minWavelength = 180;
             _maxLambda = 420;
-            _isMinLambdaSetted = true;
-            _isMaxLambdaSetted = true;
         }
 
         public static CrystalGroupInfo CreateDefault()

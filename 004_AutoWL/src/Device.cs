@@ -5,7 +5,6 @@ namespace AutoWL
   using System.Linq;
   using System.Xml;
   using System.Xml.Serialization;
-  using Privaren.Controls;
   using Privaren.ViewModels;
 
   /// <summary>

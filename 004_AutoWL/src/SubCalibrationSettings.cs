@@ -52,7 +52,11 @@ namespace AutoWL
 		/// <summary>
 		/// 
 		/// </summary>
-		TwoRowBoth
+		TwoRowBoth,
+		/// <summary>
+		/// One-row peak: a bit of its own, since the flags are combined with | and &amp;.
+		/// </summary>
+		OneRow = 4
 	}
 
 	/// <summary>
@@ -67,7 +71,11 @@ namespace AutoWL
         /// <summary>
 		/// Calibrate from 50 line.
 		/// </summary>
-		CalibrateUp
+		CalibrateUp,
+		/// <summary>
+		/// Calibrate all crystals again, checked ones too.
+		/// </summary>
+		CalibrateAll
 	}
 
 	/// <summary>

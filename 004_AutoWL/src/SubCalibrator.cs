@@ -1,9 +1,6 @@
 using System;
 using System.IO;
 using AtomNET;
-using AtomStandardPeaksLib;
-using NumericalMethodsLibrary;
-using Privaren.ArrayPolynom;
 using ZedGraph;
 using AutoWL.Controls;
 

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using AtomAPI;
 using AtomNET;
-using MFCMIFC80;
 
 namespace NET_LinesBase
 {

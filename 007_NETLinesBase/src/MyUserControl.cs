@@ -6,9 +6,7 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
-using AtomAPI;
 using AtomNET;
-using MFCMIFC80;
 
 namespace NET_LinesBase
 {
@@ -568,6 +566,7 @@ namespace NET_LinesBase
             {
                 m_LineProperty_Values_Show[0] = true;
             }
+            Options_LoadFromConfig();
 
             gridFlags.Rows.Clear();
             for (i = 0; i < m_LineProperty_Flags.Count; ++i)

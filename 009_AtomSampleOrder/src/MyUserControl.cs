@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Globalization;
 using AtomNET;
+using AtomMediaVisualizer;
 
 namespace AtomSampleOrder
 {
@@ -23,6 +24,76 @@ namespace AtomSampleOrder
         public OptionsForm m_pOptionsForm;
         public bool m_bRefillOnProbeChanged;
         public bool m_bFormLoaded;
+        //***********************************************************************//
+
+        public MyUserControl()
+        {
+            InitializeComponent();
+
+            sExePath = System.IO.Path.GetDirectoryName(typeof(MyUserControl).Assembly.Location) + "\\";
+
+            m_NumberProvider = new NumberFormatInfo();
+            m_NumberProvider.NumberDecimalSeparator = ".";
+
+            m_Options = new TOptions();
+            m_Options.m_Font = dataGridViewList.RowsDefaultCellStyle.Font ?? this.Font;
+            ResetColors();
+
+            m_pOptionsForm = null;
+            m_bRefillOnProbeChanged = false;
+            m_bFormLoaded = false;
+
+            m_pMiddleMan = new MiddleMan();
+        }
+
+        private void buttonOptions_Click(object sender, EventArgs e)
+        {
+            Color[] saved = { m_Options.m_ColorBackClear, m_Options.m_ColorForeClear, m_Options.m_ColorBackPartly,
+                              m_Options.m_ColorForePartly, m_Options.m_ColorBackFinished, m_Options.m_ColorForeFinished,
+                              m_Options.m_ColorBackSelected, m_Options.m_ColorForeSelected };
+
+            m_pOptionsForm = new OptionsForm();
+            OptionsToForm();
+            m_pOptionsForm.fontDialogMain.Font = m_Options.m_Font;
+            m_pOptionsForm.m_UpdatePreviewFunction = Options_UpdatePreviewFunction;
+            // ResetColors resets m_Options; the form shows the reset colours, kept on OK only
+            m_pOptionsForm.m_ResetColorsFunction = delegate { Options_ResetColors(); OptionsToForm(); };
+            m_pOptionsForm.ShowDialog(this);
+
+            if (m_pOptionsForm.m_bApply)
+            {
+                m_Options.m_ColorBackClear = m_pOptionsForm.m_ColorBackClear;
+                m_Options.m_ColorForeClear = m_pOptionsForm.m_ColorForeClear;
+                m_Options.m_ColorBackPartly = m_pOptionsForm.m_ColorBackPartly;
+                m_Options.m_ColorForePartly = m_pOptionsForm.m_ColorForePartly;
+                m_Options.m_ColorBackFinished = m_pOptionsForm.m_ColorBackFinished;
+                m_Options.m_ColorForeFinished = m_pOptionsForm.m_ColorForeFinished;
+                m_Options.m_Font = m_pOptionsForm.fontDialogMain.Font;
+                System.IO.Directory.CreateDirectory(sExePath + "ini");
+                SaveOptions();
+            }
+            else
+            {
+                m_Options.m_ColorBackClear = saved[0]; m_Options.m_ColorForeClear = saved[1];
+                m_Options.m_ColorBackPartly = saved[2]; m_Options.m_ColorForePartly = saved[3];
+                m_Options.m_ColorBackFinished = saved[4]; m_Options.m_ColorForeFinished = saved[5];
+                m_Options.m_ColorBackSelected = saved[6]; m_Options.m_ColorForeSelected = saved[7];
+            }
+
+            m_pOptionsForm.Dispose();
+            m_pOptionsForm = null;
+            SampleList_ReFill();
+        }
+
+        private void OptionsToForm()
+        {
+            m_pOptionsForm.m_ColorBackClear = m_Options.m_ColorBackClear;
+            m_pOptionsForm.m_ColorForeClear = m_Options.m_ColorForeClear;
+            m_pOptionsForm.m_ColorBackPartly = m_Options.m_ColorBackPartly;
+            m_pOptionsForm.m_ColorForePartly = m_Options.m_ColorForePartly;
+            m_pOptionsForm.m_ColorBackFinished = m_Options.m_ColorBackFinished;
+            m_pOptionsForm.m_ColorForeFinished = m_Options.m_ColorForeFinished;
+        }
         //***********************************************************************//
 
         [ComVisible(false)]
@@ -52,6 +123,7 @@ namespace AtomSampleOrder
 
 		private void MyUserControl_Load(object sender, EventArgs e)
         {
+            LoadOptions();
             SampleList_ReFill();
 
             m_bFormLoaded = true;

@@ -18,6 +18,18 @@ namespace AtomSpeOperations
         protected bool m_bSuspendTextBoxResName_TextChanged;
 
 
+        public MyUserControl()
+        {
+            InitializeComponent();
+
+            m_comboBoxListID = new Collection<int>();
+            m_comboBoxProbesID = new Collection<int>();
+            m_bSuspendTextBoxResName_TextChanged = false;
+            m_bFormLoaded = false;
+
+            m_pMiddleMan = new MiddleMan();
+        }
+
         public void ATOM_OnDestroy()
         {
         }
@@ -621,6 +633,92 @@ namespace AtomSpeOperations
         private void gridSelected_SelectionChanged(object sender, EventArgs e)
         {
             gridSelected.ClearSelection();
+        }
+
+        //Список выделенного в таблице и сводка по нему
+        public unsafe void UpdateSelectedItemsList()
+        {
+            gridSelected.Rows.Clear();
+            for (int id = m_pMiddleMan.TABLE_DataItem_Get_FirstSelectedID(); id >= 0;
+                    id = m_pMiddleMan.TABLE_DataItem_Get_NextSelectedID())
+            {
+                int parent_id = m_pMiddleMan.DATAITEM_Get_ParentIDFromOwnID(id);
+                string key;
+                string name = m_pMiddleMan.TABLE_DataItem_Get_Name(id, parent_id);
+                if (parent_id == -1)
+                    key = m_pMiddleMan.TABLE_IsDataItemOC(id) ? "specimen" : "probe";
+                else
+                {
+                    key = m_pMiddleMan.SPE_Get_Filtered(id, -1, eFilter.SPE_TriangularFilter) > 0 ? "filtered" : "parallel";
+                    name = m_pMiddleMan.TABLE_DataItem_Get_Name(parent_id, -1) + " : " + name;
+                }
+                int j = gridSelected.Rows.Add();
+                gridSelected.Rows[j].Cells[0].Value = imageListItems.Images[key];
+                gridSelected.Rows[j].Cells[1].Value = name;
+            }
+
+            int parallels, probes, unfiltered, filtered;
+            CountSelectedParallelsAndProbes(&parallels, &probes, &unfiltered, &filtered, eFilter.SPE_TriangularFilter);
+            labelSummary.Text = "Выбрано " + probes + " проб и " + parallels + " параллельных, суммарно "
+                + unfiltered + " неотфильтрованных параллельных";
+        }
+
+        //Параллельные выделенного (проба - все её параллельные), ещё без фильтра filter
+        private Collection<int> GetSelectedParallels(eFilter filter)
+        {
+            Collection<int> ids = new Collection<int>();
+            for (int id = m_pMiddleMan.TABLE_DataItem_Get_FirstSelectedID(); id >= 0;
+                    id = m_pMiddleMan.TABLE_DataItem_Get_NextSelectedID())
+            {
+                if (m_pMiddleMan.DATAITEM_Get_ParentIDFromOwnID(id) != -1)
+                    ids.Add(id);
+                else
+                    foreach (TProbe p in m_pMiddleMan.DATAITEM_GetParallelsOfProbeID(id))
+                        ids.Add(p.ID);
+            }
+            return GetUnfiltered(ids, filter);
+        }
+
+        //Параллельные всего файла, ещё без фильтра filter
+        private Collection<int> GetAllParallels(eFilter filter)
+        {
+            Collection<int> ids = new Collection<int>();
+            foreach (TProbe p in m_pMiddleMan.DATAITEM_Get_ProbeCollection((uint)TDataItemType.Parallel))
+                ids.Add(p.ID);
+            return GetUnfiltered(ids, filter);
+        }
+
+        private Collection<int> GetUnfiltered(Collection<int> ids, eFilter filter)
+        {
+            Collection<int> res = new Collection<int>();
+            foreach (int id in ids)
+                if (!res.Contains(id) && m_pMiddleMan.SPE_Get_Filtered(id, -1, filter) <= 0)
+                    res.Add(id);
+            return res;
+        }
+
+        private void buttonFilter_Click(object sender, EventArgs e)
+        {
+            foreach (int id in GetSelectedParallels(eFilter.SPE_TriangularFilter))
+                FilterParallel(id, m_pMiddleMan.DATAITEM_Get_ParentIDFromOwnID(id), checkBoxMakeACopy.Checked);
+        }
+
+        private void buttonFilterAllFile_Click(object sender, EventArgs e)
+        {
+            foreach (int id in GetAllParallels(eFilter.SPE_TriangularFilter))
+                FilterParallel(id, m_pMiddleMan.DATAITEM_Get_ParentIDFromOwnID(id), checkBoxMakeACopy.Checked);
+        }
+
+        private void buttonKinetic_SubtractAverage_Click(object sender, EventArgs e)
+        {
+            foreach (int id in GetSelectedParallels(eFilter.Kinetics_SubtractAverage))
+                SubtractAverageKineticFromParallel(id, m_pMiddleMan.DATAITEM_Get_ParentIDFromOwnID(id));
+        }
+
+        private void buttonKinetic_SubtractAverage_AllFile_Click(object sender, EventArgs e)
+        {
+            foreach (int id in GetAllParallels(eFilter.Kinetics_SubtractAverage))
+                SubtractAverageKineticFromParallel(id, m_pMiddleMan.DATAITEM_Get_ParentIDFromOwnID(id));
         }
     }
 }

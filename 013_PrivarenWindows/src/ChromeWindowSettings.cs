@@ -51,7 +51,7 @@ namespace Privaren.Windows
 
 		public MenuItemCollection CreateDefault() {
 			object resource = Appl.Instance.Resources["WindowMenuItemCollection"];
-			IList list = ((System.Windows.Markup.ArrayExtension)resource).Items;
+			IList list = (IList)resource;
 			var cm = new MenuItem[list.Count];
 			list.CopyTo(cm, 0);
 			var menuItems = new MenuItemCollection(cm);

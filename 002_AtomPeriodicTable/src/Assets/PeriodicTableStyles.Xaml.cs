@@ -9,6 +9,9 @@ namespace Atom.PeriodicTable.Assets
 			new Uri("/Atom.PeriodicTable;component/Assets/PeriodicTableStyles.xaml", UriKind.Relative)
 		);
 
+		// Precise type initialisation: reading any key merges the dictionary above.
+		static PeriodicTableStylesKeys() { }
+
 		static public string PeriodicTableWindowStyle { get { return "Privaren_PeriodicTable_PeriodicTableWindowStyle"; } }
 		static public string ElementsViewBaseStyle { get { return "Privaren_PeriodicTable_ElementsViewBaseStyle"; } }
 		static public string BaseElementControlStyle { get { return "Privaren_PeriodicTable_BaseElementControlStyle"; } }

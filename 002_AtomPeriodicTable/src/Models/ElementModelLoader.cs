@@ -73,7 +73,14 @@ namespace Atom.PeriodicTable.Models
 
             // load stream
             Stream stream = Application.GetResourceStream(resource).Stream;
+            return LoadElements2(stream);
+        }
 
+        /// <summary>
+        /// Secondary set, read from the stream given.
+        /// </summary>
+        internal static List<ElementModel> LoadElements2(Stream stream)
+        {
             // create document
             XDocument document = XDocument.Load(XmlReader.Create(stream));
 

@@ -28,6 +28,7 @@ namespace Atom.PeriodicTable.ViewModels
 
 #region Command        
         public static RoutedUICommand CheckElementCommand = new RoutedUICommand("CheckElementCommand", "CheckElementCommand", typeof(PeriodicTableViewModel));
+        public CommandBindingCollection CommandBindings { get; } = new CommandBindingCollection();
         private void CheckElementExecuted(object sender, ExecutedRoutedEventArgs e)
         {
             var evm = e.Parameter as ElementViewModel;

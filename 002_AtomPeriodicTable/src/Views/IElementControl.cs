@@ -1,8 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using Privaren.Windows;
-using Privaren.Windows.Input;
-using Privaren.Windows.FrameworkTemplates;
 using Atom.PeriodicTable.Models;
 using Atom.PeriodicTable.ViewModels;
 using Atom.PeriodicTable.Views;

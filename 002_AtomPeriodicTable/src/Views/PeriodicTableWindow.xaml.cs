@@ -24,6 +24,7 @@ namespace Atom.PeriodicTable.Views
 		}
 
 		private bool? _dialogResult;
+		private bool? _lastDialogResult;
 		private IEnumerable<int> _checkedAtomicNumbersBackup;
 
 		private PeriodicTableViewModel ViewModel { get { return DataContext as PeriodicTableViewModel; } }
@@ -45,9 +46,10 @@ namespace Atom.PeriodicTable.Views
 				throw new System.InvalidOperationException();
 			}
 
-			_checkedAtomicNumbersBackup = viewModel.GetCheckedAtomicNumbers();
+			_checkedAtomicNumbersBackup = new List<int>(viewModel.GetCheckedAtomicNumbers());
 
-			return base.ShowDialog();
+			base.ShowDialog();
+			return _lastDialogResult;
 		}
 
 		private void ViewModeComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -74,7 +76,7 @@ namespace Atom.PeriodicTable.Views
 
 			if (viewModel != null)
 			{
-				_checkedAtomicNumbersBackup = viewModel.GetCheckedAtomicNumbers();
+				_checkedAtomicNumbersBackup = new List<int>(viewModel.GetCheckedAtomicNumbers());
 			}
 		}
 
@@ -116,6 +118,7 @@ namespace Atom.PeriodicTable.Views
 
 		private void this_Hidden(object sender, RoutedEventArgs e)
 		{
+			_lastDialogResult = _dialogResult ?? false;
 			_dialogResult = null;
 		}
 

@@ -151,6 +151,9 @@ namespace NET_AlloyBase
 
         private void MyUserControl_Load(object sender, EventArgs e)
         {
+            FillTreeFromXML();
+            m_bSetNewIDs = false;
+            FillSourceLists();
         }
 
         // Заполнить дерево сплавов данными из XML
@@ -160,7 +163,7 @@ namespace NET_AlloyBase
             
             MainTree.BeginUpdate();
             MainTree.Nodes.Clear();
-            RecursivelyLoadTree(((CParserXML*)m_pParserXML)->root, MainTree.Nodes, "/catalog/alloys_list");
+            RecursivelyLoadTree(((CParserXML)m_pParserXML).root, MainTree.Nodes, "/catalog/alloys_list");
 
             if (MainTree.Nodes.Count > 0)
             {
@@ -237,7 +240,7 @@ namespace NET_AlloyBase
 
         // Обновить время и дату последнего изменения
         // Только обновляет поля в самом pParserXML
-        private unsafe void UpdateChangeDataToNow(IXMLDOMNode* pNode)
+        private unsafe void UpdateChangeDataToNow(IXMLDOMNode pNode)
         {
             string nowdatetimeassec = null;
             string olddate = null;
@@ -423,13 +426,13 @@ namespace NET_AlloyBase
         }
 
         // Получить IXMLDOMNode, ассоциированный с узлом дерева
-        private unsafe void GetNodeFromTreeNode(TreeNode treenode, IXMLDOMNode** ppNode)
+        private unsafe void GetNodeFromTreeNode(TreeNode treenode, out IXMLDOMNode ppNode)
         {
             string xpath = null;
 
-            *ppNode = null;
+            ppNode = null;
             xpath = GetFullXPathFromTreeNode(treenode);
-            NativeHelpers.SelectNode(m_pParserXML, ppNode, xpath, true);
+            NativeHelpers.SelectNode(m_pParserXML, out ppNode, xpath, true);
         }
 
         // Узнаем полный XPath, соотв. узлу дерева MyUserControl
@@ -808,7 +811,7 @@ namespace NET_AlloyBase
         private unsafe int GetSourceIdFromNumber(int number)
         {
             string xpath = null;
-            xpath = NativeHelpers.GetNodeValue(m_pParserXML, ((CParserXML*)m_pParserXML)->root, 
+            xpath = NativeHelpers.GetNodeValue(m_pParserXML, ((CParserXML)m_pParserXML).root, 
             "/catalog/source_list/source["+ Convert.ToString(number + 1) +"]/id", true, false);
             int id = Convert.ToInt32(xpath);
             return id;
@@ -1057,6 +1060,556 @@ namespace NET_AlloyBase
         private void dataGridSearchElements_UserAddedRow(object sender, DataGridViewRowEventArgs e)
         {
             e.Row.Cells[SearchColEnabled].Value = true;
+        }
+
+        public MyUserControl()
+        {
+            InitializeComponent();
+
+            m_NumberProvider = new System.Globalization.NumberFormatInfo();
+            m_NumberProvider.NumberDecimalSeparator = ".";
+            m_PeriodicTable = new AtomNET.PeriodicTable();
+            sOriginalWindowTitle = "База сплавов";
+            m_sSelectOnLoadOwnXPath = String.Empty;
+            m_bSetNewIDs = true;
+
+            m_sPropertiesHeader = "<html><body><ul><li>";
+            m_sPropertiesSeparator = "</li><li>";
+            m_sPropertiesFooter = "</li></ul></body></html>";
+            m_sDesignationsHeader = "<html><body>";
+            m_sDesignationsSeparator = "<br>";
+            m_sDesignationsFooter = "</body></html>";
+
+            for (int i = 1; i <= m_PeriodicTable.Count; i++)
+            {
+                ColumnElem.Items.Add(m_PeriodicTable[i]);
+                ColumnSearchElem.Items.Add(m_PeriodicTable[i]);
+            }
+
+            OnChangeEditEnabled();
+            SetFlagChangesDone(false);
+        }
+
+        // Заполнить дерево: folder и alloy под узлом xpath, своим XPath каждого узла в Tag
+        private unsafe void RecursivelyLoadTree(IXMLDOMNode root, TreeNodeCollection nodes, string xpath)
+        {
+            foreach (IXMLDOMNode node in root.selectNodes(xpath + "/*[self::folder or self::alloy]"))
+            {
+                string id = NativeHelpers.GetNodeValue(m_pParserXML, node, "id", false, false);
+                if (id == null)
+                {
+                    NativeHelpers.AddAttribute(m_pParserXML, node, "id", GetNewNodeID(), false);
+                }
+                else if (m_bSetNewIDs)
+                {
+                    NativeHelpers.SetAttribute(m_pParserXML, node, "id", GetNewNodeID(), false);
+                }
+                string ownxpath = node.nodeName + "[@id=\"" + NativeHelpers.GetNodeValue(m_pParserXML, node, "id", false, true) + "\"]";
+                if (!IsItemShown(node))
+                {
+                    continue;
+                }
+
+                TreeNode treenode = nodes.Add(GetChildText(node, "name"));
+                treenode.Tag = ownxpath;
+                treenode.ImageIndex = treenode.SelectedImageIndex = (node.nodeName == "folder") ? 0 : 1;
+                treenode.ToolTipText = CommentToToolTip(GetChildText(node, "comment"));
+
+                if (ownxpath == m_sSelectOnLoadOwnXPath)
+                {
+                    m_pTreeNodeToSelect = treenode;
+                }
+                if (node.nodeName == "folder")
+                {
+                    RecursivelyLoadTree(root, treenode.Nodes, xpath + "/" + ownxpath);
+                }
+            }
+        }
+
+        private unsafe void CalculateTotalAlloysNumber()
+        {
+            m_nSteelsTotal = ((CParserXML)m_pParserXML).root.selectNodes("/catalog/alloys_list//alloy").length;
+        }
+
+        // Показать панели и разрешить кнопки по выбранному узлу; bShowItem - ещё и заполнить поля узла
+        private unsafe void UpdatePanelsAndButtonsVisibility(bool bShowItem)
+        {
+            TreeNode selected = MainTree.SelectedNode;
+            int itemtype = 0;
+            if (selected != null)
+            {
+                itemtype = NativeHelpers.GetItemType(m_pParserXML, GetFullXPathFromTreeNode(selected));
+            }
+
+            panelInfoLabel.Visible = (itemtype == 0);
+            panelProperties.Visible = (itemtype != 0);
+            panelDetails.Visible = (itemtype != 0);
+            panelDescAlloy.Visible = (itemtype == ItemTypeAlloy);
+            panelDescFolder.Visible = (itemtype == ItemTypeFolder);
+            tabControlProperties.Visible = (itemtype == ItemTypeAlloy);
+
+            buttonDuplicate.Enabled = m_bEditEnabled && itemtype == ItemTypeAlloy;
+            buttonDelete.Enabled = m_bEditEnabled && itemtype != 0;
+            buttonMoveUp.Enabled = m_bEditEnabled && itemtype != 0 && selected.PrevNode != null;
+            buttonMoveDown.Enabled = m_bEditEnabled && itemtype != 0 && selected.NextNode != null;
+
+            UpdateDetailsView();
+
+            if (bShowItem && itemtype != 0)
+            {
+                IXMLDOMNode node;
+                GetNodeFromTreeNode(selected, out node);
+                if (itemtype == ItemTypeAlloy)
+                {
+                    ShowAlloy(selected, node);
+                }
+                else
+                {
+                    textBoxFolderName.Text = GetChildText(node, "name");
+                    textBoxFolderComment.Text = GetChildText(node, "comment");
+                    labelFolderDateAdded.Text = DateFromSeconds(NativeHelpers.GetNodeValue(m_pParserXML, node, "date_added", false, false));
+                    labelFolderDateСhanged.Text = DateFromSeconds(NativeHelpers.GetNodeValue(m_pParserXML, node, "date_changed", false, false));
+                }
+            }
+        }
+
+        private unsafe void ShowAlloy(TreeNode treenode, IXMLDOMNode node)
+        {
+            textBoxAlloyName.Text = GetChildText(node, "name");
+            textBoxAlloyReplacer.Text = GetChildText(node, "substitute");
+            textBoxAlloyDocument.Text = GetChildText(node, "document");
+            textBoxAlloyComment.Text = GetChildText(node, "comment");
+            string path = treenode.Text;
+            for (TreeNode p = treenode.Parent; p != null; p = p.Parent)
+            {
+                path = p.Text + "/" + path;
+            }
+            textBoxAlloyPath.Text = path;
+            labelAlloyDateAdded.Text = DateFromSeconds(NativeHelpers.GetNodeValue(m_pParserXML, node, "date_added", false, false));
+            labelAlloyDateСhanged.Text = DateFromSeconds(NativeHelpers.GetNodeValue(m_pParserXML, node, "date_changed", false, false));
+
+            dataGridElements.Rows.Clear();
+            foreach (IXMLDOMNode element in node.selectNodes("chemistry/element"))
+            {
+                dataGridElements.Rows.Add(GetChildText(element, "name"), GetChildText(element, "min"), GetChildText(element, "max"), GetChildText(element, "comment"));
+            }
+
+            dataGridViewSources.Rows.Clear();
+            foreach (IXMLDOMNode id in node.selectNodes("sources/source_id"))
+            {
+                string text = NativeHelpers.GetNodeValue(m_pParserXML, ((CParserXML)m_pParserXML).root, "/catalog/source_list/source[id=\"" + id.text + "\"]/text", true, false);
+                dataGridViewSources.Rows.Add(text);
+            }
+
+            ShowHtml(webBrowserProperties, ItemsToHtml(node.selectNodes("properties/property"), m_sPropertiesHeader, m_sPropertiesSeparator, m_sPropertiesFooter));
+            ShowHtml(webBrowserDesignations, ItemsToHtml(node.selectNodes("designations/designation"), m_sDesignationsHeader, m_sDesignationsSeparator, m_sDesignationsFooter));
+            ShowHtml(webBrowserMarking, ItemsToHtml(node.selectNodes("marking"), m_sDesignationsHeader, m_sDesignationsSeparator, m_sDesignationsFooter));
+        }
+
+        // Tag keeps the page's markup too: a browser without an engine (Mono) does not hand DocumentText back
+        private static void ShowHtml(WebBrowser browser, string html)
+        {
+            browser.Tag = html;
+            browser.DocumentText = html;
+        }
+
+        private static string ItemsToHtml(IXMLDOMNodeList items, string header, string separator, string footer)
+        {
+            StringBuilder html = new StringBuilder(header);
+            for (int i = 0; i < items.length; i++)
+            {
+                if (i > 0)
+                {
+                    html.Append(separator);
+                }
+                html.Append(items[i].text.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;"));
+            }
+            return html.Append(footer).ToString();
+        }
+
+        // Текст дочернего элемента name ("" если его нет)
+        private unsafe string GetChildText(IXMLDOMNode node, string name)
+        {
+            string text = NativeHelpers.GetNodeValue(m_pParserXML, node, name, true, false);
+            return text ?? String.Empty;
+        }
+
+        private static void SetChildText(IXMLDOMNode node, string name, string text)
+        {
+            IXMLDOMNode child = node.selectSingleNode(name);
+            if (child == null)
+            {
+                child = node.appendChild(node.ownerDocument.createElement(name));
+            }
+            child.text = text;
+        }
+
+        // Секунды с 1.1.1970, как их пишет UpdateChangeDataToNow, в дату для показа
+        private static string DateFromSeconds(string seconds)
+        {
+            long value;
+            if (!Int64.TryParse(seconds, out value))
+            {
+                return String.Empty;
+            }
+            return new DateTime(1970, 1, 1).AddSeconds(value).ToString("H:mm:ss dd.MM.yyyy");
+        }
+
+        private void MainTree_AfterSelect(object sender, TreeViewEventArgs e)
+        {
+            UpdatePanelsAndButtonsVisibility(true);
+        }
+
+        private void buttonEditMode_Click(object sender, EventArgs e)
+        {
+            m_bEditEnabled = !m_bEditEnabled;
+            OnChangeEditEnabled();
+        }
+
+        // Создать элемент сплава или папки под nodeParent (null - корень) после nodeAfter (null - в конец)
+        private unsafe TreeNode InsertNewItem(IXMLDOMNode item, TreeNode nodeParent, TreeNode nodeAfter)
+        {
+            IXMLDOMNode parent;
+            GetNodeFromTreeNode(nodeParent, out parent);
+            IXMLDOMNode after = null;
+            if (nodeAfter != null)
+            {
+                GetNodeFromTreeNode(nodeAfter, out after);
+            }
+            if (after != null && after.nextSibling != null)
+            {
+                parent.insertBefore(item, after.nextSibling);
+            }
+            else
+            {
+                parent.appendChild(item);
+            }
+
+            string id = GetNewNodeID();
+            if (!NativeHelpers.SetAttribute(m_pParserXML, item, "id", id, false))
+            {
+                NativeHelpers.AddAttribute(m_pParserXML, item, "id", id, false);
+            }
+            ((IXMLDOMElement)item).removeAttribute("date_added");
+            UpdateChangeDataToNow(item);
+            NativeHelpers.AddAttribute(m_pParserXML, item, "date_added", NativeHelpers.GetNodeValue(m_pParserXML, item, "date_changed", false, true), false);
+
+            TreeNodeCollection nodes = (nodeParent == null) ? MainTree.Nodes : nodeParent.Nodes;
+            TreeNode treenode = new TreeNode(GetChildText(item, "name"));
+            treenode.Tag = item.nodeName + "[@id=\"" + id + "\"]";
+            treenode.ImageIndex = treenode.SelectedImageIndex = (item.nodeName == "folder") ? 0 : 1;
+            nodes.Insert((nodeAfter == null) ? nodes.Count : nodeAfter.Index + 1, treenode);
+            MainTree.SelectedNode = treenode;
+
+            CalculateTotalAlloysNumber();
+            SetFlagChangesDone(true);
+            return treenode;
+        }
+
+        private unsafe IXMLDOMNode NewItem(string nodename, string name, params string[] children)
+        {
+            IXMLDOMNode item = ((IXMLDOMDocument)((CParserXML)m_pParserXML).root).createElement(nodename);
+            SetChildText(item, "name", name);
+            foreach (string child in children)
+            {
+                SetChildText(item, child, String.Empty);
+            }
+            return item;
+        }
+
+        private void AddNewAlloy(TreeNode nodeParent, TreeNode nodeAfter)
+        {
+            InsertNewItem(NewItem("alloy", "Новый сплав", "substitute", "document", "comment", "chemistry", "sources", "properties", "designations", "marking"), nodeParent, nodeAfter);
+        }
+
+        private unsafe void AddNewFolder()
+        {
+            TreeNode nodeParent = MainTree.SelectedNode;
+            TreeNode nodeAfter = null;
+            if (nodeParent != null && NativeHelpers.GetItemType(m_pParserXML, GetFullXPathFromTreeNode(nodeParent)) != ItemTypeFolder)
+            {
+                nodeAfter = nodeParent;
+                nodeParent = nodeParent.Parent;
+            }
+            InsertNewItem(NewItem("folder", "Новая папка", "comment"), nodeParent, nodeAfter).BeginEdit();
+        }
+
+        private unsafe void DuplicateAlloy()
+        {
+            TreeNode selected = MainTree.SelectedNode;
+            if (selected == null || NativeHelpers.GetItemType(m_pParserXML, GetFullXPathFromTreeNode(selected)) != ItemTypeAlloy)
+            {
+                return;
+            }
+            IXMLDOMNode node;
+            GetNodeFromTreeNode(selected, out node);
+            IXMLDOMNode copy = node.cloneNode(true);
+            SetChildText(copy, "name", GetChildText(node, "name") + " (копия)");
+            InsertNewItem(copy, selected.Parent, selected);
+        }
+
+        private unsafe void DeleteSelectedItem()
+        {
+            TreeNode selected = MainTree.SelectedNode;
+            if (selected == null)
+            {
+                return;
+            }
+            IXMLDOMNode node;
+            GetNodeFromTreeNode(selected, out node);
+            node.parentNode.removeChild(node);
+
+            TreeNode next = selected.NextNode ?? selected.PrevNode ?? selected.Parent;
+            selected.Remove();
+            MainTree.SelectedNode = next;
+
+            CalculateTotalAlloysNumber();
+            SetFlagChangesDone(true);
+            UpdatePanelsAndButtonsVisibility(true);
+        }
+
+        private void buttonAddAlloy_Click(object sender, EventArgs e)
+        {
+            AddNewAlloy();
+        }
+
+        private void buttonAddFolder_Click(object sender, EventArgs e)
+        {
+            AddNewFolder();
+        }
+
+        private void buttonDuplicate_Click(object sender, EventArgs e)
+        {
+            DuplicateAlloy();
+        }
+
+        private void buttonDelete_Click(object sender, EventArgs e)
+        {
+            DeleteSelectedItem();
+        }
+
+        private void MainTreePopUpItem_CreateAlloy_Click(object sender, EventArgs e)
+        {
+            AddNewAlloy();
+        }
+
+        private void MainTreePopUpItem_CreateFolder_Click(object sender, EventArgs e)
+        {
+            AddNewFolder();
+        }
+
+        private void MainTreePopUpItem_Duplicate_Click(object sender, EventArgs e)
+        {
+            DuplicateAlloy();
+        }
+
+        private void MainTreePopUpItem_Delete_Click(object sender, EventArgs e)
+        {
+            DeleteSelectedItem();
+        }
+
+        private unsafe void MainTree_AfterLabelEdit(object sender, NodeLabelEditEventArgs e)
+        {
+            if (e.Label == null)
+            {
+                return;
+            }
+            if (e.Label.Trim().Length == 0)
+            {
+                e.CancelEdit = true;
+                return;
+            }
+            IXMLDOMNode node;
+            GetNodeFromTreeNode(e.Node, out node);
+            SetChildText(node, "name", e.Label.Trim());
+            UpdateChangeDataToNow(node);
+            SetFlagChangesDone(true);
+            if (e.Node == MainTree.SelectedNode)
+            {
+                textBoxAlloyName.Text = textBoxFolderName.Text = e.Label.Trim();
+            }
+        }
+
+        // Переставить узел на место соседа (up: перед предыдущим, иначе после следующего)
+        private unsafe void MoveSelectedNode(bool up)
+        {
+            TreeNode selected = MainTree.SelectedNode;
+            TreeNode sibling = (selected == null) ? null : (up ? selected.PrevNode : selected.NextNode);
+            if (sibling == null)
+            {
+                return;
+            }
+            IXMLDOMNode node, other;
+            GetNodeFromTreeNode(selected, out node);
+            GetNodeFromTreeNode(sibling, out other);
+            if (up)
+            {
+                node.parentNode.insertBefore(node, other);
+            }
+            else
+            {
+                node.parentNode.insertBefore(other, node);
+            }
+
+            TreeNodeCollection nodes = (selected.Parent == null) ? MainTree.Nodes : selected.Parent.Nodes;
+            int index = sibling.Index;
+            selected.Remove();
+            nodes.Insert(index, selected);
+            MainTree.SelectedNode = selected;
+
+            SetFlagChangesDone(true);
+            UpdatePanelsAndButtonsVisibility(false);
+        }
+
+        private void buttonMoveUp_Click(object sender, EventArgs e)
+        {
+            MoveSelectedNode(true);
+        }
+
+        private void buttonMoveDown_Click(object sender, EventArgs e)
+        {
+            MoveSelectedNode(false);
+        }
+
+        // Перенос: на папку - в её конец, на сплав - следом за ним, мимо узлов - в конец корня
+        private unsafe void MainTree_DragDrop(object sender, DragEventArgs e)
+        {
+            TreeNode dragNode = e.Data.GetData(typeof(TreeNode)) as TreeNode;
+            TreeNode targetNode = MainTree.GetNodeAt(MainTree.PointToClient(new Point(e.X, e.Y)));
+            if (dragNode == null || (targetNode != null && ContainsNode(dragNode, targetNode)))
+            {
+                return;
+            }
+
+            TreeNode nodeParent = targetNode;
+            TreeNode nodeAfter = null;
+            if (targetNode != null && NativeHelpers.GetItemType(m_pParserXML, GetFullXPathFromTreeNode(targetNode)) != ItemTypeFolder)
+            {
+                nodeParent = targetNode.Parent;
+                nodeAfter = targetNode;
+            }
+            if (nodeParent != null && ContainsNode(dragNode, nodeParent))
+            {
+                return;
+            }
+
+            IXMLDOMNode node, parent, after = null;
+            GetNodeFromTreeNode(dragNode, out node);
+            GetNodeFromTreeNode(nodeParent, out parent);
+            if (nodeAfter != null)
+            {
+                GetNodeFromTreeNode(nodeAfter, out after);
+            }
+            if (after != null && after.nextSibling != null)
+            {
+                parent.insertBefore(node, after.nextSibling);
+            }
+            else
+            {
+                parent.appendChild(node);
+            }
+
+            dragNode.Remove();
+            TreeNodeCollection nodes = (nodeParent == null) ? MainTree.Nodes : nodeParent.Nodes;
+            nodes.Insert((nodeAfter == null) ? nodes.Count : nodeAfter.Index + 1, dragNode);
+            MainTree.SelectedNode = dragNode;
+
+            SetFlagChangesDone(true);
+            UpdatePanelsAndButtonsVisibility(true);
+        }
+
+        // Записать поле выбранного узла (дочерний элемент name), если оно изменилось
+        private unsafe void StoreSelectedItemField(string name, string text)
+        {
+            if (MainTree.SelectedNode == null)
+            {
+                return;
+            }
+            IXMLDOMNode node;
+            GetNodeFromTreeNode(MainTree.SelectedNode, out node);
+            if (GetChildText(node, name) == text)
+            {
+                return;
+            }
+            SetChildText(node, name, text);
+            UpdateChangeDataToNow(node);
+            SetFlagChangesDone(true);
+            if (name == "name")
+            {
+                MainTree.SelectedNode.Text = text;
+            }
+            else if (name == "comment")
+            {
+                MainTree.SelectedNode.ToolTipText = CommentToToolTip(text);
+            }
+        }
+
+        private void textBoxAlloyName_Leave(object sender, EventArgs e)
+        {
+            if (textBoxAlloyName.Text.Trim().Length > 0)
+            {
+                StoreSelectedItemField("name", textBoxAlloyName.Text.Trim());
+            }
+        }
+
+        private void textBoxAlloyReplacer_Leave(object sender, EventArgs e)
+        {
+            StoreSelectedItemField("substitute", textBoxAlloyReplacer.Text);
+        }
+
+        private void textBoxAlloyDocument_Leave(object sender, EventArgs e)
+        {
+            StoreSelectedItemField("document", textBoxAlloyDocument.Text);
+        }
+
+        private void textBoxAlloyComment_Leave(object sender, EventArgs e)
+        {
+            StoreSelectedItemField("comment", textBoxAlloyComment.Text);
+        }
+
+        private void textBoxFolderName_Leave(object sender, EventArgs e)
+        {
+            if (textBoxFolderName.Text.Trim().Length > 0)
+            {
+                StoreSelectedItemField("name", textBoxFolderName.Text.Trim());
+            }
+        }
+
+        private void textBoxFolderComment_Leave(object sender, EventArgs e)
+        {
+            StoreSelectedItemField("comment", textBoxFolderComment.Text);
+        }
+
+        private void buttonSave_Click(object sender, EventArgs e)
+        {
+            m_pParserXML.Save();
+            SetFlagChangesDone(false);
+        }
+
+        // Можно ли закрыть: при несохранённых изменениях спросить, сохранить ли их
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool ATOM_FormClosing()
+        {
+            if (!m_bFlagChangesDone)
+            {
+                return true;
+            }
+            switch (MessageBox.Show("В базу сплавов внесены изменения. Сохранить их?", sOriginalWindowTitle, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question))
+            {
+                case DialogResult.Yes:
+                    buttonSave_Click(null, null);
+                    return true;
+                case DialogResult.No:
+                    return true;
+                default:
+                    return false;
+            }
+        }
+
+        private void OnDestroyInternal()
+        {
+            timerMaskApply.Stop();
+            DisposeComponents();
         }
 
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool p)

@@ -10,10 +10,8 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using atom;
 using AtomNET;
 
-using AlloyBaseServerLib;
 
 namespace NET_AlloyBase
 {
@@ -221,7 +219,7 @@ namespace NET_AlloyBase
     /// code that dereferences it must also be unsafe, and the memory it points to is not tracked by
     /// the garbage collector.
     /// </summary>
-    public unsafe ParserXML*  m_pParserXML;
+    public unsafe ParserXML  m_pParserXML;
 
     //Для программной коррекции концовок заголовков
     private string  sOriginalWindowTitle;

@@ -16,6 +16,17 @@ namespace AtomMediaVisualizer
       public FontDialog fontDialogMain;
       private ColorDialog colorDialogMain;
       private ToolTip toolTipHelper;
+      private Button buttonBackClear, buttonForeClear, buttonBackPartly, buttonForePartly;
+      private Button buttonBackFinished, buttonForeFinished;
+      private Button buttonFont, buttonOK, buttonCancel, buttonReset;
+
+      // The list colours being edited; each is kept in (and shown by) its button's BackColor
+      public Color m_ColorBackClear { get { return buttonBackClear.BackColor; } set { buttonBackClear.BackColor = value; } }
+      public Color m_ColorForeClear { get { return buttonForeClear.BackColor; } set { buttonForeClear.BackColor = value; } }
+      public Color m_ColorBackPartly { get { return buttonBackPartly.BackColor; } set { buttonBackPartly.BackColor = value; } }
+      public Color m_ColorForePartly { get { return buttonForePartly.BackColor; } set { buttonForePartly.BackColor = value; } }
+      public Color m_ColorBackFinished { get { return buttonBackFinished.BackColor; } set { buttonBackFinished.BackColor = value; } }
+      public Color m_ColorForeFinished { get { return buttonForeFinished.BackColor; } set { buttonForeFinished.BackColor = value; } }
 
       private System.ComponentModel.IContainer components;
 
@@ -60,6 +71,24 @@ namespace AtomMediaVisualizer
          this.toolTipHelper = new System.Windows.Forms.ToolTip(this.components);
          this.SuspendLayout();
          // 
+         // one row a colour: its name and a button showing it
+         // 
+         this.buttonBackClear = AddColorRow(0, "Фон: не измерена");
+         this.buttonForeClear = AddColorRow(1, "Текст: не измерена");
+         this.buttonBackPartly = AddColorRow(2, "Фон: измерена частично");
+         this.buttonForePartly = AddColorRow(3, "Текст: измерена частично");
+         this.buttonBackFinished = AddColorRow(4, "Фон: измерена");
+         this.buttonForeFinished = AddColorRow(5, "Текст: измерена");
+         // 
+         // buttonFont, buttonOK, buttonCancel, buttonReset
+         // 
+         this.buttonFont = AddButton("Шрифт...", new System.Drawing.Point(24, 330), this.buttonFont_Click);
+         this.buttonReset = AddButton("Сброс", new System.Drawing.Point(24, 500), this.buttonReset_Click);
+         this.buttonOK = AddButton("OK", new System.Drawing.Point(330, 500), this.buttonOK_Click);
+         this.buttonCancel = AddButton("Отмена", new System.Drawing.Point(460, 500), this.buttonCancel_Click);
+         this.AcceptButton = this.buttonOK;
+         this.CancelButton = this.buttonCancel;
+         // 
          // fontDialogMain
          // 
          this.fontDialogMain.Font = new System.Drawing.Font("Microsoft Sans Serif", 24F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(204)));
@@ -81,6 +110,46 @@ namespace AtomMediaVisualizer
          this.ResumeLayout(false);
       }
       #endregion
+
+      private System.Windows.Forms.Button AddButton(string text, System.Drawing.Point location, System.EventHandler click)
+      {
+         System.Windows.Forms.Button button = new System.Windows.Forms.Button();
+         button.Location = location;
+         button.Size = new System.Drawing.Size(120, 30);
+         button.Text = text;
+         button.Click += click;
+         this.Controls.Add(button);
+         return button;
+      }
+
+      private System.Windows.Forms.Button AddColorRow(int row, string text)
+      {
+         System.Windows.Forms.Label label = new System.Windows.Forms.Label();
+         label.Location = new System.Drawing.Point(24, 24 + row * 48);
+         label.Size = new System.Drawing.Size(300, 30);
+         label.Text = text;
+         label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+         this.Controls.Add(label);
+         System.Windows.Forms.Button button = AddButton("", new System.Drawing.Point(330, 24 + row * 48), this.buttonColor_Click);
+         button.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+         return button;
+      }
+
+      private void buttonColor_Click(object sender, System.EventArgs e)
+      {
+         System.Windows.Forms.Button button = (System.Windows.Forms.Button)sender;
+         colorDialogMain.Color = button.BackColor;
+         if (colorDialogMain.ShowDialog(this) != DialogResult.OK)
+            return;
+         button.BackColor = colorDialogMain.Color;
+         SyncOptions();
+      }
+
+      private void buttonFont_Click(object sender, System.EventArgs e)
+      {
+         if (fontDialogMain.ShowDialog(this) == DialogResult.OK)
+            SyncOptions();
+      }
 
       private void OptionsForm_Load(object sender, System.EventArgs e)
       {

@@ -1,0 +1,166 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Resources;
+using System.Text.RegularExpressions;
+using System.Xml.Linq;
+using Xunit;
+
+namespace AtomSuite.Tests
+{
+    /// <summary>
+    /// The WPF parts (Privaren.Windows, Atom.Assets, Atom.Themes, Atom.PeriodicTable, AutoWL's styles)
+    /// cannot run under Mono: these tests check what they load by name, with the built assemblies
+    /// and the XAML read as data.
+    /// </summary>
+    public class WpfResourcesTests
+    {
+        internal static readonly string Root = FindRoot();
+        private static readonly XNamespace X = "http://schemas.microsoft.com/winfx/2006/xaml";
+
+        private static string FindRoot()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "AtomSuite.slnx"))) { dir = Path.GetDirectoryName(dir.TrimEnd('/', '\\')); }
+            return dir;
+        }
+
+        internal static string Source(string path)
+        {
+            return File.ReadAllText(Path.Combine(Root, path));
+        }
+
+        internal static Assembly Built(string name)
+        {
+            return Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name + ".dll"));
+        }
+
+        /// <summary>Names of the entries of a .resources stream inside an assembly.</summary>
+        internal static Dictionary<string, object> Entries(Assembly assembly, string resourceName)
+        {
+            var result = new Dictionary<string, object>();
+            using (Stream stream = assembly.GetManifestResourceStream(resourceName))
+            {
+                Assert.True(stream != null, resourceName + " not in " + assembly.GetName().Name);
+                using (var reader = new ResourceReader(stream))
+                {
+                    IDictionaryEnumerator e = reader.GetEnumerator();
+                    while (e.MoveNext()) { result[(string)e.Key] = e.Value; }
+                }
+            }
+            return result;
+        }
+
+        private static HashSet<string> XamlKeys(string path)
+        {
+            return new HashSet<string>(XDocument.Parse(Source(path)).Descendants()
+                .Select(e => (string)e.Attribute(X + "Key")).Where(k => k != null));
+        }
+
+        private static List<string> KeysOf(string keysClassPath)
+        {
+            return Regex.Matches(Source(keysClassPath), @"get\s*\{\s*return\s*""([^""]+)""").Cast<Match>()
+                .Select(m => m.Groups[1].Value).ToList();
+        }
+
+        [Fact]
+        public void EveryPackUriInTheCodeNamesAResourceOfTheBuiltAssembly()
+        {
+            var sources = new[]
+            {
+                "013_PrivarenWindows/src/Appl.cs", "013_PrivarenWindows/src/Chrome.cs",
+                "001_AtomAssets/src/BaseStylesKeys.cs", "002_AtomPeriodicTable/src/Assets/PeriodicTableStyles.Xaml.cs",
+                "002_AtomPeriodicTable/src/Models/ElementModelLoader.cs", "002_AtomPeriodicTable/src/Assets/PeriodicTableStyles.xaml",
+            };
+            var uris = sources.SelectMany(s => Regex.Matches(Source(s), @"""(/[\w.]+);component/([\w/.]+)""").Cast<Match>())
+                .Select(m => Tuple.Create(m.Groups[1].Value, m.Groups[2].Value))
+                // LoadElements (Assets/Elements.xml) has no caller: LoadElements2 is the one in use.
+                .Where(u => u.Item2 != "Assets/Elements.xml").Distinct().ToList();
+            Assert.Equal(14, uris.Count);
+
+            foreach (var uri in uris)
+            {
+                string assemblyName = uri.Item1.TrimStart('/');
+                string part = uri.Item2.ToLowerInvariant();
+                if (part.EndsWith(".xaml")) { part = part.Substring(0, part.Length - 5) + ".baml"; }
+
+                var entries = Entries(Built(assemblyName), assemblyName + ".g.resources");
+                Assert.True(entries.ContainsKey(part), "/" + assemblyName + ";component/" + uri.Item2);
+            }
+        }
+
+        [Fact]
+        public void EveryStyleAndThemeKeyInTheCodeIsInTheDictionariesLoaded()
+        {
+            var themes = Regex.Matches(Source("013_PrivarenWindows/src/Appl.cs"), @"Atom\.Themes;component/(\w+\.xaml)").Cast<Match>()
+                .Select(m => m.Groups[1].Value).ToList();
+            Assert.Equal(6, themes.Count);
+            List<string> themingKeys = KeysOf("001_AtomAssets/src/ThemingKeys.cs");
+            Assert.Equal(27, themingKeys.Count);
+            foreach (string theme in themes)
+            {
+                HashSet<string> keys = XamlKeys("013_PrivarenWindows/Themes/" + theme);
+                var missing = themingKeys.Where(k => !keys.Contains(k)).Select(k => theme + ": " + k).ToList();
+                Assert.Empty(missing);
+            }
+
+            HashSet<string> baseStyles = XamlKeys("001_AtomAssets/src/Assets/BaseStyles.xaml");
+            HashSet<string> autoWLStyles = XamlKeys("004_AutoWL/src/Assets/Styles.xaml");
+            List<string> baseKeys = KeysOf("001_AtomAssets/src/BaseStylesKeys.cs");
+            Assert.Equal(26, baseKeys.Count);
+            var missingBase = baseKeys.Where(k => !(k.StartsWith("AwComputingWindow_") ? autoWLStyles : baseStyles).Contains(k)).ToList();
+            Assert.Empty(missingBase);
+
+            HashSet<string> tableStyles = XamlKeys("002_AtomPeriodicTable/src/Assets/PeriodicTableStyles.xaml");
+            List<string> tableKeys = KeysOf("002_AtomPeriodicTable/src/Assets/PeriodicTableStyles.Xaml.cs");
+            Assert.Equal(9, tableKeys.Count);
+            var missingTable = tableKeys.Where(k => !tableStyles.Contains(k)).ToList();
+            Assert.Empty(missingTable);
+
+            // ChromeWindowSettings.CreateDefault reads this one from Appl.Resources (Assets/Resources.xaml).
+            Assert.Contains("WindowMenuItemCollection", XamlKeys("013_PrivarenWindows/src/Assets/Resources.xaml"));
+        }
+
+        [Fact]
+        public void TheResourceClassesFindEveryStringInTheBuiltAssemblies()
+        {
+            var classes = new[]
+            {
+                Tuple.Create("Privaren.Windows", "Privaren.Windows.Cultures.ChromeResources"),
+                Tuple.Create("Atom.PeriodicTable", "Atom.PeriodicTable.Cultures.Resources"),
+                Tuple.Create("Atom.PeriodicTable", "Atom.PeriodicTable.Cultures.Elements"),
+            };
+            foreach (var c in classes)
+            {
+                Type type = Built(c.Item1).GetType(c.Item2, true);
+                var strings = type.GetProperties(BindingFlags.Static | BindingFlags.NonPublic).Where(p => p.PropertyType == typeof(string)).ToList();
+                Assert.NotEmpty(strings);
+                var missing = strings.Where(p => string.IsNullOrEmpty((string)p.GetValue(null))).Select(p => c.Item2 + "." + p.Name).ToList();
+                Assert.Empty(missing);
+            }
+        }
+
+        [Fact]
+        public void EveryLocTextKeyInTheCodeIsInItsAssemblysResources()
+        {
+            var keys = new List<string>();
+            foreach (string path in new[] { "013_PrivarenWindows/src/Appl.cs", "013_PrivarenWindows/src/Assets/Resources.xaml",
+                                            "013_PrivarenWindows/src/Assets/DefaultChrome.xaml", "013_PrivarenWindows/src/Assets/Chromes.xaml" })
+            {
+                keys.AddRange(Regex.Matches(Source(path), @"Privaren\.Windows:\w+:\w+").Cast<Match>().Select(m => m.Value));
+            }
+            Assert.Equal(6 + 3 + 1 + 2, keys.Count);
+
+            foreach (string key in keys)
+            {
+                string[] parts = key.Split(':');
+                Assembly assembly = Built(parts[0]);
+                string resources = assembly.GetManifestResourceNames().Single(n => n.EndsWith("." + parts[1] + ".resources"));
+                Assert.True(Entries(assembly, resources).ContainsKey(parts[2]), key);
+            }
+        }
+    }
+}
