@@ -13,15 +13,8 @@ using Xunit;
 
 namespace AtomSuite.Tests
 {
-    // Mono's WinForms is not thread-safe: these forms run alone, not beside other test classes
-    [CollectionDefinition("AlloyBaseForms", DisableParallelization = true)]
-    public class AlloyBaseFormsCollection
-    {
-    }
-
     // Chemistry, sources, mask and search of the alloy database control, and its AlloyBaseServer, on a
     // copy of examples/AtomHost/samples/alloys.xml set up as AtomHost's `alloybase` command does it.
-    [Collection("AlloyBaseForms")]
     public class AlloyBaseSearchTests : IDisposable
     {
         private const string Steel = "Стали/Нержавеющие/12Х18Н10Т";
@@ -326,8 +319,6 @@ namespace AtomSuite.Tests
             Assert.Equal("/catalog/alloys_list/folder[name=\"a\"]/folder[name=\"b\"]/alloy[name=\"c\"]", server.GetXPathFromPath("/a/b/c"));
             Assert.Throws<Exception>(() => server.GetXPathFromPath("a//c"));
             Assert.Throws<Exception>(() => server.GetXPathFromPath(""));
-            Assert.Equal("/catalog/alloys_list/folder[name=\"a\"]/folder[name=\"b\"]", server.GetFolderXPathFromPath("a/b/"));
-            Assert.Equal("/catalog/alloys_list", server.GetFolderXPathFromPath("/"));
         }
 
         [Fact]

@@ -99,6 +99,9 @@ namespace AtomSuite.Tests
             Assert.True(Field<Panel>("panelDescAlloy").Visible);
             Assert.Equal("08Х18Н10Т", Field<TextBox>("textBoxAlloyReplacer").Text);
             Assert.Equal("ГОСТ 5632-72", Field<TextBox>("textBoxAlloyDocument").Text);
+            Assert.Equal("Аустенитная сталь,\r\nстабилизированная титаном", Field<TextBox>("textBoxAlloyComment").Text);
+            Call("textBoxAlloyComment_Leave", null, EventArgs.Empty);   // leaving an unchanged field changes nothing
+            Assert.DoesNotContain("внесены изменения", control.Text);
             Assert.Equal("Стали/Нержавеющие/12Х18Н10Т", Field<TextBox>("textBoxAlloyPath").Text);
             Assert.Equal("0:00:00 01.03.2010", Field<Label>("labelAlloyDateСhanged").Text);
             DataGridView elements = Field<DataGridView>("dataGridElements");

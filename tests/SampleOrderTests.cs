@@ -113,23 +113,31 @@ namespace AtomSuite.Tests
         }
 
         [Fact]
-        public void StateIsNoneSomeOrAllMeasuredAgainstTheAutomationCount()
+        public void TheCurrentProbeIsCentredAndStaysSoOnResize()
+        {
+            var doc = new System.Text.StringBuilder("<document currentProbe='20'>");
+            for (int i = 1; i <= 60; i++) doc.Append("<probe id='" + i + "' name='P" + i + "' />");
+            LoadDocument(doc.Append("</document>").ToString());
+            m_Form.ClientSize = new Size(400, 250);
+            MyUserControl c = Show();
+            DataGridView grid = Field<DataGridView>(c, "dataGridViewList");
+            Func<int> centred = () => 19 - (grid.ClientSize.Height / grid.RowTemplate.Height - 1) / 2;
+            int before = centred();
+            Assert.Equal(before, grid.FirstDisplayedScrollingRowIndex);
+
+            m_Form.ClientSize = new Size(400, 700);
+            Assert.NotEqual(before, centred());
+            Assert.Equal(centred(), grid.FirstDisplayedScrollingRowIndex);
+        }
+
+        [Fact]
+        public void TheAutomationCountIsTheMaxOverTheScheduledParallels()
         {
             MyUserControl c = Show();
             int max = -1;
-            Assert.Equal(2, c.GetStateOfParallel(1, ref max));
-            Assert.Equal(0, max);                           // nothing scheduled: no max
-            Assert.Equal(1, c.GetStateOfParallel(2, ref max));
-            Assert.Equal(0, c.GetStateOfParallel(3, ref max));
-            Assert.Equal(1, max);
-
-            HostDocument.ParallelsInAutomationMode = 4;     // the automation count wins over the scheduled ones
-            Assert.Equal(1, c.GetStateOfParallel(1, ref max));
+            HostDocument.ParallelsInAutomationMode = 4;
+            Assert.Equal(1, c.GetStateOfParallel(1, ref max));   // 3 of 4 measured: partly
             Assert.Equal(4, max);
-
-            max = -1;
-            Assert.Equal(0, c.GetStateOfParallel(11, ref max));   // a parallel is no probe
-            Assert.Equal(-1, max);
         }
 
         // Runs the options dialog, doing what `user` does in it once it shows

@@ -4,6 +4,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Reflection.Metadata;
+using System.Reflection.PortableExecutable;
 using System.Resources;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
@@ -136,11 +138,59 @@ namespace AtomSuite.Tests
             foreach (var c in classes)
             {
                 Type type = Built(c.Item1).GetType(c.Item2, true);
-                var strings = type.GetProperties(BindingFlags.Static | BindingFlags.NonPublic).Where(p => p.PropertyType == typeof(string)).ToList();
+                var strings = type.GetProperties(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(p => p.PropertyType == typeof(string)).ToList();
                 Assert.NotEmpty(strings);
                 var missing = strings.Where(p => string.IsNullOrEmpty((string)p.GetValue(null))).Select(p => c.Item2 + "." + p.Name).ToList();
                 Assert.Empty(missing);
             }
+        }
+
+        /// <summary>
+        /// Whether the built type declares a public static field or property of that name, read as
+        /// metadata (Mono cannot load the types built on WPF).
+        /// </summary>
+        private static bool HasPublicStatic(string assembly, string typeName, string member)
+        {
+            using (var pe = new PEReader(File.OpenRead(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, assembly + ".dll"))))
+            {
+                MetadataReader md = pe.GetMetadataReader();
+                TypeDefinition type = md.TypeDefinitions.Select(md.GetTypeDefinition)
+                    .Single(t => md.GetString(t.Namespace) + "." + md.GetString(t.Name) == typeName);
+                const FieldAttributes publicStaticField = FieldAttributes.Public | FieldAttributes.Static;
+                const MethodAttributes publicStaticGetter = MethodAttributes.Public | MethodAttributes.Static;
+                return type.GetFields().Select(md.GetFieldDefinition).Any(f => md.GetString(f.Name) == member
+                           && (f.Attributes & (FieldAttributes.FieldAccessMask | FieldAttributes.Static)) == publicStaticField)
+                    || type.GetProperties().Select(md.GetPropertyDefinition).Any(p => md.GetString(p.Name) == member
+                           && (md.GetMethodDefinition(p.GetAccessors().Getter).Attributes & (MethodAttributes.MemberAccessMask | MethodAttributes.Static)) == publicStaticGetter);
+            }
+        }
+
+        [Fact]
+        public void EveryXStaticInTheXamlNamesAPublicStaticMember()
+        {
+            // At run time StaticExtension finds public static fields and properties only.
+            var files = new[]
+            {
+                Tuple.Create("Atom.Assets", "001_AtomAssets/src/Assets/BaseStyles.xaml"),
+                Tuple.Create("Atom.PeriodicTable", "002_AtomPeriodicTable/src/Views/PeriodicTableWindow.xaml"),
+                Tuple.Create("Atom.PeriodicTable", "002_AtomPeriodicTable/src/Views/ElementsOldView.xaml"),
+                Tuple.Create("Atom.PeriodicTable", "002_AtomPeriodicTable/src/Views/ElementsStandardView.xaml"),
+                Tuple.Create("Privaren.Windows", "013_PrivarenWindows/src/Assets/Resources.xaml"),
+                Tuple.Create("Privaren.Windows", "013_PrivarenWindows/src/Assets/Chromes.xaml"),
+            };
+            int count = 0;
+            foreach (var file in files)
+            {
+                string xaml = Source(file.Item2);
+                foreach (Match m in Regex.Matches(xaml, @"x:Static\s+(?:Member="")?(\w+):(\w+)\.(\w+)"))
+                {
+                    Match ns = Regex.Match(xaml, "xmlns:" + m.Groups[1].Value + @"=""clr-namespace:([\w.]+)(?:;assembly=([\w.]+))?""");
+                    string assembly = ns.Groups[2].Success ? ns.Groups[2].Value : file.Item1;
+                    Assert.True(HasPublicStatic(assembly, ns.Groups[1].Value + "." + m.Groups[2].Value, m.Groups[3].Value), file.Item2 + ": " + m.Value);
+                    count++;
+                }
+            }
+            Assert.Equal(27, count);
         }
 
         [Fact]

@@ -18,7 +18,7 @@ namespace AutoWL
 
         /// <summary>
         /// Кореллирует преобразованные пики: для каждого сдвига c0 из [m_correlationRangeBegin, m_correlationRangeEnd]
-        /// с шагом m_deltaValue считает пики образца, попадающие (с точностью до шага) на пик стандарта.
+        /// с шагом m_deltaValue считает пики образца, попадающие (с точностью до шага) на пик стандарта из [m_minValue, m_maxValue].
         /// Каждый пик образца учитывается в отсчёте не более одного раза.
         /// </summary>
         protected override unsafe FunctionPoint64F CorrelateTransformedPeaks(double* pSamplePeaks)
@@ -31,13 +31,13 @@ namespace AutoWL
             }
             for (int i = 0; i < m_samplePeaks.Length; ++i)
             {
-                double from = pSamplePeaks[i] + m_correlationRangeBegin - m_deltaValue / 2;
+                double from = Math.Max(pSamplePeaks[i] + m_correlationRangeBegin - m_deltaValue / 2, m_minValue);
                 int j = Array.BinarySearch(standard, 0, m_standardPeaks.Length, from);
                 if (j < 0) j = ~j;
                 for (; j < m_standardPeaks.Length; ++j)
                 {
                     int k = (int)Math.Round((standard[j] - pSamplePeaks[i] - m_correlationRangeBegin) / m_deltaValue);
-                    if (k >= m_n) break;
+                    if (k >= m_n || standard[j] > m_maxValue) break;
                     if (k < 0 || m_pCorrelationResultTemp[k] == i) continue;
                     m_pCorrelationResultTemp[k] = i;
                     m_pCorrelationResult[k] += 1;

@@ -65,9 +65,12 @@ namespace NET_LinesBase
         {
             int i, deg;
             TLine line;
+            // rows as high as the wavelength's own (larger) font needs
+            int height = LinesColumnWavelength.DefaultCellStyle.Font.Height + 6;
             for (i = 0; i < gridLines.Rows.Count; ++i)
             {
                 line = m_Lines[(int)gridLines.Rows[i].Tag];
+                if (gridLines.Rows[i].Height < height) gridLines.Rows[i].Height = height;
                 gridLines.Rows[i].Cells["LinesColumnWavelength"].Value = line.WavelengthString;
                 // the ion degree in roman numbers, as the Q.S. list names them
                 deg = line.IonizationDegree;
@@ -193,7 +196,10 @@ namespace NET_LinesBase
             line = m_Lines[key];
 
             textBoxLineWavelength.Tag = 1;
-            textBoxLineWavelength.Text = line.WavelengthString;
+            if (ToDoubleDef(textBoxLineWavelength.Text, -1) != line.WL)   // not while it is being typed
+            {
+                textBoxLineWavelength.Text = line.WavelengthString;
+            }
             textBoxLineWavelength.BackColor = System.Drawing.SystemColors.Window;
             textBoxLineWavelength.Tag = null;
 
@@ -271,7 +277,8 @@ namespace NET_LinesBase
         {
             int key;
 
-            if (!m_bUserChanged_gridFlags) return;
+            // a user's check: marked dirty first, or (Mono) committed from the edit when the cell is left
+            if (!m_bUserChanged_gridFlags && !gridFlags.IsCurrentCellInEditMode) return;
             m_bUserChanged_gridFlags = false;
 
             key = Stuff_GetCurrentLineKey();
@@ -329,6 +336,7 @@ namespace NET_LinesBase
                 gridLines.CurrentCell = gridLines.Rows[row].Cells[0];
                 ResumeGridLines_SelectionChanged();
                 m_pMiddleMan.ELEM_SetCurrentLine(m_iSelectedElement, m_Lines[(int)gridLines.Rows[row].Tag]);
+                FillLineProperties();
             }
             return null;
         }

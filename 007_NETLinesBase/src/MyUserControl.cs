@@ -973,7 +973,7 @@ namespace NET_LinesBase
 
                 ii.Clear();
                 nearestLeft = _findNearestLineOnLeft(wl - zone);
-                if (nearestLeft == -1) continue;
+                if (nearestLeft == -1) nearestLeft = 0; // every line is right of the zone's start
 
                 for (n = nearestLeft; n < m_Lines.Count; ++n)
                 {

@@ -57,6 +57,8 @@ namespace AtomHost
                 Console.WriteLine("line {0} (group {1}): before {2}", i, after.GetGroupIndex(i), Coeffs(before.GetWLCoeffs(i), before.WLPow));
                 Console.WriteLine("                 after  {0}", Coeffs(after.GetWLCoeffs(i), after.WLPow));
             }
+            GC.KeepAlive(before); // they own the buffers GetWLCoeffs points into
+            GC.KeepAlive(after);
             return result.Code == SubCalibrationResult.ResultCode.Unsuccess ? 1 : 0;
         }
 

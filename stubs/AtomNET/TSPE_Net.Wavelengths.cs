@@ -18,7 +18,8 @@ namespace AtomNET
 {
     public unsafe partial class TSPE_Net
     {
-        // Unmanaged so that the pointers GetWLCoeffs hands out stay put
+        // Unmanaged so that the pointers GetWLCoeffs hands out stay put; freed with the spectrum, so a
+        // pointer is good while its TSPE_Net lives
         private sealed class WLBuffer
         {
             public readonly IntPtr Ptr;

@@ -92,8 +92,6 @@ namespace AtomNET
         public int Flag { get; set; }
 
         public int NumCrystals { get { return _shifts.Length; } }
-        public int PixelsPerCrystal { get { return _pixelsPerCrystal; } }
-        public int Pow { get { return _pow; } }
 
         public void Init(int crystalsLength, int pixelsPerCrystal, int pow, double[] coeffs, double[] shifts,
             double[] twoRowShifts, int[] groupIndices, TWLMinMax[] minMaxes, TWLPoint[] points)
@@ -132,12 +130,6 @@ namespace AtomNET
             Array.Copy(_coeffs, index * (_pow + 1), result, 0, _pow + 1);
             return result;
         }
-
-        public double GetCrystalShift(int index) { return _shifts[index]; }
-
-        public double GetTwoRowShift(int index) { return _twoRowShifts[index]; }
-
-        public int GetGroupIndex(int index) { return _groupIndices[index]; }
 
         public TWLPoint[] GetPoints()
         {

@@ -12,10 +12,8 @@ namespace MSXML2
     {
         string nodeName { get; }
         string text { get; set; }
-        string xml { get; }
         IXMLDOMNode parentNode { get; }
         IXMLDOMNode nextSibling { get; }
-        IXMLDOMNodeList childNodes { get; }
         IXMLDOMDocument ownerDocument { get; }
         IXMLDOMNode selectSingleNode(string queryString);
         IXMLDOMNodeList selectNodes(string queryString);
@@ -40,9 +38,7 @@ namespace MSXML2
 
     public interface IXMLDOMDocument : IXMLDOMNode
     {
-        IXMLDOMElement documentElement { get; }
         bool load(object xmlSource);
-        bool loadXML(string bstrXML);
         void save(object destination);
         IXMLDOMElement createElement(string tagName);
     }
@@ -81,10 +77,8 @@ namespace MSXML2
                 else Node.InnerText = value;
             }
         }
-        public string xml => Node.OuterXml;
         public IXMLDOMNode parentNode => Wrap(Node.ParentNode);
         public IXMLDOMNode nextSibling => Wrap(Node.NextSibling);
-        public IXMLDOMNodeList childNodes => new DOMNodeList(Node.ChildNodes);
         public IXMLDOMDocument ownerDocument => (IXMLDOMDocument)Wrap(Node.OwnerDocument);
 
         public IXMLDOMNode selectSingleNode(string queryString) => Wrap(Node.SelectSingleNode(queryString));
@@ -152,19 +146,11 @@ namespace MSXML2
 
         private XmlDocument Doc => (XmlDocument)Node;
 
-        public IXMLDOMElement documentElement => (IXMLDOMElement)Wrap(Doc.DocumentElement);
-
         public bool load(object xmlSource)
         {
             try { Doc.Load(xmlSource.ToString()); return true; }
             catch (XmlException) { return false; }
             catch (System.IO.IOException) { return false; }
-        }
-
-        public bool loadXML(string bstrXML)
-        {
-            try { Doc.LoadXml(bstrXML); return true; }
-            catch (XmlException) { return false; }
         }
 
         public void save(object destination) => Doc.Save(destination.ToString());

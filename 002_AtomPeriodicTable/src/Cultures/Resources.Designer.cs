@@ -46,47 +46,47 @@ namespace Atom.PeriodicTable.Cultures
 			set { resourceCulture = value; }
 		}
 
-		internal static string PeriodicTableWindow_Title
+		public static string PeriodicTableWindow_Title
 		{
 			get { return ResourceManager.GetString("PeriodicTableWindow_Title", resourceCulture); }
 		}
 
-		internal static string PeriodicTableWindow_ViewMode_Header_Description
+		public static string PeriodicTableWindow_ViewMode_Header_Description
 		{
 			get { return ResourceManager.GetString("PeriodicTableWindow_ViewMode_Header_Description", resourceCulture); }
 		}
 
-		internal static string PeriodicTableWindow_ViewMode_Header_Text
+		public static string PeriodicTableWindow_ViewMode_Header_Text
 		{
 			get { return ResourceManager.GetString("PeriodicTableWindow_ViewMode_Header_Text", resourceCulture); }
 		}
 
-		internal static string PeriodicTableWindow_ViewMode_Value_Mayan_Description
+		public static string PeriodicTableWindow_ViewMode_Value_Mayan_Description
 		{
 			get { return ResourceManager.GetString("PeriodicTableWindow_ViewMode_Value_Mayan_Description", resourceCulture); }
 		}
 
-		internal static string PeriodicTableWindow_ViewMode_Value_Mayan_Text
+		public static string PeriodicTableWindow_ViewMode_Value_Mayan_Text
 		{
 			get { return ResourceManager.GetString("PeriodicTableWindow_ViewMode_Value_Mayan_Text", resourceCulture); }
 		}
 
-		internal static string PeriodicTableWindow_ViewMode_Value_Old_Description
+		public static string PeriodicTableWindow_ViewMode_Value_Old_Description
 		{
 			get { return ResourceManager.GetString("PeriodicTableWindow_ViewMode_Value_Old_Description", resourceCulture); }
 		}
 
-		internal static string PeriodicTableWindow_ViewMode_Value_Old_Text
+		public static string PeriodicTableWindow_ViewMode_Value_Old_Text
 		{
 			get { return ResourceManager.GetString("PeriodicTableWindow_ViewMode_Value_Old_Text", resourceCulture); }
 		}
 
-		internal static string PeriodicTableWindow_ViewMode_Value_Standard_Description
+		public static string PeriodicTableWindow_ViewMode_Value_Standard_Description
 		{
 			get { return ResourceManager.GetString("PeriodicTableWindow_ViewMode_Value_Standard_Description", resourceCulture); }
 		}
 
-		internal static string PeriodicTableWindow_ViewMode_Value_Standard_Text
+		public static string PeriodicTableWindow_ViewMode_Value_Standard_Text
 		{
 			get { return ResourceManager.GetString("PeriodicTableWindow_ViewMode_Value_Standard_Text", resourceCulture); }
 		}

@@ -1166,7 +1166,8 @@ namespace NET_AlloyBase
                 else
                 {
                     textBoxFolderName.Text = GetChildText(node, "name");
-                    textBoxFolderComment.Text = GetChildText(node, "comment");
+                    uint lines;
+                    textBoxFolderComment.Text = CorrectNewLinesInString(GetChildText(node, "comment"), &lines);
                     labelFolderDateAdded.Text = DateFromSeconds(NativeHelpers.GetNodeValue(m_pParserXML, node, "date_added", false, false));
                     labelFolderDateСhanged.Text = DateFromSeconds(NativeHelpers.GetNodeValue(m_pParserXML, node, "date_changed", false, false));
                 }
@@ -1178,7 +1179,8 @@ namespace NET_AlloyBase
             textBoxAlloyName.Text = GetChildText(node, "name");
             textBoxAlloyReplacer.Text = GetChildText(node, "substitute");
             textBoxAlloyDocument.Text = GetChildText(node, "document");
-            textBoxAlloyComment.Text = GetChildText(node, "comment");
+            uint lines;
+            textBoxAlloyComment.Text = CorrectNewLinesInString(GetChildText(node, "comment"), &lines);
             string path = treenode.Text;
             for (TreeNode p = treenode.Parent; p != null; p = p.Parent)
             {
@@ -1527,7 +1529,8 @@ namespace NET_AlloyBase
             }
             IXMLDOMNode node;
             GetNodeFromTreeNode(MainTree.SelectedNode, out node);
-            if (GetChildText(node, name) == text)
+            uint lines;
+            if (CorrectNewLinesInString(GetChildText(node, name), &lines) == text)
             {
                 return;
             }

@@ -63,3 +63,61 @@ with open("autowl.mnd", "w") as f:
             f.write('    <line wl="%.4f" ion="1" values="I=%d" />\n' % (lam, inten))
         f.write('  </element>\n')
     f.write('</mnd>\n')
+
+# autowl_isp.xml / autowl_isp.mnd: for the function device "AutoWL sample, function" (the
+# instrument AutoWL's IspUtility is made for: five crystals of 2580 diodes, whose true polynomials
+# over x = 2580*i + ISP_SHIFTS[i] + p are ISP; stored off by 6 pixels). The device's Function maps
+# that x to the wavelength.
+ISP_N = 2580
+ISP_SHIFTS = [0.0, 61.35817790289042, 120.03709310232063, 174.31470882769662, 228.6044124378136]
+ISP = [[214.66431016867205, 0.005692479956174712, 3.045785486726357E-07, 3.8592444188154704E-12, 3.097008338457828E-15, -4.311655177055009E-20],
+       [215.55885837315168, 0.004619245473946247, 7.859036075550532E-07, -9.400728948766423E-11, 1.1916138268146261E-14, -3.480154333693487E-19],
+       [195.19171285604872, 0.02151576904633488, -4.825136090583219E-06, 8.403976515555188E-10, -6.621567532756675E-14, 2.274341807877001E-18],
+       [-382.93343735496165, 0.33341187699832975, -7.176058296705772E-05, 7.975437243602808E-09, -4.4323304370322523E-13, 1.0147829914716232E-17],
+       [-2146.0068962488367, 1.1722290124959729, -0.00023007723883930676, 2.2797464529055764E-08, -1.1316565064742355E-12, 2.2836094627942677E-17]]
+
+def poly(c, x):
+    return sum(a * x ** k for k, a in enumerate(c))
+
+def isp_x(i, p):
+    return ISP_N * i + ISP_SHIFTS[i] + p
+
+isp_lines = []
+for i, c in enumerate(ISP):
+    isp_lines += lines(45, poly(c, isp_x(i, 0)), poly(c, isp_x(i, ISP_N - 1)))
+isp_lines.sort()
+values = []
+for i, c in enumerate(ISP):
+    v = [0.0] * ISP_N
+    for lam, inten in isp_lines:
+        lo, hi = 0.0, ISP_N - 1.0
+        if not poly(c, isp_x(i, lo)) <= lam <= poly(c, isp_x(i, hi)):
+            continue
+        for _ in range(60):
+            mid = (lo + hi) / 2
+            lo, hi = (mid, hi) if poly(c, isp_x(i, mid)) < lam else (lo, mid)
+        for p in range(max(0, int(lo) - 6), min(ISP_N, int(lo) + 7)):
+            v[p] += inten / 10 * math.exp(-0.5 * ((p - lo) / 1.1) ** 2)
+    values += v
+
+with open("autowl_isp.xml", "w") as f:
+    f.write('<?xml version="1.0" encoding="utf-8"?>\n<!-- Made by make_autowl.py: five crystals for the function device; the stored polynomials are off by 6 pixels. -->\n')
+    f.write('<document currentProbe="1">\n  <probe id="1" name="Function device sample">\n    <parallel id="11" name="1" selected="true">\n')
+    f.write('      <spectrum diodes="%d" pow="5" tworow="false" time="2026-12-01T10:00:00Z">\n' % ISP_N)
+    for i, c in enumerate(ISP):
+        f.write('        <line group="0" shift="%r" coeffs="%s" />\n' % (ISP_SHIFTS[i] - 6, " ".join(repr(a) for a in c)))
+    f.write('        <frame>\n')
+    for k in range(0, len(values), 64):
+        f.write(" ".join("%d" % round(x) for x in values[k:k + 64]) + "\n")
+    f.write('        </frame>\n      </spectrum>\n    </parallel>\n  </probe>\n</document>\n')
+
+with open("autowl_isp.mnd", "w") as f:
+    f.write('<?xml version="1.0" encoding="utf-8"?>\n<!-- Made by make_autowl.py: a synthetic line list (not real element data). -->\n')
+    f.write('<mnd intensity="I" element="26">\n  <property type="value" id="I" name="Intensity" />\n  <element number="26">\n')
+    for lam, inten in isp_lines:
+        f.write('    <line wl="%.4f" ion="1" values="I=%d" />\n' % (lam, inten))
+    f.write('  </element>\n</mnd>\n')
+
+# the device's Function: x -> wavelength every 258 diodes
+print("function coords:", " ".join("%.1f" % isp_x(i, p) for i in range(5) for p in range(0, ISP_N, 258)))
+print("function values:", " ".join("%.4f" % poly(ISP[i], isp_x(i, p)) for i in range(5) for p in range(0, ISP_N, 258)))
