@@ -15,39 +15,9 @@ namespace AtomSuite.Tests
 {
     // Chemistry, sources, mask and search of the alloy database control, and its AlloyBaseServer, on a
     // copy of examples/AtomHost/samples/alloys.xml set up as AtomHost's `alloybase` command does it.
-    public class AlloyBaseSearchTests : IDisposable
+    public class AlloyBaseSearchTests : AlloyBaseControlFixture
     {
         private const string Steel = "Стали/Нержавеющие/12Х18Н10Т";
-        private readonly string file = Path.GetTempFileName();
-        private readonly CParserXML parser = new CParserXML();
-        private readonly MyUserControl control;
-        private readonly Form form = new Form();
-
-        public AlloyBaseSearchTests()
-        {
-            File.Copy(SamplePath(), file, true);
-            Assert.True(parser.Load(file));
-            control = new MyUserControl();
-            control.m_pMiddleMan = new MiddleMan();
-            control.m_pParserXML = parser;
-            control.m_pAlloyBaseServer = new AlloyBaseServer(parser);
-            form.ClientSize = control.Size;
-            form.Controls.Add(control);
-            form.Show();
-            Application.DoEvents();
-        }
-
-        public void Dispose()
-        {
-            form.Dispose();
-            File.Delete(file);
-        }
-
-        private static string SamplePath([CallerFilePath] string source = "")
-            => Path.Combine(Path.GetDirectoryName(source), "..", "examples", "AtomHost", "samples", "alloys.xml");
-
-        private T Field<T>(string name)
-            => (T)typeof(MyUserControl).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(control);
 
         private void Call(string name) => typeof(MyUserControl).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance)
             .Invoke(control, new object[] { null, EventArgs.Empty });

@@ -14,14 +14,14 @@ namespace AtomSuite.Tests
 {
     // The alloy database control on a copy of examples/AtomHost/samples/alloys.xml, set up as
     // AtomHost's `alloybase` command does it, shown in a form.
-    public class AlloyBaseTests : IDisposable
+    public abstract class AlloyBaseControlFixture : IDisposable
     {
-        private readonly string file = Path.GetTempFileName();
-        private readonly CParserXML parser = new CParserXML();
-        private readonly MyUserControl control;
-        private readonly Form form = new Form();
+        protected readonly string file = Path.GetTempFileName();
+        protected readonly CParserXML parser = new CParserXML();
+        protected readonly MyUserControl control;
+        protected readonly Form form = new Form();
 
-        public AlloyBaseTests()
+        protected AlloyBaseControlFixture()
         {
             File.Copy(SamplePath(), file, true);
             Assert.True(parser.Load(file));
@@ -42,12 +42,15 @@ namespace AtomSuite.Tests
             File.Delete(file);
         }
 
-        private static string SamplePath([CallerFilePath] string source = "")
+        protected static string SamplePath([CallerFilePath] string source = "")
             => Path.Combine(Path.GetDirectoryName(source), "..", "examples", "AtomHost", "samples", "alloys.xml");
 
-        private T Field<T>(string name)
+        protected T Field<T>(string name)
             => (T)typeof(MyUserControl).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(control);
+    }
 
+    public class AlloyBaseTests : AlloyBaseControlFixture
+    {
         private void Call(string name, params object[] args)
             => typeof(MyUserControl).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, args);
 
