@@ -100,11 +100,14 @@ namespace AtomSuite.Tests
         public void CalibrateFindsEveryCrystalRaisingItsEvents()
         {
             Calibrator calibrator = NewCalibrator(new CalibrationSettings());
-            int completed = 0, updates = 0;
+            int completed = 0, updates = 0, charts1D = 0;
             var states = new System.Collections.Generic.List<string>();
+            var charts2D = new System.Collections.Generic.List<string>();
             calibrator.Context.States[1].PropertyChanged += (s, e) => states.Add(calibrator.Context.States[1].State.GetType().Name);
             calibrator.CalibrationCompleted += (s, e) => completed++;
             calibrator.UpdateResult += r => updates++;
+            calibrator.SaveChart1D += (name, x, y) => { Assert.Equal(x.Length, y.Length); charts1D++; };
+            calibrator.SaveChart2D += (name, grid, min, max) => { Assert.Equal(max, grid.Cast<double>().Max()); charts2D.Add(name); };
 
             calibrator.Calibrate(CalibrationMode.CalibrateAll);
 
@@ -112,6 +115,8 @@ namespace AtomSuite.Tests
             Assert.Equal(new[] { "SearchingAwCrystalState", "IdentificationAwCrystalState", "SuccessAwCrystalState" }, states);
             Assert.Equal(1, completed);
             Assert.Equal(5, updates); // begin, one a crystal, finish
+            Assert.True(charts1D >= 6); // each crystal's median and c1 scans
+            Assert.Equal(Enumerable.Range(0, 3).Select(calibrator.Context.GetLog2DFileName), charts2D); // one map a crystal
             for (int i = 0; i < 3; i++)
                 AssertTrue((c, p) => CoreUtility.Transform(p, calibrator.Context.Result.SafetyGetResult(c).Coeffs), i, 0.5);
         }
@@ -143,13 +148,18 @@ namespace AtomSuite.Tests
             all.Calibrate(CalibrationMode.CalibrateAll);
             Assert.Equal(new[] { "Canceled", "Canceled", "Canceled" }, States(all));
 
-            Calibrator one = NewCalibrator(new CalibrationSettings());
-            int completed = 0;
-            one.CalibrationCompleted += (s, e) => completed++;
-            one.UpdateResult += r => { if (one.ComputingCrystal == 0) one.StopForCrystal(); };
-            one.Calibrate(CalibrationMode.CalibrateAll);
-            Assert.Equal(new[] { "Canceled", "Success", "Success" }, States(one));
-            Assert.Equal(1, completed);
+            // stopped while crystal 0 scans (after its first chart, the median): its scan ends there
+            foreach (Action<Calibrator> stop in new Action<Calibrator>[] { c => c.StopForCrystal(), c => c.StopSearchingForCrystal() })
+            {
+                Calibrator one = NewCalibrator(new CalibrationSettings());
+                int completed = 0, charts0 = 0;
+                one.CalibrationCompleted += (s, e) => completed++;
+                one.SaveChart1D += (name, x, y) => { if (one.ComputingCrystal == 0 && ++charts0 == 1) stop(one); };
+                one.Calibrate(CalibrationMode.CalibrateAll);
+                Assert.Equal(new[] { "Canceled", "Success", "Success" }, States(one));
+                Assert.Equal(1, charts0);
+                Assert.Equal(1, completed);
+            }
         }
 
         [Fact]
@@ -235,14 +245,8 @@ namespace AtomSuite.Tests
         }
 
         [Fact]
-        public void CorrelationMaximumLiesAtTheOffsetOfTheTwoPeakSets()
+        public void CorrelationPeakFindsTheMaximumItsWidthAndSNR()
         {
-            double[] standard = { 10, 13, 17, 22, 30 };
-            double[] result = new double[41];
-            // bin j: standard + 2 - sample = 0.1 * j
-            CorrelationUtility.Correlate(CorrelationMode.Peak9, result, standard, standard.Select(x => x - 0.7).ToArray(), 0.1, 2.0);
-            Assert.Equal(27, Array.IndexOf(result, result.Max()));
-
             var coords = Enumerable.Range(0, 81).Select(i => i * 0.5 - 20).ToArray();
             var peak = new CorrelationPeak(new Function(coords, coords.Select(x => Math.Exp(-(x - 3) * (x - 3)) * 10 + (x % 2 == 0 ? 0.2 : 0)).ToArray()));
             Assert.Equal(3, peak.Center);

@@ -121,22 +121,33 @@ namespace AtomSuite.Tests
             Assert.Equal(27, Field<ComboBox>("comboBoxElements").SelectedIndex);
         }
 
-        [Fact]
-        public void SortByIntensityComparesNumbersThenWavelengths()
+        // Mono's grid sorts without raising SortCompare: the grid is asked as .NET's sort asks it (the sign)
+        private int SortCompare(int column, string wl1, string wl2)
         {
-            Grid.Sort(Grid.Columns[3], System.ComponentModel.ListSortDirection.Descending);
-            string[] wl = Column("LinesColumnWavelength");
-            Assert.Equal("385.9911", wl[0]);                                      // 1500 before the 1000s
-            Assert.Equal(new[] { "259.9396", "302.0639", "344.0606" }, wl.Skip(1).Take(3).ToArray());   // ties by wavelength
-            Assert.Equal(new[] { "400", "400", "300" }, Column("0").Skip(11).ToArray());
+            int r1 = Array.IndexOf(Column("LinesColumnWavelength"), wl1), r2 = Array.IndexOf(Column("LinesColumnWavelength"), wl2);
+            var e = new DataGridViewSortCompareEventArgs(Grid.Columns[column], Grid[column, r1].Value, Grid[column, r2].Value, r1, r2);
+            typeof(DataGridView).GetMethod("OnSortCompare", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Grid, new object[] { e });
+            return e.Handled ? Math.Sign(e.SortResult) : 99;
+        }
 
-            Grid.Sort(Grid.Columns[0], System.ComponentModel.ListSortDirection.Descending);
-            Assert.Equal("438.3545", Column("LinesColumnWavelength")[0]);
+        [Fact]
+        public void SortComparesIntensitiesAsNumbersThenByWavelength()
+        {
+            Assert.Equal(-1, SortCompare(3, "404.5813", "302.0639"));          // 400 < 1000
+            Assert.Equal(-1, SortCompare(3, "302.0639", "344.0606"));          // both 1000: by wavelength
+            Assert.Equal(1, SortCompare(0, "259.9396", "259.8370"));
+
+            Grid.Sort(Grid.Columns[3], System.ComponentModel.ListSortDirection.Descending);
+            Assert.Equal(1, SortCompare(3, "302.0639", "344.0606"));           // the sort turns it: ties stay ascending
         }
 
         [Fact]
         public void FilterByMaskIonDegreeValueAndFlag()
         {
+            Action clickUseMask = () => typeof(CheckBox).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(Field<CheckBox>("checkBoxUseMask"), new object[] { EventArgs.Empty });
+            clickUseMask();                                                   // the filter's group opens on its fields
+            Assert.True(Field<GroupBox>("groupBox1").Height > Field<ComboBox>("comboBoxQS_Flags").Bottom);
             Field<TextBox>("textBoxMask").Text = "25";
             Call("timerMaskApply_Tick");
             Assert.Equal(new[] { "252.2849", "259.8370", "259.9396" }, Column("LinesColumnWavelength"));
@@ -155,9 +166,9 @@ namespace AtomSuite.Tests
             Assert.Equal(new[] { "224.7002", "324.7540", "327.3957" }, Column("LinesColumnWavelength"));
             Assert.StartsWith("3", Field<Label>("labelMaskResultsCount").Text);
 
-            Field<CheckBox>("checkBoxUseMask").Checked = false;
-            Call("checkBoxUseMask_Click");
+            clickUseMask();
             Assert.Equal(6, Grid.Rows.Count);
+            Assert.True(Field<GroupBox>("groupBox1").Height < Field<TextBox>("textBoxMask").Top);
         }
 
         [Fact]

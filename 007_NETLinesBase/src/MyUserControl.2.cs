@@ -510,8 +510,10 @@ namespace NET_LinesBase
             SetMaskMode();
         }
 
+        // The check box heads the filter's group: checked, the group opens on its fields and filters
         private void checkBoxUseMask_Click(object sender, EventArgs e)
         {
+            panelMask.Height = groupBox1.Top + (checkBoxUseMask.Checked ? comboBoxQS_Flags.Bottom + 6 : checkBoxUseMask.Bottom) + 2;
             if (checkBoxUseMask.Checked)
             {
                 SetMaskMode();

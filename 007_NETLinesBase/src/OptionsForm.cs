@@ -30,11 +30,11 @@ namespace NET_LinesBase
             checkedListBox_Int.ItemCheck += checkedListBox_Int_ItemCheck;
             buttonOK = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(136, 226), Size = new Size(75, 26) };
             buttonCancel = new Button { Text = "Отмена", DialogResult = DialogResult.Cancel, Location = new Point(217, 226), Size = new Size(75, 26) };
-            buttonCancel.Click += buttonCancel_Click;
             Controls.AddRange(new Control[] { label, checkedListBox_Int, buttonOK, buttonCancel });
             AcceptButton = buttonOK;
             CancelButton = buttonCancel;
             Shown += OptionsForm_Shown;
+            FormClosing += OptionsForm_FormClosing;
         }
 
         private void OptionsForm_Shown(object sender, EventArgs e)
@@ -55,9 +55,10 @@ namespace NET_LinesBase
             }
         }
 
-        private void buttonCancel_Click(object sender, EventArgs e)
+        // Cancel, as the close box, puts the checks back
+        private void OptionsForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (m_bBackup == null) return;
+            if (DialogResult == DialogResult.OK || m_bBackup == null) return;
             for (int i = 0; i < m_bBackup.Length && i < checkedListBox_Int.Items.Count; ++i)
             {
                 checkedListBox_Int.SetItemChecked(i, m_bBackup[i]);
