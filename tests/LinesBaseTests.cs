@@ -108,8 +108,10 @@ namespace AtomSuite.Tests
         {
             Assert.Equal(14, Grid.Rows.Count);
 
-            Field<ComboBox>("comboBoxElements").SelectedIndex = 28;     // Cu, echoed by the host
+            ComboBox combo = Field<ComboBox>("comboBoxElements");
+            combo.SelectedItem = "Cu";      // echoed by the host
             Assert.Equal(29, LinesDocument.CurrentElement);
+            Assert.Equal("Cu", combo.Text);
             Assert.Equal("Cu", Field<Button>("buttonElement").Text);
             Assert.Equal(new[] { "224.7002", "324.7540", "327.3957", "510.5541", "521.8202", "578.2132" }, Column("LinesColumnWavelength"));
 
@@ -118,7 +120,10 @@ namespace AtomSuite.Tests
             Assert.Equal(28, LinesDocument.CurrentElement);
             Assert.Equal("Ni", Field<Button>("buttonElement").Text);
             Assert.Equal(4, Grid.Rows.Count);
-            Assert.Equal(27, Field<ComboBox>("comboBoxElements").SelectedIndex);
+            Assert.Equal("Ni", combo.Text);
+            combo.SelectedItem = "Cr";
+            Assert.Equal(24, LinesDocument.CurrentElement);
+            Assert.Equal("Cr", Field<Button>("buttonElement").Text);
         }
 
         // Mono's grid sorts without raising SortCompare: the grid is asked as .NET's sort asks it (the sign)
@@ -161,7 +166,7 @@ namespace AtomSuite.Tests
             Assert.Equal(new[] { "259.9396", "358.1193" }, Column("LinesColumnWavelength"));
 
             Field<ComboBox>("comboBoxQS_Flags").SelectedIndex = 0;
-            Field<ComboBox>("comboBoxElements").SelectedIndex = 28;          // Cu: three lines have no spark intensity
+            Field<ComboBox>("comboBoxElements").SelectedItem = "Cu";        // three lines have no spark intensity
             Field<ComboBox>("comboBoxQS_Values").SelectedIndex = 2;          // (S)
             Assert.Equal(new[] { "224.7002", "324.7540", "327.3957" }, Column("LinesColumnWavelength"));
             Assert.StartsWith("3", Field<Label>("labelMaskResultsCount").Text);

@@ -2,6 +2,7 @@
 // element in atomic number order, those with lines in the lines database in bold, the current one
 // pressed. A click chooses the element (OK); closing the dialog cancels.
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace AtomNET
@@ -18,7 +19,7 @@ namespace AtomNET
             MinimizeBox = MaximizeBox = false;
             ClientSize = new Size(18 * 36 + 8, 6 * 30 + 8);
             FlowLayoutPanel panel = new FlowLayoutPanel { Dock = DockStyle.Fill, Padding = new Padding(4) };
-            foreach (TElement e in elements)
+            foreach (TElement e in elements.OrderBy(x => x.Number))
             {
                 Button b = new Button { Text = e.ShortName, Size = new Size(34, 28), Margin = new Padding(1), Tag = e.Number };
                 if (LinesDocument.LinesOf(e.Number, false)?.Count > 0) b.Font = new Font(b.Font, FontStyle.Bold);

@@ -18,11 +18,14 @@ namespace AtomNET
         //***********************************************************************//
         // elements
 
+        // By symbol, as the plug-ins' sorted element combo boxes show them (007 goes from the combo's index
+        // straight to this list's)
         public TElementCollection ELEM_GetAllElements()
         {
             PeriodicTable table = new PeriodicTable();
             TElementCollection all = new TElementCollection();
             for (int n = 1; n <= table.Count; n++) all.Add(new TElement { Number = n, ShortName = table[n] });
+            all.Sort((a, b) => string.Compare(a.ShortName, b.ShortName, false, CultureInfo.CurrentCulture));
             return all;
         }
 
