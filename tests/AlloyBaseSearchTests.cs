@@ -283,6 +283,23 @@ namespace AtomSuite.Tests
         }
 
         [Fact]
+        public void ServerReadsTheDatabaseNumbersUnderARussianLocale()
+        {
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ru-RU");
+            try
+            {
+                IAlloyBase_DotNet server = new AlloyBaseServer(parser);
+                Assert.Equal(0.12, server.GetParameterAsDouble(Steel, "C", 1));
+                Assert.Equal(17, server.GetParameterAsInt(Steel, "Cr", 0));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void ServerTurnsPathsIntoXPaths()
         {
             var server = new AlloyBaseServer(parser);

@@ -160,6 +160,7 @@ namespace AtomSuite.Tests
             Rename(node, "М00");
             Assert.Equal("М00", Xml("/catalog/alloys_list/alloy/name").InnerText);
             Assert.Equal("М00", Field<TextBox>("textBoxAlloyName").Text);
+            Assert.Equal("М00", Field<TextBox>("textBoxAlloyPath").Text);
         }
 
         // Types a label into the tree's edit box, as the user does after the pop-up menu's Rename.
@@ -215,6 +216,7 @@ namespace AtomSuite.Tests
             long changed = long.Parse(alloy.Attributes["date_changed"].Value);
             Assert.InRange((DateTime.Now - new DateTime(1970, 1, 1)).TotalSeconds - changed, 0, 60);
             Assert.Equal("Д16Т", Tree.SelectedNode.Text);
+            Assert.Equal("Алюминиевые сплавы/Д16Т", Field<TextBox>("textBoxAlloyPath").Text);
             Assert.True(Field<Button>("buttonSave").Enabled);
 
             Click("buttonSave");

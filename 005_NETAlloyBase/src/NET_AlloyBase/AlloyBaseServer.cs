@@ -127,14 +127,14 @@ namespace NET_AlloyBase
 		{
 			string value = null;
 			value = this.GetParameterAsString(alloy, element, param);
-			return Convert.ToInt32(value);
+			return Convert.ToInt32(value, System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 		public virtual double GetParameterAsDouble(string alloy, string element, int param)
 		{
 			string value = null;
 			value = this.GetParameterAsString(alloy, element, param);
-			return Convert.ToDouble(value);
+			return Convert.ToDouble(value, System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 		public string GetXPathFromPath(string alloy)

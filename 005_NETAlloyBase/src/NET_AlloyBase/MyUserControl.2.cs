@@ -1181,12 +1181,7 @@ namespace NET_AlloyBase
             textBoxAlloyDocument.Text = GetChildText(node, "document");
             uint lines;
             textBoxAlloyComment.Text = CorrectNewLinesInString(GetChildText(node, "comment"), &lines);
-            string path = treenode.Text;
-            for (TreeNode p = treenode.Parent; p != null; p = p.Parent)
-            {
-                path = p.Text + "/" + path;
-            }
-            textBoxAlloyPath.Text = path;
+            textBoxAlloyPath.Text = TreePath(treenode, treenode.Text);
             labelAlloyDateAdded.Text = DateFromSeconds(NativeHelpers.GetNodeValue(m_pParserXML, node, "date_added", false, false));
             labelAlloyDateСhanged.Text = DateFromSeconds(NativeHelpers.GetNodeValue(m_pParserXML, node, "date_changed", false, false));
 
@@ -1206,6 +1201,16 @@ namespace NET_AlloyBase
             ShowHtml(webBrowserProperties, ItemsToHtml(node.selectNodes("properties/property"), m_sPropertiesHeader, m_sPropertiesSeparator, m_sPropertiesFooter));
             ShowHtml(webBrowserDesignations, ItemsToHtml(node.selectNodes("designations/designation"), m_sDesignationsHeader, m_sDesignationsSeparator, m_sDesignationsFooter));
             ShowHtml(webBrowserMarking, ItemsToHtml(node.selectNodes("marking"), m_sDesignationsHeader, m_sDesignationsSeparator, m_sDesignationsFooter));
+        }
+
+        // Путь в дереве "папка/папка/name" узла treenode под именем name
+        private static string TreePath(TreeNode treenode, string name)
+        {
+            for (TreeNode p = treenode.Parent; p != null; p = p.Parent)
+            {
+                name = p.Text + "/" + name;
+            }
+            return name;
         }
 
         // Tag keeps the page's markup too: a browser without an engine (Mono) does not hand DocumentText back
@@ -1429,6 +1434,7 @@ namespace NET_AlloyBase
             if (e.Node == MainTree.SelectedNode)
             {
                 textBoxAlloyName.Text = textBoxFolderName.Text = e.Label.Trim();
+                textBoxAlloyPath.Text = TreePath(e.Node, e.Label.Trim());
             }
         }
 
@@ -1540,6 +1546,7 @@ namespace NET_AlloyBase
             if (name == "name")
             {
                 MainTree.SelectedNode.Text = text;
+                textBoxAlloyPath.Text = TreePath(MainTree.SelectedNode, text);
             }
             else if (name == "comment")
             {
