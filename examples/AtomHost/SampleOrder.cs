@@ -30,13 +30,7 @@ namespace AtomHost
             HostDocument.CurrentProbeChanged += onProbe;
             HostDocument.TableEvent += onTable;
 
-            var form = new Form { Text = "Порядок проб - " + args[1], ClientSize = new Size(900, 600) };
-            var split = new SplitContainer { Dock = DockStyle.Fill };
-            split.Panel1.Controls.Add(new SampleOrderTable { Dock = DockStyle.Fill });
-            split.Panel2.Controls.Add(control);
-            form.Controls.Add(split);
-            split.SplitterDistance = 430;
-            form.FormClosing += (s, e) => e.Cancel = !control.ATOM_FormClosing();
+            Form form = SampleOrderTable.HostWindow("Порядок проб - " + args[1], new Size(900, 600), 430, control, control.ATOM_FormClosing);
             form.FormClosed += delegate
             {
                 HostDocument.CurrentProbeChanged -= onProbe;

@@ -32,6 +32,20 @@ namespace AtomHost
             base.Dispose(disposing);
         }
 
+        // The host's window: this table on the left, the plug-in on the right; mayClose is the plug-in's
+        // ATOM_FormClosing
+        public static Form HostWindow(string title, Size size, int splitterDistance, Control plugin, Func<bool> mayClose)
+        {
+            var form = new Form { Text = title, ClientSize = size };
+            var split = new SplitContainer { Dock = DockStyle.Fill };
+            split.Panel1.Controls.Add(new SampleOrderTable { Dock = DockStyle.Fill });
+            split.Panel2.Controls.Add(plugin);
+            form.Controls.Add(split);
+            split.SplitterDistance = splitterDistance;
+            form.FormClosing += (s, e) => e.Cancel = !mayClose();
+            return form;
+        }
+
         private void OnTableEvent(uint code) => Fill();
 
         private void OnCurrentProbeChanged(object sender, EventArgs e) => Fill();

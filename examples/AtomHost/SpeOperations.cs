@@ -29,13 +29,7 @@ namespace AtomHost
             Action<uint> onTable = code => { if (control.m_bFormLoaded) control.ATOM_Event(code, IntPtr.Zero); };
             HostDocument.TableEvent += onTable;
 
-            var form = new Form { Text = "Операции со спектрами - " + args[1], ClientSize = new Size(1000, 640) };
-            var split = new SplitContainer { Dock = DockStyle.Fill };
-            split.Panel1.Controls.Add(new SampleOrderTable { Dock = DockStyle.Fill });
-            split.Panel2.Controls.Add(control);
-            form.Controls.Add(split);
-            split.SplitterDistance = 480;
-            form.FormClosing += (s, e) => e.Cancel = !control.ATOM_FormClosing();
+            Form form = SampleOrderTable.HostWindow("Операции со спектрами - " + args[1], new Size(1000, 640), 480, control, control.ATOM_FormClosing);
             form.FormClosed += delegate
             {
                 HostDocument.TableEvent -= onTable;
