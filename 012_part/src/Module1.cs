@@ -277,26 +277,20 @@ internal partial class Module1
     /// sqrt, fabs and exp take and return double; the Float helpers further down cast
     /// single-precision values through them.
     /// </summary>
+    [MethodImpl(MethodImplOptions.Unmanaged)]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    public static double sqrt(double p0)
-    {
-        return Math.Sqrt(p0);
-    }
+    public extern static double sqrt(double p0);
 
+    [MethodImpl(MethodImplOptions.Unmanaged)]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    public static double fabs(double p0)
-    {
-        return Math.Abs(p0);
-    }
+    public extern static double fabs(double p0);
 
+    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true)]
-    public static double exp(double p0)
-    {
-        return Math.Exp(p0);
-    }
+    public extern static double exp(double p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
@@ -327,14 +321,8 @@ internal partial class Module1
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true)]
-    public unsafe static void* memset(void* p0, int p1, uint p2)
-    {
-        for (uint i = 0; i < p2; i++)
-        {
-            ((byte*)p0)[i] = (byte)p1;
-        }
-        return p0;
-    }
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public unsafe extern static void* memset(void* p0, int p1, uint p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
