@@ -22,16 +22,11 @@ namespace AtomSuite.Tests
         private void Call(string name) => typeof(MyUserControl).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance)
             .Invoke(control, new object[] { null, EventArgs.Empty });
 
-        // A button clicks only on the tab page shown, as for the user
-        private void Click(string button) => Field<Button>(button).PerformClick();
-
         private void ShowTab(string page)
         {
             TabPage tab = Field<TabPage>(page);
             ((TabControl)tab.Parent).SelectedTab = tab;
         }
-
-        private TreeView Tree => Field<TreeView>("MainTree");
 
         private void Select(string path)
         {

@@ -47,16 +47,17 @@ namespace AtomSuite.Tests
 
         protected T Field<T>(string name)
             => (T)typeof(MyUserControl).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(control);
+
+        protected TreeView Tree => Field<TreeView>("MainTree");
+
+        // A button clicks only on the tab page shown, as for the user
+        protected void Click(string button) => Field<Button>(button).PerformClick();
     }
 
     public class AlloyBaseTests : AlloyBaseControlFixture
     {
         private void Call(string name, params object[] args)
             => typeof(MyUserControl).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, args);
-
-        private TreeView Tree => Field<TreeView>("MainTree");
-
-        private void Click(string button) => Field<Button>(button).PerformClick();
 
         private TreeNode Select(string path)
         {
