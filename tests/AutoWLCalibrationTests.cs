@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Xml.Linq;
 using AtomNET;
 using AutoWL;
 using Xunit;
@@ -44,7 +45,7 @@ namespace AtomSuite.Tests
                 Assert.InRange((wl(crystal, p) - TrueWL(crystal, p)) / Pixel, -tolerancePixels, tolerancePixels);
         }
 
-        private static Calibrator NewCalibrator(CalibrationSettings settings, TWL_Net backup = null, bool function = false)
+        private static Calibrator NewCalibrator(CalibrationSettings settings, TWL_Net backup = null, bool function = false, Action<Device> edit = null)
         {
             Open(function ? "autowl_isp" : "autowl");
             var middleMan = new MiddleMan();
@@ -52,6 +53,7 @@ namespace AtomSuite.Tests
             string devices = Sample(Path.Combine("Ini", function ? "AutoWL.StandardFunctionDevices.xml" : "AutoWL.StandardDevices.xml"));
             Device device = function ? SerializationUtility.FromFileXml<FunctionDeviceCollection>(devices).Single(d => d.Name == "AutoWL sample, function")
                 : SerializationUtility.FromFileXml<DeviceCollection>(devices).Single(d => d.Name == "AutoWL sample, 3 crystals");
+            edit?.Invoke(device);
             int[] elements = function ? new[] { 26 } : new[] { 26, 29 };
             var context = new CalibrationContext(middleMan, backup ?? BackupOf(spe),
                 new Spectrum { Header = middleMan.DATAITEM_GetProbeByID(11), Spe = spe }, device, settings, elements,
@@ -82,6 +84,25 @@ namespace AtomSuite.Tests
             Assert.InRange(result.IterationResults[0][0].Shift, 6.8, 7.8);
             TSPE_Net spe = new MiddleMan().SPE_Get_ByDocumentStorage(Storage);
             for (int i = 0; i < 3; i++) AssertTrue((c, p) => SpeWL(spe, c, p), i, 0.3);
+        }
+
+        [Fact]
+        public void SubWLAutoStopReportsEveryGroupDoneWhenTheLastGroupWasDoneFirst()
+        {
+            // Cu's lines lie in group 1 only: on Cu only the last group is done, on Fe the first one
+            Open();
+            var mnd = XDocument.Load(Sample("autowl.mnd"));
+            mnd.Descendants("element").Single(e => (string)e.Attribute("number") == "29").Elements("line")
+                .Where(l => (double)l.Attribute("wl") < 290).Remove();
+            string file = Path.GetTempFileName();
+            mnd.Save(file);
+            LinesDocument.Load(file);
+            File.Delete(file);
+
+            SubCalibrationResult result = AutoWLUtility.SubWL(null, Storage, new SubCalibrationSettings { Elements = new[] { 29, 26 } });
+
+            Assert.Equal(new int?[] { 1, 0 }, result.BestIterationResultIndices);
+            Assert.Equal(SubCalibrationResult.ResultCode.Success, result.Code);
         }
 
         [Fact]
@@ -119,18 +140,35 @@ namespace AtomSuite.Tests
             Assert.Equal(Enumerable.Range(0, 3).Select(calibrator.Context.GetLog2DFileName), charts2D); // one map a crystal
             for (int i = 0; i < 3; i++)
                 AssertTrue((c, p) => CoreUtility.Transform(p, calibrator.Context.Result.SafetyGetResult(c).Coeffs), i, 0.5);
+
+            // a collection made of these states counts them and follows their changes
+            var copy = new AwCrystalStateContextCollection(calibrator.Context.States);
+            Assert.Equal(3, copy.ValidCrystalsLength);
+            Assert.Equal(3, copy.CheckedCrystalsLength);
+            copy[2].State = new CanceledAwCrystalState(copy[2]);
+            Assert.Equal(2, copy.ValidCrystalsLength);
         }
 
         [Fact]
         public void CalibrateForAFunctionDeviceFindsEveryCrystal()
         {
-            Calibrator calibrator = NewCalibrator(new CalibrationSettings(), null, true);
+            // its five crystals in two groups: each crystal is searched once
+            Calibrator calibrator = NewCalibrator(new CalibrationSettings(), null, true, d => d.Groups = new[] { 3, 2 }.Select(n => new CrystalGroupInfo
+                { CrystalsLength = n, PixelsPerCrystal = d.Groups[0].PixelsPerCrystal, MinWavelength = d.Groups[0].MinWavelength, MaxWavelength = d.Groups[0].MaxWavelength }).ToArray());
             int completed = 0;
+            var searched = new int[5];
             calibrator.CalibrationCompleted += (s, e) => completed++;
+            for (int i = 0; i < 5; i++)
+            {
+                AwCrystalStateContext state = calibrator.Context.States[i];
+                int k = i;
+                state.PropertyChanged += (s, e) => { if (state.State is SearchingAwCrystalState) searched[k]++; };
+            }
 
             calibrator.Calibrate(CalibrationMode.CalibrateAll);
 
             Assert.Equal(Enumerable.Repeat("Success", 5), States(calibrator));
+            Assert.Equal(Enumerable.Repeat(1, 5), searched);
             Assert.Equal(1, completed);
             // the stored polynomials are the true ones off by 6 pixels; the search steps by several pixels
             TSPE_Net spe = calibrator.Context.Spectrum.Spe;
@@ -138,6 +176,11 @@ namespace AtomSuite.Tests
                 foreach (double p in new[] { 0.0, 1290, 2579 })
                     Assert.InRange((CoreUtility.Transform(p, calibrator.Context.Result.SafetyGetResult(i).Coeffs) - SpeWL(spe, i, p + 6))
                         / (SpeWL(spe, i, p + 7) - SpeWL(spe, i, p + 6)), -3, 3);
+
+            // a crystal stopped is cancelled, not left a result
+            calibrator.IspStopCrystalCalibration(4);
+            Assert.Equal("Canceled", States(calibrator)[4]);
+            Assert.False(calibrator.Context.Result.IsValid(4));
         }
 
         [Fact]
@@ -206,6 +249,16 @@ namespace AtomSuite.Tests
                     Assert.Equal(CoreUtility.Transform(300, results[i].Coeffs), CoreUtility.Transform(300, next.Context.Result.SafetyGetResult(i).Coeffs), 6);
                 next.Context.Result.UpdateBeforeCalibration(CalibrationMode.CalibrateAll);
                 Assert.Equal(new[] { "Unstarted", "Unstarted", "Unstarted" }, States(next));
+
+                // crystal 1, the last of group 0, unchecked: only it is spread from its neighbour;
+                // crystal 2 (group 1), left with no peaks, keeps its result and has no points
+                ((ComputedAwCrystalState)calibrator.Context.States[1].State).IsChecked = false;
+                calibrator.Context.Crystals[2].Peaks = new CrystalPeaks(0);
+                calibrator.Context.Result.Save(file);
+                wl = TWL_Net.LoadFile(file);
+                foreach (double p in new[] { 0.0, 700 })
+                    Assert.Equal(CoreUtility.Transform(p, results[2].Coeffs), wl.GetWaveLength(2, p), 6);
+                Assert.DoesNotContain(wl.GetPoints(), pt => pt.CrystalIndex == 2);
             }
             finally
             {
@@ -242,6 +295,19 @@ namespace AtomSuite.Tests
             double[] wl = CoreUtility.TransformPeaks(new[] { 0.0, 12.5 }, new[] { 250, 0.006, 1e-8 }, 1024);
             Assert.Equal(CoreUtility.Transform(1036.5, new[] { 250, 0.006, 1e-8 }), wl[1], 9);
             Assert.Equal(0.006 + 1e-8 * 1024, Utility.ComputePixelSize(0, 1024, new[] { 250, 0.006, 1e-8 }), 9);
+        }
+
+        [Fact]
+        public void ElementPeaksSelectionsKeepToTheRangeGiven()
+        {
+            var peaks = new ElementPeaks(new[] { 1.0, 2, 3, 4 }, new[] { 5.0, 6, 7, 8 }, new[] { 26, 26, 26, 26 });
+            Assert.Equal(new[] { 2.0, 3 }, peaks.SelectByMaxNumberOfPeaks(5, 1, 2).Coords);
+            Assert.Equal(new[] { 2.0, 3 }, peaks.SelectWhereValuePercentageFromMaximumGreaterThanOrEqualTo(0, 1, 2).Coords);
+
+            ElementPeaks empty = peaks.CreateEmpty();
+            Assert.Empty(empty.SelectByMaxNumberOfPeaks(3).Coords);
+            Assert.Empty(empty.SelectWhereValuePercentageFromMaximumGreaterThanOrEqualTo(50).Coords);
+            Assert.Empty(empty.SelectWhereValueGreaterThanOrEqualTo(1).Coords);
         }
 
         [Fact]

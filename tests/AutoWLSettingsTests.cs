@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.ComponentModel.Design.Serialization;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
@@ -82,6 +83,16 @@ namespace AtomSuite.Tests
                 Assert.Equal("(12 x 2580) + (x2) (4 x 3648)", Utility.GetGroupsInfo(user.Groups));
                 Assert.Equal(400, user.Groups[1].MaxWavelength);
                 Assert.True(!user.IsStandard && user.CanEditDevice && user.CanEditGroups);
+
+                // a clone's groups are its own
+                Device clone = user.Clone();
+                clone.Groups[1].MaxWavelength = 410;
+                Assert.Equal(400, user.Groups[1].MaxWavelength);
+
+                // a value that cannot be written leaves the saved file as it was
+                string saved = File.ReadAllText(Pathes.UserDevicesFullName);
+                Assert.ThrowsAny<Exception>(() => SerializationUtility.ToFileXml<DeviceCollection>(Pathes.UserDevicesFullName, null));
+                Assert.Equal(saved, File.ReadAllText(Pathes.UserDevicesFullName));
 
                 File.Copy(Pathes.UserDevicesFullName, Pathes.StandardDevicesFullName, true);
                 Device standard = DeviceManager.LoadStandardDevices().Single();
@@ -204,6 +215,12 @@ namespace AtomSuite.Tests
 
             Assert.Null(converter.ConvertFrom(null, CultureInfo.InvariantCulture, "  "));
             Assert.Throws<ArgumentOutOfRangeException>(() => converter.ConvertFrom(null, CultureInfo.InvariantCulture, "3"));
+
+            // for code serialization: T's constructor, the properties left to the serializer
+            Assert.True(converter.CanConvertTo(typeof(InstanceDescriptor)));
+            var descriptor = (InstanceDescriptor)converter.ConvertTo(null, CultureInfo.InvariantCulture, value, typeof(InstanceDescriptor));
+            Assert.False(descriptor.IsComplete);
+            Assert.IsType<ConverterFixture>(descriptor.Invoke());
         }
 
         [Fact]

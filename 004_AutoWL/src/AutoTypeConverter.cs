@@ -207,8 +207,11 @@ namespace AutoWL
         {
             if (destinationType == null)
                 throw new ArgumentNullException("destinationType");
-            // Only strings are produced here. Every other destination, InstanceDescriptor
-            // included, goes to the base converter.
+            // Strings and instance descriptors are produced here. Every other destination goes
+            // to the base converter.
+            if (destinationType == typeof(InstanceDescriptor))
+                // T's parameterless constructor; the serializer then sets T's properties
+                return new InstanceDescriptor(typeof(T).GetConstructor(Type.EmptyTypes), null, false);
             if (destinationType == typeof(string))
             {
                 if (culture == null)

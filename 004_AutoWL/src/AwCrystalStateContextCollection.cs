@@ -69,6 +69,8 @@ namespace AutoWL
 			: base(collection)
 		{
 			Initialize();
+			// the items given were added without CollectionChanged: join them and count them now
+			this_CollectionChanged(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, new List<AwCrystalStateContext>(this)));
 		}
 
 		public bool IsValid(Int32 globalIndex)

@@ -432,13 +432,13 @@ namespace AutoWL
 
                     int startIndex = i;
                     int count = 0;
-                    // Without a valid crystal after it, the run extends to the last crystal;
-                    // otherwise it stops just before that crystal. i is moved to the run's last
-                    // index so the for loop resumes after the run.
+                    // Without a valid crystal after it in its group, the run extends to the group's
+                    // last crystal; otherwise it stops just before that crystal. i is moved to the
+                    // run's last index so the for loop resumes after the run.
                     if (afterResult == null)
                     {
-                        count = Length - startIndex;
-                        i = Length - 1;
+                        count = Context.Crystals[i].StartCrystalIndex + currentGroupInfo.CrystalsLength - startIndex;
+                        i = startIndex + count - 1;
                     }
                     else
                     {

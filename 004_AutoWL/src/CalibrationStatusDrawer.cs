@@ -297,6 +297,7 @@ namespace AutoWL
                     _bitmapFor1D = new Bitmap(_wbFor1D.PixelWidth, _wbFor1D.PixelHeight, _wbFor1D.BackBufferStride, PixelFormat.Format32bppPArgb, _wbFor1D.BackBuffer);
                 }
 
+                if (_g != null) _g.Dispose();
                 _g = Graphics.FromImage(_bitmapFor1D);
                 _g.Clear(BackColor);
                 _image.Source = _wbFor1D;
@@ -309,6 +310,7 @@ namespace AutoWL
                     _bitmapFor2D = new Bitmap(_wbFor2D.PixelWidth, _wbFor2D.PixelHeight, _wbFor2D.BackBufferStride, PixelFormat.Format32bppPArgb, _wbFor2D.BackBuffer);
                 }
 
+                if (_g != null) _g.Dispose();
                 _g = Graphics.FromImage(_bitmapFor2D);
                 _g.Clear(BackColor);
                 _image.Source = _wbFor2D;
@@ -318,7 +320,8 @@ namespace AutoWL
             {
                 if (double.IsNaN(_status1D.RoughMedian))
                 {
-                    _g.DrawString("median", new Font("Arial", 30.0f), SysDraw.Brushes.White, new System.Drawing.Point(20, 20));
+                    using (Font font = new Font("Arial", 30.0f))
+                        _g.DrawString("median", font, SysDraw.Brushes.White, new System.Drawing.Point(20, 20));
                 }
                 else
                 {

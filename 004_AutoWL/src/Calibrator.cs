@@ -143,10 +143,8 @@ namespace AutoWL
 
         public void IspStopCrystalCalibration(int crystalIndex)
         {
-            var crystal = _context.Crystals[crystalIndex];
             var cs = _context.Result.CrystalContextCollection[crystalIndex];
-            var result = new CrystalResult(new double[] { 1, 1, 1 }, crystal);
-            cs.State = new SuccessAwCrystalState(cs, result, null, null);
+            cs.State = new CanceledAwCrystalState(cs);
         }
         public void IspSuccessCrystal(int crystalIndex, double[] coeffs)
         {
@@ -224,7 +222,7 @@ namespace AutoWL
             }
         }
 
-        private void CalibrateIsp()
+        private void CalibrateIsp(int[] group)
         {
             _isp = new IspUtility(this);
             _isp.Save1D += new SaveChart1DEventHandler(OnSaveChart1D);
@@ -234,11 +232,8 @@ namespace AutoWL
             _ispDevice = (FunctionDevice)_context.Device;
             _ispCoeffs = IspUtility.FitPolynomialByValues(5, _ispDevice.Function, _ispDevice.Function.Values.First(), _ispDevice.Function.Values.Last(), 0, 0);
 
-            IspCalibrateCrystal(0, false);
-            IspCalibrateCrystal(1, false);
-            IspCalibrateCrystal(2, false);
-            IspCalibrateCrystal(3, false);
-            IspCalibrateCrystal(4, false);
+            foreach (int crystalIndex in group)
+                IspCalibrateCrystal(crystalIndex, false);
 
             _isp.Save1D -= new SaveChart1DEventHandler(OnSaveChart1D);
             _isp.Save2D -= new SaveChart2DEventHandler(OnSaveChart2D);
@@ -329,7 +324,7 @@ namespace AutoWL
             {
                 if (_context.Device is FunctionDevice)
                 {
-                    CalibrateIsp();
+                    CalibrateIsp(group);
                 }
                 else
                 {

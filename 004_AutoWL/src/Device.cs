@@ -204,6 +204,7 @@ namespace AutoWL
         }
         else
         {
+          if (_groups == null) _groups = new CrystalGroupCollectionInfo();
           _groups.Clear();
 
           foreach (CrystalGroupInfo g in value)
@@ -317,7 +318,7 @@ namespace AutoWL
         other._groups = new CrystalGroupCollectionInfo();
         foreach (CrystalGroupInfo g in groups)
         {
-          other._groups.Add(g);
+          other._groups.Add(SerializationUtility.FromStringXml<CrystalGroupInfo>(SerializationUtility.ToStringXml(g)));
         }
       }
     }

@@ -32,7 +32,7 @@ namespace AutoWL
 
 		public ElementPeaks SelectByMaxNumberOfPeaks(Int32 maxNumberOfPeaks)
 		{
-			return SelectByMaxNumberOfPeaks(maxNumberOfPeaks, 0, Length - 1);
+			return Length == 0 ? CreateEmpty() : SelectByMaxNumberOfPeaks(maxNumberOfPeaks, 0, Length - 1);
 		}
 
 		public ElementPeaks SelectByMaxNumberOfPeaks(Int32 maxNumberOfPeaks, Int32 firstIndex, Int32 lastIndex)
@@ -53,9 +53,9 @@ namespace AutoWL
 			Int32 count = lastIndex - firstIndex + 1;
 			if (maxNumberOfPeaks >= count)
 			{
-				// если задано максимальное количество пиков которое >= количеству пиков в списке, 
-				// возвращу копию текущего списка, чтобы владелец выполнил с ним необходимые действия.
-				return Clone();
+				// если задано максимальное количество пиков которое >= количеству пиков в диапазоне,
+				// возвращу копию диапазона, чтобы владелец выполнил с ним необходимые действия.
+				return SelectWhereValueGreaterThanOrEqualTo(Double.MinValue, firstIndex, lastIndex);
 			}
 
 			// выполняю выборку по порогу
@@ -69,7 +69,7 @@ namespace AutoWL
 
 		public ElementPeaks SelectWhereValuePercentageFromMaximumGreaterThanOrEqualTo(double valuePercentageFromMaximum)
 		{
-			return SelectWhereValuePercentageFromMaximumGreaterThanOrEqualTo(valuePercentageFromMaximum, 0, Length - 1);
+			return Length == 0 ? CreateEmpty() : SelectWhereValuePercentageFromMaximumGreaterThanOrEqualTo(valuePercentageFromMaximum, 0, Length - 1);
 		}
 
 		public ElementPeaks SelectWhereValuePercentageFromMaximumGreaterThanOrEqualTo(double valuePercentageFromMaximum, Int32 firstIndex, Int32 lastIndex)
@@ -81,7 +81,7 @@ namespace AutoWL
 
 			if (valuePercentageFromMaximum == 0)
 			{
-				return Clone();
+				return SelectWhereValueGreaterThanOrEqualTo(Double.MinValue, firstIndex, lastIndex);
 			}
 
 			Double maxValue = ComputeMaxValue(firstIndex, lastIndex);
@@ -95,7 +95,7 @@ namespace AutoWL
 
 		public ElementPeaks SelectWhereValueGreaterThanOrEqualTo(double valueThreshold)
 		{
-			return SelectWhereValueGreaterThanOrEqualTo(valueThreshold, 0, Length - 1);
+			return Length == 0 ? CreateEmpty() : SelectWhereValueGreaterThanOrEqualTo(valueThreshold, 0, Length - 1);
 		}
 
 		public ElementPeaks SelectWhereValueGreaterThanOrEqualTo(double valueThreshold, Int32 firstIndex, Int32 lastIndex)

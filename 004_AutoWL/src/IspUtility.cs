@@ -155,7 +155,7 @@ namespace AutoWL
             double rightInterp = rightShiftCoords + InterpolateValue(function.Coords, fiRight);
 
             int leftPoint = GetNearestLeftPoint(function.Coords, leftInterp);
-            int rightPoint = GetNearestLeftPoint(function.Coords, rightInterp);
+            int rightPoint = GetNearestRightPoint(function.Coords, rightInterp);
 
             double[] result = FitPolynomialByPoints(pow, function, leftPoint, rightPoint);
 

@@ -58,12 +58,14 @@ namespace AutoWL
 
         public static void ToFileXml<T>(string fileName, T value, Encoding encoding)
         {
-            // FileMode.Create truncates an existing file before the new content is written.
-            FileStream stream = new FileStream(fileName, FileMode.Create, FileAccess.Write);
+            // The value is serialized before FileMode.Create truncates an existing file, so a value
+            // that cannot be written leaves the file as it was.
             string str = SerializationUtility.ToStringXml<T>(value);
             byte[] data = encoding.GetBytes(str);
-            stream.Write(data, 0, data.Length);
-            stream.Close();
+            using (FileStream stream = new FileStream(fileName, FileMode.Create, FileAccess.Write))
+            {
+                stream.Write(data, 0, data.Length);
+            }
         }
 
         public static void ToFileXml<T>(string fileName, T value)

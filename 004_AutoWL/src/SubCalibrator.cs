@@ -221,6 +221,11 @@ namespace AutoWL
                 }
             }
 
+            // auto-stop skipped the last group, done on an earlier element, so the check above
+            // never ran for the last element: the code follows the groups done
+            if (Array.IndexOf(elemAndGroupIsDone, true) >= 0)
+                subCalibrationResult.Code = Array.IndexOf(elemAndGroupIsDone, false) >= 0
+                    ? SubCalibrationResult.ResultCode.SuccessForSomeCrystals : SubCalibrationResult.ResultCode.Success;
             return subCalibrationResult;
         }
 
@@ -570,8 +575,8 @@ namespace AutoWL
         {
             try
             {
-                System.Drawing.Image currentPeakImage = CalibrationStatusDrawer.Draw2D(grid, min, max);
-                currentPeakImage.Save(fileName);
+                using (System.Drawing.Image currentPeakImage = CalibrationStatusDrawer.Draw2D(grid, min, max))
+                    currentPeakImage.Save(fileName);
             }
             catch
             {

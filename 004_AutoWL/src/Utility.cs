@@ -430,8 +430,8 @@ namespace AutoWL
                     groupMatchings.Clear();
 
                     double[] waveLengths = new double[crystal.Peaks.Length];
-                    fixed (double* pWaveLengths = &waveLengths[0])
-                    fixed (double* pXValues = &crystal.Peaks.Coords[0])
+                    fixed (double* pWaveLengths = waveLengths)
+                    fixed (double* pXValues = crystal.Peaks.Coords)
                     {
                         CoreUtility.TransformPeaks(pWaveLengths, pXValues, crystal.Peaks.Length, pCoeffs, pow + 1, 0.0);
                     }
@@ -489,6 +489,7 @@ namespace AutoWL
 
             int newIndex = 0;
             double pixelSizeSum = 0.0;
+            int pixelSizeCount = 0;
             double[] wlCoeffs = new double[spe.WLPow + 1];
             foreach (int index in groupIndices)
             {
@@ -503,6 +504,7 @@ namespace AutoWL
                     {
                         Polynom.LinearTrans(line, spe.GetWLCoeffs(index), linePowCount - 1, shift, scale);
                         pixelSizeSum += ComputePixelSize(crystal.StartPixel, crystal.GroupInfo.PixelsPerCrystal, line, linePowCount);
+                        pixelSizeCount++;
                         double newShift = crystal.StartPixel + spe.GetWLShift(index);
                         CoreUtility.TransformPeaks(pNewCoords, pPixels, crystal.Peaks.Length, line, linePowCount, newShift);
                         for (int peakIndex = 0; peakIndex < crystal.Peaks.Length; ++peakIndex)
@@ -514,7 +516,7 @@ namespace AutoWL
                     }
                 }
             }
-            pixelSize = pixelSizeSum / groupIndices.Length;
+            pixelSize = pixelSizeSum / Math.Max(pixelSizeCount, 1);
             return newPeaks;
         }
 
@@ -801,7 +803,7 @@ namespace AutoWL
                 for (; j < crystal.Peaks.Length; ++j)
                 {
                     coord = crystal.Peaks.Coords[j];
-                    if (coord > maxPixel)
+                    if (coord >= maxPixel + 1)
                         break;
                     if (coord >= minPixel)
                     {
@@ -870,14 +872,14 @@ namespace AutoWL
             {
                 int left = startPixel + groupInfo.PixelsPerCrystal * i;
                 var leftWL = left;
-                var rightWL = startPixel + groupInfo.PixelsPerCrystal * (i + 1) - double.Epsilon;
+                var rightWL = startPixel + groupInfo.PixelsPerCrystal * (i + 1);
                 count = 0;
 
                 int index = 0;
                 foreach (double wl2 in peaks.Coords)
                 {
                     var wl = wl2;
-                    if (leftWL <= wl && wl <= rightWL)
+                    if (leftWL <= wl && wl < rightWL)
                     {
                         tempCoords[count] = wl - leftWL;
                         tempValues[count] = peaks.Values[index];

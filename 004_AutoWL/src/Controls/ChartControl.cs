@@ -16,7 +16,8 @@ namespace AutoWL.Controls
 		{
 			CustomizeChart(width, height, title, xTitle, yTitle);
 			SetData(_zedGraphControl, xArray, yArray);
-			this._zedGraphControl.GetImage().Save(fileName);
+			using (Image image = this._zedGraphControl.GetImage())
+				image.Save(fileName);
 		}
 
         private void CustomizeChart(Int32 width, Int32 height, string title, string xTitle, string yTitle)
