@@ -23,10 +23,13 @@ namespace Atom.PeriodicTable.Models
             Uri resource = new Uri(@"/Atom.PeriodicTable;component/Assets/Elements.xml", UriKind.Relative);
 
             // load stream
-            Stream stream = Application.GetResourceStream(resource).Stream;
-
-            // create document
-            XDocument document = XDocument.Load(XmlReader.Create(stream));
+            XDocument document;
+            using (Stream stream = Application.GetResourceStream(resource).Stream)
+            using (XmlReader reader = XmlReader.Create(stream))
+            {
+                // create document
+                document = XDocument.Load(reader);
+            }
             var models = document.Root.Elements("element").Select(element => new ElementModel
             {
                 Symbol = SafetyTrim((string)element.Element("symbol")),
@@ -72,8 +75,10 @@ namespace Atom.PeriodicTable.Models
             Uri resource = new Uri(@"/Atom.PeriodicTable;component/Assets/Elements2.xml", UriKind.Relative);
 
             // load stream
-            Stream stream = Application.GetResourceStream(resource).Stream;
-            return LoadElements2(stream);
+            using (Stream stream = Application.GetResourceStream(resource).Stream)
+            {
+                return LoadElements2(stream);
+            }
         }
 
         /// <summary>
@@ -82,7 +87,11 @@ namespace Atom.PeriodicTable.Models
         internal static List<ElementModel> LoadElements2(Stream stream)
         {
             // create document
-            XDocument document = XDocument.Load(XmlReader.Create(stream));
+            XDocument document;
+            using (XmlReader reader = XmlReader.Create(stream))
+            {
+                document = XDocument.Load(reader);
+            }
 
             // load new values from sub-set
             var models = document.Root.Elements("atom").Select(element => new ElementModel
