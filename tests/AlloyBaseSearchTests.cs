@@ -204,6 +204,10 @@ namespace AtomSuite.Tests
             Field<ComboBox>("comboBoxConditionSource").SelectedIndex = 0;
             Assert.True(Field<CheckBox>("checkBoxConditionSource").Checked);
             Assert.False(Field<CheckBox>("checkBoxSearchInFound").Enabled);
+            // "not this source" stands beside "only this source", under the condition fields
+            CheckBox only = Field<CheckBox>("checkBoxConditionSourceOnly"), notThis = Field<CheckBox>("checkBoxConditionSourceNotThis");
+            Assert.Equal(only.Top, notThis.Top);
+            Assert.Equal(Field<TextBox>("textBoxConditionNameContains").Left, notThis.Left);
             Click("buttonSearch");
             Assert.Equal(new[] { "12Х18Н10Т", "08Х18Н10" }, TreeAlloys());
             Assert.True(Field<CheckBox>("checkBoxSearchInFound").Enabled);

@@ -1464,7 +1464,7 @@ namespace NET_AlloyBase
             this.tableLayoutSearch.ColumnCount = 2;
             this.tableLayoutSearch.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 250F));
             this.tableLayoutSearch.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutSearch.Controls.Add(this.checkBoxConditionSourceNotThis, 2, 6);
+            this.tableLayoutSearch.Controls.Add(this.checkBoxConditionSourceNotThis, 1, 6);
             this.tableLayoutSearch.Controls.Add(this.checkBoxConditionNameContains, 0, 1);
             this.tableLayoutSearch.Controls.Add(this.checkBoxConditionNameFreeFrom, 0, 2);
             this.tableLayoutSearch.Controls.Add(this.textBoxConditionNameContains, 1, 1);
