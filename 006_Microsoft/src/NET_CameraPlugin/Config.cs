@@ -78,8 +78,8 @@ namespace NET_CameraPlugin
 
 			try
 			{
-		        // Creates or overwrites the file; Close below runs only when every write
-		        // succeeded, and any exception is passed on to the caller.
+		        // Creates or overwrites the file; a failed write closes it too, and any exception
+		        // is passed on to the caller.
 		        xmlWriter = new XmlTextWriter( sFilename, Encoding.UTF8 );
 			    xmlWriter.Formatting = Formatting.Indented;
 
@@ -112,7 +112,7 @@ namespace NET_CameraPlugin
 				xmlWriter.Close();
 			}
 			catch( System.Exception e )
-			{ except = e; throw except; }
+			{ if( xmlWriter != null ) xmlWriter.Close(); except = e; throw except; }
 
         }
 
