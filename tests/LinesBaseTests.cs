@@ -144,6 +144,9 @@ namespace AtomSuite.Tests
 
             Grid.Sort(Grid.Columns[3], System.ComponentModel.ListSortDirection.Descending);
             Assert.Equal(1, SortCompare(3, "302.0639", "344.0606"));           // the sort turns it: ties stay ascending
+
+            control.UpdateLinesGrid();                                          // a refresh keeps the user's order
+            Assert.Equal(SortOrder.Descending, Grid.SortOrder);
         }
 
         [Fact]

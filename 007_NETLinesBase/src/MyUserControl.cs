@@ -285,11 +285,11 @@ namespace NET_LinesBase
                 ListSortDirection Direction;
                 if (gridLines.SortOrder == SortOrder.Ascending)
                 {
-                    Direction = ListSortDirection.Descending;
+                    Direction = ListSortDirection.Ascending;
                 }
                 else
                 {
-                    Direction = ListSortDirection.Ascending;
+                    Direction = ListSortDirection.Descending;
                 }
                 gridLines.Sort(gridLines.SortedColumn, Direction);
             }
