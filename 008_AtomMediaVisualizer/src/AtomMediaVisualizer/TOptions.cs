@@ -111,6 +111,8 @@ namespace AtomMediaVisualizer
          }
          catch(Exception exc)
          {
+            if (OutputXml != null)
+               OutputXml.Close();
          }
       }
 
