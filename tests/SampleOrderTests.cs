@@ -128,6 +128,14 @@ namespace AtomSuite.Tests
             m_Form.ClientSize = new Size(400, 700);
             Assert.NotEqual(before, centred());
             Assert.Equal(centred(), grid.FirstDisplayedScrollingRowIndex);
+
+            // loaded before the host hands it its middleman: it resizes with an empty list
+            c = new MyUserControl { m_pMiddleMan = null, sExePath = m_Dir, Dock = DockStyle.Fill };
+            m_Form.Controls.Clear();
+            m_Form.Controls.Add(c);
+            m_Form.ClientSize = new Size(400, 250);
+            Assert.True(c.m_bFormLoaded);
+            Assert.Equal(0, Field<DataGridView>(c, "dataGridViewList").Rows.Count);
         }
 
         [Fact]

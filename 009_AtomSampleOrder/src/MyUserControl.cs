@@ -478,6 +478,8 @@ namespace AtomSampleOrder
         {
             int i;
             TProbeCollection probes = null;
+            if (m_pMiddleMan == null)
+                return -1;
 
             probes = m_pMiddleMan.DATAITEM_Get_ProbeCollection((uint)TDataItemType.Probe);
             if ((probes == null) || (probes.Count == 0))
