@@ -32,6 +32,8 @@ namespace RichControlLibrary.Internal
         private Color _valueForeColor = Control.DefaultForeColor;
         private Font _valueFont = Control.DefaultFont;
         private Color _promptForeColor = SystemColors.GrayText;
+        private Font _promptFontBase;
+        private Font _promptFont;
 
         #endregion
 
@@ -48,7 +50,7 @@ namespace RichControlLibrary.Internal
 
             _control.GotFocus += new EventHandler(_control_GotFocus);
             _control.LostFocus += new EventHandler(_control_LostFocus);
-            _control.VisibleChanged += delegate { Refresh(true, true); };
+            _control.VisibleChanged += new EventHandler(_control_VisibleChanged);
             _control.TextChanged += new EventHandler(_control_TextChanged);
             _control.ForeColorChanged += new EventHandler(_control_ForeColorChanged);
             _control.FontChanged += new EventHandler(_control_FontChanged);
@@ -84,7 +86,7 @@ namespace RichControlLibrary.Internal
         public string PromptText
         {
             get { return _promptText; }
-            set { _promptText = value; }
+            set { _promptText = value; Refresh(true, false); }
         }
 
         /// <summary>
@@ -129,7 +131,7 @@ namespace RichControlLibrary.Internal
         public Color PromptForeColor
         {
             get { return _promptForeColor; }
-            set { _promptForeColor = value; }
+            set { _promptForeColor = value; Refresh(true, false); }
         }
 
         /// <summary>
@@ -140,7 +142,15 @@ namespace RichControlLibrary.Internal
             get
             {
                 if (_showPromptInItalic)
-                    return new Font(_valueFont, _valueFont.Style | FontStyle.Italic);
+                {
+                    // made once for each value font, not at each display
+                    if (_promptFontBase != _valueFont)
+                    {
+                        _promptFontBase = _valueFont;
+                        _promptFont = new Font(_valueFont, _valueFont.Style | FontStyle.Italic);
+                    }
+                    return _promptFont;
+                }
                 else
                     return _valueFont;
             }
@@ -251,6 +261,11 @@ namespace RichControlLibrary.Internal
             CheckParentAppearance();
         }
 
+        private void _control_VisibleChanged(object sender, EventArgs e)
+        {
+            Refresh(true, true);
+        }
+
         private void _control_GotFocus(object sender, EventArgs e)
         {
             Refresh(true, false);
@@ -278,6 +293,7 @@ namespace RichControlLibrary.Internal
         {
             _control.GotFocus -= new EventHandler(_control_GotFocus);
             _control.LostFocus -= new EventHandler(_control_LostFocus);
+            _control.VisibleChanged -= new EventHandler(_control_VisibleChanged);
             _control.TextChanged -= new EventHandler(_control_TextChanged);
             _control.ForeColorChanged -= new EventHandler(_control_ForeColorChanged);
             _control.FontChanged -= new EventHandler(_control_FontChanged);
