@@ -1,4 +1,5 @@
 using System;
+using System.Security;
 using System.Windows;
 using System.Windows.Markup;
 
@@ -32,17 +33,18 @@ namespace Privaren.Windows
             {
                 if (_displayName != value)
                 {
+                    DisplayNameKey = null;
                     if (string.IsNullOrEmpty(value))
                     {
                         DisplayNameStyle = null;
                     }
                     else
                     {
-                        string s = string.Format(DisplayNameStyleXamlFormatString, value);
+                        // {} keeps the name from being read as a markup extension
+                        string s = string.Format(DisplayNameStyleXamlFormatString, "{}" + SecurityElement.Escape(value));
                         DisplayNameStyle = (Style)(XamlReader.Parse(s));
                     }
 
-                    DisplayNameKey = null;
                     _displayName = value;
                     OnPropertyChanged("DisplayName");
                 }
@@ -56,6 +58,7 @@ namespace Privaren.Windows
             {
                 if (_displayNameKey != value)
                 {
+                    DisplayName = null;
                     if (string.IsNullOrEmpty(value))
                     {
                         DisplayNameStyle = null;
@@ -67,7 +70,6 @@ namespace Privaren.Windows
                         DisplayNameStyle = (Style)(XamlReader.Parse(s));
                     }
 
-                    DisplayName = null;
                     _displayNameKey = value;
                     OnPropertyChanged("DisplayNameKey");
                 }
