@@ -224,6 +224,22 @@ namespace AtomSuite.Tests
         }
 
         [Fact]
+        public void PropertyObservableCollectionHandsOnItemChangesUntilTheItemLeaves()
+        {
+            var devices = new PropertyObservableCollection<Device>();
+            var device = new Device();
+            int raised = 0;
+            devices.ItemPropertyChanged += (s, e) => raised++;
+            devices.Add(device);
+            device.Name = "DFS-8";
+            Assert.Equal(1, raised);
+
+            devices.Clear();
+            device.Name = "DFS-13";
+            Assert.Equal(1, raised);
+        }
+
+        [Fact]
         public void EnumTypeConverterUsesTheDescriptionWhereThereIsOne()
         {
             var converter = new EnumTypeConverter(typeof(Shade));

@@ -49,5 +49,20 @@ namespace AutoWL
             }
 
         }
+
+        /// <summary>
+        /// Clear raises Reset without the old items: their handlers are detached here.
+        /// </summary>
+        protected override void ClearItems()
+        {
+            if (IsItemTypeImplementNotifyPropertyChanged)
+            {
+                foreach (T item in this)
+                {
+                    ((INotifyPropertyChanged)item).PropertyChanged -= Item_ProperytChanged;
+                }
+            }
+            base.ClearItems();
+        }
     }
 }
