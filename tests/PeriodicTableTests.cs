@@ -54,7 +54,7 @@ namespace AtomSuite.Tests
             // ElementsViewBase joins each ElementControl to the view model whose Symbol is its Tag.
             foreach (string view in new[] { "ElementsStandardView", "ElementsOldView" })
             {
-                var tags = XDocument.Parse(WpfResourcesTests.Source("002_AtomPeriodicTable/src/Views/" + view + ".xaml"))
+                var tags = XDocument.Parse(WpfResourcesTests.Source("Atom.PeriodicTable/Views/" + view + ".xaml"))
                     .Descendants().Where(e => e.Name.LocalName == "ElementControl").Select(e => (string)e.Attribute("Tag")).ToList();
                 Assert.Equal(118, tags.Count);
                 Assert.True(symbols.SetEquals(tags), view);

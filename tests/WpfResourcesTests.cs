@@ -73,9 +73,9 @@ namespace AtomSuite.Tests
         {
             var sources = new[]
             {
-                "013_PrivarenWindows/src/Appl.cs", "013_PrivarenWindows/src/Chrome.cs",
-                "001_AtomAssets/src/BaseStylesKeys.cs", "002_AtomPeriodicTable/src/Assets/PeriodicTableStyles.Xaml.cs",
-                "002_AtomPeriodicTable/src/Models/ElementModelLoader.cs", "002_AtomPeriodicTable/src/Assets/PeriodicTableStyles.xaml",
+                "Privaren.Windows/Appl.cs", "Privaren.Windows/Chrome.cs",
+                "Atom.Assets/BaseStylesKeys.cs", "Atom.PeriodicTable/Assets/PeriodicTableStyles.Xaml.cs",
+                "Atom.PeriodicTable/Models/ElementModelLoader.cs", "Atom.PeriodicTable/Assets/PeriodicTableStyles.xaml",
             };
             var uris = sources.SelectMany(s => Regex.Matches(Source(s), @"""(/[\w.]+);component/([\w/.]+)""").Cast<Match>())
                 .Select(m => Tuple.Create(m.Groups[1].Value, m.Groups[2].Value))
@@ -97,33 +97,33 @@ namespace AtomSuite.Tests
         [Fact]
         public void EveryStyleAndThemeKeyInTheCodeIsInTheDictionariesLoaded()
         {
-            var themes = Regex.Matches(Source("013_PrivarenWindows/src/Appl.cs"), @"Atom\.Themes;component/(\w+\.xaml)").Cast<Match>()
+            var themes = Regex.Matches(Source("Privaren.Windows/Appl.cs"), @"Atom\.Themes;component/(\w+\.xaml)").Cast<Match>()
                 .Select(m => m.Groups[1].Value).ToList();
             Assert.Equal(6, themes.Count);
-            List<string> themingKeys = KeysOf("001_AtomAssets/src/ThemingKeys.cs");
+            List<string> themingKeys = KeysOf("Atom.Assets/ThemingKeys.cs");
             Assert.Equal(27, themingKeys.Count);
             foreach (string theme in themes)
             {
-                HashSet<string> keys = XamlKeys("013_PrivarenWindows/Themes/" + theme);
+                HashSet<string> keys = XamlKeys("Atom.Themes/" + theme);
                 var missing = themingKeys.Where(k => !keys.Contains(k)).Select(k => theme + ": " + k).ToList();
                 Assert.Empty(missing);
             }
 
-            HashSet<string> baseStyles = XamlKeys("001_AtomAssets/src/Assets/BaseStyles.xaml");
-            HashSet<string> autoWLStyles = XamlKeys("004_AutoWL/src/Assets/Styles.xaml");
-            List<string> baseKeys = KeysOf("001_AtomAssets/src/BaseStylesKeys.cs");
+            HashSet<string> baseStyles = XamlKeys("Atom.Assets/Assets/BaseStyles.xaml");
+            HashSet<string> autoWLStyles = XamlKeys("AutoWL/Assets/Styles.xaml");
+            List<string> baseKeys = KeysOf("Atom.Assets/BaseStylesKeys.cs");
             Assert.Equal(26, baseKeys.Count);
             var missingBase = baseKeys.Where(k => !(k.StartsWith("AwComputingWindow_") ? autoWLStyles : baseStyles).Contains(k)).ToList();
             Assert.Empty(missingBase);
 
-            HashSet<string> tableStyles = XamlKeys("002_AtomPeriodicTable/src/Assets/PeriodicTableStyles.xaml");
-            List<string> tableKeys = KeysOf("002_AtomPeriodicTable/src/Assets/PeriodicTableStyles.Xaml.cs");
+            HashSet<string> tableStyles = XamlKeys("Atom.PeriodicTable/Assets/PeriodicTableStyles.xaml");
+            List<string> tableKeys = KeysOf("Atom.PeriodicTable/Assets/PeriodicTableStyles.Xaml.cs");
             Assert.Equal(9, tableKeys.Count);
             var missingTable = tableKeys.Where(k => !tableStyles.Contains(k)).ToList();
             Assert.Empty(missingTable);
 
             // ChromeWindowSettings.CreateDefault reads this one from Appl.Resources (Assets/Resources.xaml).
-            Assert.Contains("WindowMenuItemCollection", XamlKeys("013_PrivarenWindows/src/Assets/Resources.xaml"));
+            Assert.Contains("WindowMenuItemCollection", XamlKeys("Privaren.Windows/Assets/Resources.xaml"));
         }
 
         [Fact]
@@ -171,12 +171,12 @@ namespace AtomSuite.Tests
             // At run time StaticExtension finds public static fields and properties only.
             var files = new[]
             {
-                Tuple.Create("Atom.Assets", "001_AtomAssets/src/Assets/BaseStyles.xaml"),
-                Tuple.Create("Atom.PeriodicTable", "002_AtomPeriodicTable/src/Views/PeriodicTableWindow.xaml"),
-                Tuple.Create("Atom.PeriodicTable", "002_AtomPeriodicTable/src/Views/ElementsOldView.xaml"),
-                Tuple.Create("Atom.PeriodicTable", "002_AtomPeriodicTable/src/Views/ElementsStandardView.xaml"),
-                Tuple.Create("Privaren.Windows", "013_PrivarenWindows/src/Assets/Resources.xaml"),
-                Tuple.Create("Privaren.Windows", "013_PrivarenWindows/src/Assets/Chromes.xaml"),
+                Tuple.Create("Atom.Assets", "Atom.Assets/Assets/BaseStyles.xaml"),
+                Tuple.Create("Atom.PeriodicTable", "Atom.PeriodicTable/Views/PeriodicTableWindow.xaml"),
+                Tuple.Create("Atom.PeriodicTable", "Atom.PeriodicTable/Views/ElementsOldView.xaml"),
+                Tuple.Create("Atom.PeriodicTable", "Atom.PeriodicTable/Views/ElementsStandardView.xaml"),
+                Tuple.Create("Privaren.Windows", "Privaren.Windows/Assets/Resources.xaml"),
+                Tuple.Create("Privaren.Windows", "Privaren.Windows/Assets/Chromes.xaml"),
             };
             int count = 0;
             foreach (var file in files)
@@ -197,8 +197,8 @@ namespace AtomSuite.Tests
         public void EveryLocTextKeyInTheCodeIsInItsAssemblysResources()
         {
             var keys = new List<string>();
-            foreach (string path in new[] { "013_PrivarenWindows/src/Appl.cs", "013_PrivarenWindows/src/Assets/Resources.xaml",
-                                            "013_PrivarenWindows/src/Assets/DefaultChrome.xaml", "013_PrivarenWindows/src/Assets/Chromes.xaml" })
+            foreach (string path in new[] { "Privaren.Windows/Appl.cs", "Privaren.Windows/Assets/Resources.xaml",
+                                            "Privaren.Windows/Assets/DefaultChrome.xaml", "Privaren.Windows/Assets/Chromes.xaml" })
             {
                 keys.AddRange(Regex.Matches(Source(path), @"Privaren\.Windows:\w+:\w+").Cast<Match>().Select(m => m.Value));
             }

@@ -18,7 +18,7 @@ namespace AtomNET
         //***********************************************************************//
         // elements
 
-        // By symbol, as the plug-ins' sorted element combo boxes show them (007 goes from the combo's index
+        // By symbol, as the plug-ins' sorted element combo boxes show them (NET_LinesBase goes from the combo's index
         // straight to this list's)
         public TElementCollection ELEM_GetAllElements()
         {
