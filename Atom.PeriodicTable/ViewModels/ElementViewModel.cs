@@ -1,3 +1,4 @@
+using Atom.PeriodicTable.Assets;
 using Atom.PeriodicTable.Models;
 using Privaren.Windows;
 
@@ -12,7 +13,7 @@ namespace Atom.PeriodicTable.ViewModels
 		{
 			_elementModel = elementModel;
 
-			DisplayNameKey = string.Format("Atom.PeriodicTable:Elements:{0}", elementModel.Symbol);
+			DisplayNameKey = string.Format(Constants.Resources_Elements_FormatString, elementModel.Symbol);
 		}
 
 		public bool IsChecked
