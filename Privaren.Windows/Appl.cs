@@ -234,37 +234,37 @@ namespace Privaren.Windows
                 new Theme()
                 {
                     DisplayNameKey = "Privaren.Windows:ThemeResources:BureauBlack_Name",
-                    Skin = new Privaren.Themes.Skins.LooseXamlSkin((string)null,
+                    Skin = new Privaren.Themes.Skins.LooseXamlSkin(null,
                         new Uri("/Atom.Themes;component/BureauBlackTheme.xaml", UriKind.Relative))
                 },
                 new Theme()
                 {
                     DisplayNameKey = "Privaren.Windows:ThemeResources:BureauBlue_Name",
-                    Skin = new Privaren.Themes.Skins.LooseXamlSkin((string)null,
+                    Skin = new Privaren.Themes.Skins.LooseXamlSkin(null,
                         new Uri("/Atom.Themes;component/BureauBlueTheme.xaml", UriKind.Relative))
                 },
                 new Theme()
                 {
                     DisplayNameKey = "Privaren.Windows:ThemeResources:ExpressionDark_Name",
-                    Skin = new Privaren.Themes.Skins.LooseXamlSkin((string)null,
+                    Skin = new Privaren.Themes.Skins.LooseXamlSkin(null,
                         new Uri("/Atom.Themes;component/ExpressionDarkTheme.xaml", UriKind.Relative))
                 },
                 new Theme()
                 {
                     DisplayNameKey = "Privaren.Windows:ThemeResources:ExpressionLight_Name",
-                    Skin = new Privaren.Themes.Skins.LooseXamlSkin((string)null,
+                    Skin = new Privaren.Themes.Skins.LooseXamlSkin(null,
                         new Uri("/Atom.Themes;component/ExpressionLightTheme.xaml", UriKind.Relative))
                 },
                 new Theme()
                 {
                     DisplayNameKey = "Privaren.Windows:ThemeResources:ShinyBlue_Name",
-                    Skin = new Privaren.Themes.Skins.LooseXamlSkin((string)null,
+                    Skin = new Privaren.Themes.Skins.LooseXamlSkin(null,
                         new Uri("/Atom.Themes;component/ShinyBlueTheme.xaml", UriKind.Relative))
                 },
                 new Theme()
                 {
                     DisplayNameKey = "Privaren.Windows:ThemeResources:ShinyRed_Name",
-                    Skin = new Privaren.Themes.Skins.LooseXamlSkin((string)null,
+                    Skin = new Privaren.Themes.Skins.LooseXamlSkin(null,
                         new Uri("/Atom.Themes;component/ShinyRedTheme.xaml", UriKind.Relative))
                 },
             });
