@@ -50,12 +50,10 @@ namespace Privaren.Windows
 		private MenuItemCollection _menuItems;
 
 		public MenuItemCollection CreateDefault() {
-			object resource = Appl.Instance.Resources["WindowMenuItemCollection"];
-			IList list = (IList)resource;
+			IList list = (IList)Appl.Instance.Resources["WindowMenuItemCollection"];
 			var cm = new MenuItem[list.Count];
 			list.CopyTo(cm, 0);
-			var menuItems = new MenuItemCollection(cm);
-			return menuItems;
+			return new MenuItemCollection(cm);
 		}
 
 		#endregion implementation
