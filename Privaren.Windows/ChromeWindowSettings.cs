@@ -16,8 +16,8 @@ namespace Privaren.Windows
 		// Notify PropertyChanged "boiler plate" begins
 		public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
 		protected void NotifyPropertyChanged(string propertyName) {
-			var h = PropertyChanged;
-			if (h != null) h(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+			var handler = PropertyChanged;
+			if (handler != null) handler(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
 		}// Notify PropertyChanged ends
 
 		private static ChromeWindowSettings _instance;
@@ -51,9 +51,9 @@ namespace Privaren.Windows
 
 		public MenuItemCollection CreateDefault() {
 			IList list = (IList)Appl.Instance.Resources["WindowMenuItemCollection"];
-			var cm = new MenuItem[list.Count];
-			list.CopyTo(cm, 0);
-			return new MenuItemCollection(cm);
+			var items = new MenuItem[list.Count];
+			list.CopyTo(items, 0);
+			return new MenuItemCollection(items);
 		}
 
 		#endregion implementation
