@@ -41,8 +41,8 @@ namespace Privaren.Windows
                     else
                     {
                         // {} keeps the name from being read as a markup extension
-                        string s = string.Format(DisplayNameStyleXamlFormatString, "{}" + SecurityElement.Escape(value));
-                        DisplayNameStyle = (Style)(XamlReader.Parse(s));
+                        string xaml = string.Format(DisplayNameStyleXamlFormatString, "{}" + SecurityElement.Escape(value));
+                        DisplayNameStyle = (Style)XamlReader.Parse(xaml);
                     }
 
                     _displayName = value;
@@ -66,8 +66,8 @@ namespace Privaren.Windows
                     else
                     {
                         var lex = string.Format("{{lex:LocText {0}}}", value);
-                        string s = string.Format(DisplayNameStyleXamlFormatString, lex);
-                        DisplayNameStyle = (Style)(XamlReader.Parse(s));
+                        string xaml = string.Format(DisplayNameStyleXamlFormatString, lex);
+                        DisplayNameStyle = (Style)XamlReader.Parse(xaml);
                     }
 
                     _displayNameKey = value;
