@@ -317,9 +317,7 @@ namespace NET_LinesBase
         public void UpdateCurrentIntensityName_FromAtom()
         {
             int i;
-            string Name = null;
-
-            Name = m_pMiddleMan.MND_GetCurrentIntensityName();
+            string Name = m_pMiddleMan.MND_GetCurrentIntensityName();
 
             int NewIndex = -1;
             if (!string.IsNullOrEmpty(Name))
@@ -695,7 +693,7 @@ namespace NET_LinesBase
                     c_Preview = new DataGridViewTextBoxColumn();
                     c_Preview.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                     c_Preview.HeaderText = m_LineProperty_Values[i].FullName;
-                    c_Preview.Name = Convert.ToString("") + i;
+                    c_Preview.Name = Convert.ToString(i);
                     c_Preview.SortMode = DataGridViewColumnSortMode.Automatic;
                     c_Preview.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                     c_Preview.ReadOnly = !(m_bEditEnabled);
@@ -1173,7 +1171,7 @@ namespace NET_LinesBase
                     errMsg = "Это величина должна быть действительной и неотрицательной.";
                 }
 
-                double val = ToDoubleDef(s, (double)double.NaN);
+                double val = ToDoubleDef(s, double.NaN);
                 if (double.IsNaN(val))
                 {
                     MessageBox.Show(
@@ -1243,14 +1241,12 @@ namespace NET_LinesBase
         {
             int i;
             string s, sName;
-            sName = null;
 
             s = m_pMiddleMan.MND_GetFilePath();
 
-            sName = string.Empty;
             if (string.IsNullOrEmpty(s))
             {
-                sName = string.Empty + "не указана";
+                sName = "не указана";
                 MainToolTip.SetToolTip(labelMNDFileName, null);
             }
             else
@@ -1566,9 +1562,7 @@ namespace NET_LinesBase
 
         public void RefreshGraph()
         {
-            Atom64MsgCode AME_REFRESH_GRAPH = Atom64MsgCode.AME_REFRESH_GRAPH;
-
-            m_pMiddleMan.MAIN_SendMessage((uint)AME_REFRESH_GRAPH, System.IntPtr.Zero);
+            m_pMiddleMan.MAIN_SendMessage((uint)Atom64MsgCode.AME_REFRESH_GRAPH, System.IntPtr.Zero);
         }
 
         public void CheckIfAddToMND_IsAllowed()
