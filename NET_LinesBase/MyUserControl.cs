@@ -349,7 +349,7 @@ namespace NET_LinesBase
         public void UpdateLinesGrid_Do()
         {
             int i;
-            Collection<int> iError = null;
+            Collection<int> iFound = null;
             m_Lines = null;
             string mask;
 
@@ -370,7 +370,7 @@ namespace NET_LinesBase
                 }
                 else
                 {
-                    iError = new Collection<int>();
+                    iFound = new Collection<int>();
 
                     // Filter
                     for (i = 0; i < m_Lines.Count; ++i)
@@ -398,7 +398,7 @@ namespace NET_LinesBase
                             }
                         }
 
-                        iError.Add(i);
+                        iFound.Add(i);
                     }
 
                     // Fill
@@ -407,7 +407,7 @@ namespace NET_LinesBase
                     SuspendGridLines_SelectionChanged();
                     gridLines.ClearSelection();
                     gridLines.CurrentCell = null;
-                    int more = iError.Count - gridLines.Rows.Count;
+                    int more = iFound.Count - gridLines.Rows.Count;
                     if (more > 0)
                     {
                         gridLines.Rows.Add(more);
@@ -420,13 +420,13 @@ namespace NET_LinesBase
                         }
                     }
 
-                    if (iError.Count > 0)
+                    if (iFound.Count > 0)
                     {
-                        for (i = 0; i < iError.Count; ++i)
+                        for (i = 0; i < iFound.Count; ++i)
                         {
                             // i is a row in lines grid
-                            // key of the line is int iError[i]
-                            gridLines.Rows[i].Tag = iError[i];
+                            // key of the line is int iFound[i]
+                            gridLines.Rows[i].Tag = iFound[i];
                             ++m_nSearchResults;
                         }
                     }
