@@ -921,13 +921,13 @@ namespace NET_LinesBase
         public void CalculatePreview()
         {
             int i, n, k;
-            Collection<int> ii;
+            Collection<int> iInZone;
 
             string strI;
             TPeakSet pPeakSet = null;
             TSPE_Net pSpe = null;
 
-            ii = null;
+            iInZone = null;
             m_Preview = null;
 
             if (m_iSelectedElement <= 0)
@@ -956,7 +956,7 @@ namespace NET_LinesBase
                 m_Preview.Add(new TPreview());
             }
 
-            ii = new Collection<int>();
+            iInZone = new Collection<int>();
 
             // Распознавание пиков
             for (i = 0; i < pPeakSet.Count; ++i)
@@ -969,7 +969,7 @@ namespace NET_LinesBase
                 wl = pPeakSet[i].Wavelength;
                 zone = pPeakSet[i].Zone;
 
-                ii.Clear();
+                iInZone.Clear();
                 nearestLeft = _findNearestLineOnLeft(wl - zone);
                 if (nearestLeft == -1) nearestLeft = 0; // every line is right of the zone's start
 
@@ -994,41 +994,41 @@ namespace NET_LinesBase
                     }
 
                     // Линия попадает в распознанный пик
-                    ii.Add(n);
+                    iInZone.Add(n);
                 }
 
-                if (ii.Count == 0) continue;
+                if (iInZone.Count == 0) continue;
 
                 // Overlap resolution: select max intensity for specified by param strI
-                int iCountNow = -1;
+                int iLineNow = -1;
                 double fIntensityNow = -1.0;
-                for (k = 0; k < ii.Count; ++k)
+                for (k = 0; k < iInZone.Count; ++k)
                 {
-                    double fVal = m_Lines[ii[k]].GetValue(strI);
+                    double fVal = m_Lines[iInZone[k]].GetValue(strI);
                     if (!double.IsNaN(fVal) && fVal > fIntensityNow)
                     {
                         fIntensityNow = fVal;
-                        iCountNow = ii[k];
+                        iLineNow = iInZone[k];
                     }
                 }
 
                 // if nothing found try DistanceToLine!
-                if (iCountNow == -1)
+                if (iLineNow == -1)
                 {
                     double fLen = -1;
-                    for (k = 0; k < ii.Count; ++k)
+                    for (k = 0; k < iInZone.Count; ++k)
                     {
-                        double len = Math.Abs(wl - m_Lines[ii[k]].WL);
+                        double len = Math.Abs(wl - m_Lines[iInZone[k]].WL);
                         if (fLen < 0 || fLen > len)
                         {
-                            iCountNow = ii[k];
+                            iLineNow = iInZone[k];
                             fLen = len;
                         }
                     }
                 }
-                if (iCountNow >= 0)
+                if (iLineNow >= 0)
                 {
-                    m_Preview[iCountNow].Peak = pPeakSet[i].Peak;
+                    m_Preview[iLineNow].Peak = pPeakSet[i].Peak;
                 }
             }
 
