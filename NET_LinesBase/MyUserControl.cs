@@ -1427,8 +1427,8 @@ namespace NET_LinesBase
         {
             if (string.IsNullOrEmpty(textBoxTools_ZeroFrom.Text) == false)
             {
-                double valNext = ToDoubleDef(textBoxTools_ZeroFrom.Text, double.NaN);
-                if (double.IsNaN(valNext))
+                double valFrom = ToDoubleDef(textBoxTools_ZeroFrom.Text, double.NaN);
+                if (double.IsNaN(valFrom))
                 {
                     textBoxTools_ZeroFrom.BackColor = System.Drawing.Color.Red;
                     textBoxTools_ZeroFrom.Tag = 1;
@@ -1436,8 +1436,8 @@ namespace NET_LinesBase
                     CheckIfToolZeroRange_IsAllowed();
                     return;
                 }
-                double valNextNext = ToDoubleDef(textBoxTools_ZeroTo.Text, double.NaN);
-                if (!double.IsNaN(valNextNext) && valNextNext <= valNext)
+                double valTo = ToDoubleDef(textBoxTools_ZeroTo.Text, double.NaN);
+                if (!double.IsNaN(valTo) && valTo <= valFrom)
                 {
                     // bad diapason
                     textBoxTools_ZeroFrom.Tag = 2;
@@ -1461,8 +1461,8 @@ namespace NET_LinesBase
         {
             if (string.IsNullOrEmpty(textBoxTools_ZeroTo.Text) == false)
             {
-                double valNext = ToDoubleDef(textBoxTools_ZeroTo.Text, double.NaN);
-                if (double.IsNaN(valNext))
+                double valTo = ToDoubleDef(textBoxTools_ZeroTo.Text, double.NaN);
+                if (double.IsNaN(valTo))
                 {
                     textBoxTools_ZeroTo.BackColor = System.Drawing.Color.Red;
                     textBoxTools_ZeroTo.Tag = 1;
@@ -1470,8 +1470,8 @@ namespace NET_LinesBase
                     CheckIfToolZeroRange_IsAllowed();
                     return;
                 }
-                double valNextNext = ToDoubleDef(textBoxTools_ZeroFrom.Text, double.NaN);
-                if (!double.IsNaN(valNextNext) && valNext <= valNextNext)
+                double valFrom = ToDoubleDef(textBoxTools_ZeroFrom.Text, double.NaN);
+                if (!double.IsNaN(valFrom) && valTo <= valFrom)
                 {
                     // bad diapason
                     textBoxTools_ZeroTo.Tag = 2;
