@@ -1652,8 +1652,8 @@ namespace NET_LinesBase
 
         private void textBoxAddNewLine_Leave(object sender, EventArgs e)
         {
-            int strDotDec;
-            int strDecCount;
+            int dotDec;
+            int decCount;
             string strWL = null;
 
 
@@ -1661,22 +1661,22 @@ namespace NET_LinesBase
 
             strWL = ToDoubleString(textBoxAddNewLine.Text);
 
-            strDotDec = strWL.LastIndexOf('.');
-            strDecCount = 0;
-            if (strDotDec >= 0)
+            dotDec = strWL.LastIndexOf('.');
+            decCount = 0;
+            if (dotDec >= 0)
             {
-                strDecCount = strWL.Length - strDotDec - 1;
-                if (strDecCount > 5)
+                decCount = strWL.Length - dotDec - 1;
+                if (decCount > 5)
                 {
                     MessageBox.Show(
                         "Вы указали длину волны с точностью больше пяти знаков после запятой. " +
                         "Поскольку программа использует ограничение по точности для различающихся линий, " +
-                        "то указанное значение " + strWL + " было усечено до " + strWL.Substring(0, strDotDec + 6) + ".",
+                        "то указанное значение " + strWL + " было усечено до " + strWL.Substring(0, dotDec + 6) + ".",
                         "Ввод длины волны",
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Warning);
 
-                    strWL = strWL.Substring(0, strDotDec + 6);
+                    strWL = strWL.Substring(0, dotDec + 6);
                 }
             }
 
@@ -1694,7 +1694,7 @@ namespace NET_LinesBase
 
         private void buttonLineAdd_Click(object sender, EventArgs e)
         {
-            int rowNum, t, dotDec;
+            int rowNum, decCount, dotDec;
 
             double wl;
             string strWL = null;
@@ -1740,13 +1740,13 @@ namespace NET_LinesBase
 
 
             dotDec = strWL.LastIndexOf('.');
-            t = 0;
+            decCount = 0;
             if (dotDec >= 0)
             {
-                t = strWL.Length - dotDec - 1;
+                decCount = strWL.Length - dotDec - 1;
             }
 
-            m_pMiddleMan.MND_AddLine(m_iSelectedElement, wl, t);
+            m_pMiddleMan.MND_AddLine(m_iSelectedElement, wl, decCount);
             m_pMiddleMan.MND_SetModified();
             UpdateLinesGrid();
 
