@@ -647,7 +647,7 @@ namespace NET_LinesBase
         {
             int i;
 
-            DataGridViewTextBoxColumn c_Preview = null;
+            DataGridViewTextBoxColumn c_Intensity = null;
 
             // Очистка
             for (i = gridLines.Columns.Count - 1; i >= 3; --i)
@@ -690,16 +690,16 @@ namespace NET_LinesBase
                 if (show)
                 {
                     // Create a new column
-                    c_Preview = new DataGridViewTextBoxColumn();
-                    c_Preview.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-                    c_Preview.HeaderText = m_LineProperty_Values[i].FullName;
-                    c_Preview.Name = Convert.ToString(i);
-                    c_Preview.SortMode = DataGridViewColumnSortMode.Automatic;
-                    c_Preview.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                    c_Preview.ReadOnly = !(m_bEditEnabled);
+                    c_Intensity = new DataGridViewTextBoxColumn();
+                    c_Intensity.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+                    c_Intensity.HeaderText = m_LineProperty_Values[i].FullName;
+                    c_Intensity.Name = Convert.ToString(i);
+                    c_Intensity.SortMode = DataGridViewColumnSortMode.Automatic;
+                    c_Intensity.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                    c_Intensity.ReadOnly = !(m_bEditEnabled);
 
                     // Add it to the grid
-                    gridLines.Columns.Insert(3, c_Preview);
+                    gridLines.Columns.Insert(3, c_Intensity);
                 }
             }
             UpdateIntensitiesInGrid();
