@@ -378,7 +378,7 @@ namespace AtomSuite.Tests
             Field<TextBox>("textBoxAddNewLine").Text = "301.5";
             Click("buttonLineAdd");
             IntPtr pv = (IntPtr)(&mayClose);
-            Reply(reply, () => control.ATOM_Event(49, pv));
+            Reply(reply, () => control.ATOM_Event((uint)Atom64MsgCode.AME_PARAM_MND_COUNT, pv));
 
             Assert.Equal(answer, mayClose);
             Assert.Equal(saved, File.ReadAllText(file).Contains("301.5"));
