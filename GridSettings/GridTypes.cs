@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using b;
 
 // The module's own native types that Module1's grid routines, vector helpers and settings getters
 // use: their code lives in the native half, so only the fields Module1 reads and writes are declared,
@@ -60,15 +59,12 @@ internal struct XMLSettings
     [FieldOffset(12)] internal int status;
 }
 
-namespace b
+// A grid point: an index and its value (InitPoint; the point vector steps 8 bytes).
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+internal struct Point
 {
-    // A grid point: an index and its value (InitPoint; the point vector steps 8 bytes).
-    [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal struct Point
-    {
-        internal int index;
-        internal float value;
-    }
+    internal int index;
+    internal float value;
 }
 
 internal unsafe partial class Module1

@@ -3,7 +3,6 @@
 // points declared only. These short names mean other instantiations than AtomMediaVisualizer's, so they are kept
 // apart from stubs/NativeMediaVisualizer.
 using System.Runtime.CompilerServices;
-using b;
 
 namespace std
 {
