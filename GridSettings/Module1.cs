@@ -6,8 +6,8 @@
  * profiles, multiplies them back into a surface and scales it by a least-squares factor;
  * SuppressPeaks then adds clipped signal to that surface; and the petal cutters and
  * CreateRangeForPeak pick index ranges on a single profile. Module start-up raises the shared
- * counter dj inside a constrained region, and either a failed start-up or the unload handler
- * lowers it again, with only the caller that reaches 0 running ia(). The XML getters share a
+ * counter AllDomainsCount inside a constrained region; a failed start-up or the unload handler
+ * lowers it again, and the one reaching 0 runs UninitializeDefaultDomain(). The XML getters share a
  * status word at byte 12 that is preset before each lookup and read by the caller afterwards.
  */
 using System;
@@ -78,15 +78,15 @@ internal partial class Module1
     internal unsafe static delegate*<void>* __onexitend_app_domain;
 
     /// <summary>
-    /// Raw form of a GCHandle. GetStoredValue turns it back into a GCHandle, and null means no
+    /// Raw form of a GCHandle. GetStoredGCHandle turns it back into a GCHandle, and null means no
     /// handle is stored.
     /// </summary>
     [FixedAddressValueType]
     internal unsafe static void* StoredHandle;
 
     /// <summary>
-    /// Nesting count kept by EnsureStoredValue and ReleaseStoredValue; iy() runs when a release
-    /// brings it back to 0.
+    /// Nesting count kept by EnsureStoredValue and ReleaseStoredValue; DestroyStoredValue() runs
+    /// when a release brings it back to 0.
     /// </summary>
     [FixedAddressValueType]
     internal static int InitCount;
@@ -112,12 +112,12 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static void um(string p0, Exception p1);
+    public extern static void ThrowModuleLoadException(string p0, Exception p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true)]
-    public extern static void um(string p0);
+    public extern static void ThrowModuleLoadException(string p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -127,12 +127,12 @@ internal partial class Module1
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public extern static void uo(Exception p0, Exception p1);
+    public extern static void ThrowNestedModuleLoadException(Exception p0, Exception p1);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static void up(EventHandler p0);
+    public extern static void RegisterModuleUninitializer(EventHandler p0);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true)]
@@ -429,12 +429,12 @@ internal partial class Module1
     /// <summary>
     /// Returns true when __native_dllmain_reason still holds uint.MaxValue, when
     /// __native_vcclrit_reason holds anything other than uint.MaxValue, or when the DllMain reason
-    /// is neither 0 nor 1. Shutdown therefore goes ahead only for reason 0 or 1 with no vcclrit
-    /// reason recorded. Example: a DllMain reason of 1 with a vcclrit reason of uint.MaxValue gives
-    /// false.
+    /// is neither 0 nor 1. Managed code is therefore unsafe only inside DllMain for reason 0 or 1
+    /// (process detach or attach) with no vcclrit reason recorded. Example: a DllMain reason of 1
+    /// with a vcclrit reason of uint.MaxValue gives false.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool ShouldSkipNativeShutdown()
+    internal static bool IsSafeForManagedCode()
     {
         if (__native_dllmain_reason == uint.MaxValue)
         {
@@ -458,14 +458,15 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// True in two cases: hg() holds while dg is false, or hh() holds while di is false and the
+    /// True in two cases: HasPerProcess() holds while InitializedPerProcess is false, or
+    /// HasNative() holds while InitializedNative is false and the
     /// native startup state is still uninitialized. The int-to-byte round trip only turns the
     /// condition into a bool.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IsAppDomainExiting()
+    internal static bool DefaultDomainNeedsInitialization()
     {
-        int result = ((hg() && !dg) || (hh() && !di && __native_startup_state == __enative_startup_state.__uninitialized)) ? 1 : 0;
+        int result = ((HasPerProcess() && !InitializedPerProcess) || (HasNative() && !InitializedNative && __native_startup_state == __enative_startup_state.__uninitialized)) ? 1 : 0;
         return (byte)result != 0;
     }
 
@@ -513,26 +514,26 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Puts the message into the handle slot before calling hj(), so the slot already holds this
+    /// Puts the message in the handle slot before InitializeDefaultDomain(), so the slot holds this
     /// text if that call fails. InitializeNativeModule shows how the slot is read back with
     /// GetGCHandleTarget when a failure is reported.
     /// </summary>
-    internal unsafe static void ReportDefaultDomainLoadFailure(LanguageSupport* __param0)
+    internal unsafe static void InitializeDefaultAppDomain(LanguageSupport* __param0)
     {
         SetGCHandleTarget((NativeHandle*)__param0, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-        hj();
+        InitializeDefaultDomain();
     }
 
     /// <summary>
     /// Same pattern as above: the message goes into the handle first, then OnAppDomainUnload is
-    /// passed to up. The handle must already exist through CreateNativeHandle, because
+    /// passed to RegisterModuleUninitializer. It must exist through CreateNativeHandle, because
     /// SetGCHandleTarget reads it from the slot's first word.
     /// </summary>
     [DebuggerStepThrough]
-    internal unsafe static void ReportUnloadRegistrationFailure(LanguageSupport* __param0)
+    internal unsafe static void InitializeUninitializer(LanguageSupport* __param0)
     {
         SetGCHandleTarget((NativeHandle*)__param0, "The C++ module failed to load during registration for the unload events.\n");
-        up(OnAppDomainUnload);
+        RegisterModuleUninitializer(OnAppDomainUnload);
     }
 
     /// <summary>
@@ -545,30 +546,32 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Runs the exit callback, then clears dg. When dm is set, _cexit runs the C runtime's exit
-    /// processing and the startup state returns to uninitialized, so a later load runs native
-    /// start-up again. dm is then cleared, so a second call won't repeat _cexit. di is cleared in
-    /// every case, and the return value is always 0.
+    /// Runs the exit callback, then clears InitializedPerProcess. When InitializedNativeFromCctor
+    /// is set, _cexit runs the C runtime's exit processing and the startup state returns to
+    /// uninitialized, so a later load runs native start-up again. InitializedNativeFromCctor is
+    /// then cleared, so a second call won't repeat _cexit. InitializedNative is cleared in every
+    /// case, and the return value is always 0.
     /// </summary>
     internal unsafe static int ExitDomainCallback(void* cookie)
     {
         _exit_callback();
-        dg = false;
-        if (dm)
+        InitializedPerProcess = false;
+        if (InitializedNativeFromCctor)
         {
             _cexit();
             __native_startup_state = __enative_startup_state.__uninitialized;
-            dm = false;
+            InitializedNativeFromCctor = false;
         }
-        di = false;
+        InitializedNative = false;
         return 0;
     }
 
     /// <summary>
     /// Does nothing unless ExitHookRegistered is nonzero. Interlocked.Exchange lets only the first
-    /// caller see ExitGuard as 0, so a repeated unload event runs the body once. Each run lowers dj
-    /// and always calls the app exit callback, but only the caller that brings dj to 0 goes on to
-    /// ia(). Example: with dj at 2, the first domain to unload leaves 1 and skips ia(); the second
+    /// caller see ExitGuard as 0, so a repeated unload event runs the body once. Each run lowers
+    /// AllDomainsCount and always calls the app exit callback, but only the caller that brings it
+    /// to 0 goes on to UninitializeDefaultDomain(). Example: with the count at 2, the first domain
+    /// to unload leaves 1 and skips it; the second
     /// reaches 0 and calls it. The reliability attributes have the method prepared ahead of time
     /// for use in constrained regions.
     /// </summary>
@@ -578,20 +581,20 @@ internal partial class Module1
     {
         if (ExitHookRegistered != 0 && Interlocked.Exchange(ref ExitGuard, 1) == 0)
         {
-            bool result = Interlocked.Decrement(ref dj) == 0;
+            bool result = Interlocked.Decrement(ref AllDomainsCount) == 0;
             _app_exit_callback();
             if (result)
             {
-                ia();
+                UninitializeDefaultDomain();
             }
         }
     }
 
     /// <summary>
-    /// Undoes the dj increment that InitializeNativeModule made when start-up throws, with the same
-    /// rule that only the caller reaching 0 calls ia(). If the cleanup itself throws, that
-    /// exception does not replace the first one: uo receives both the original failure and the
-    /// cleanup failure.
+    /// Undoes the AllDomainsCount increment that InitializeNativeModule made when start-up throws,
+    /// with the same rule that only the caller reaching 0 calls UninitializeDefaultDomain(). If the
+    /// cleanup itself throws, that exception does not replace the first one: the original failure
+    /// and the cleanup failure both go to ThrowNestedModuleLoadException.
     /// </summary>
     [DebuggerStepThrough]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
@@ -599,24 +602,24 @@ internal partial class Module1
     {
         try
         {
-            bool flag = Interlocked.Decrement(ref dj) == 0;
+            bool flag = Interlocked.Decrement(ref AllDomainsCount) == 0;
             RunAppExitCallback();
             if (flag)
             {
-                ia();
+                UninitializeDefaultDomain();
             }
         }
         catch (Exception ex)
         {
             Exception ex2 = ex;
-            uo(innerException, ex2);
+            ThrowNestedModuleLoadException(innerException, ex2);
         }
     }
 
     /// <summary>
-    /// Runs native start-up while holding one count in dj. The generic failure text goes into the
-    /// handle before anything else, so it is the text reported if a later step throws without
-    /// putting its own text there.
+    /// Runs native start-up while holding one count in AllDomainsCount. The generic failure text
+    /// goes into the handle before anything else, so it is the text reported if a later step throws
+    /// without putting its own text there.
     /// </summary>
     [DebuggerStepThrough]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
@@ -630,7 +633,7 @@ internal partial class Module1
         {
             SetGCHandleTarget((NativeHandle*)__param0, "The C++ module failed to load.\n");
             RuntimeHelpers.PrepareConstrainedRegions();
-            // The empty try exists only for its finally block. Incrementing dj and setting flag
+            // The empty try serves only its finally block. Raising AllDomainsCount and setting flag
             // happen together or not at all, so the catch below never undoes an increment that
             // didn't happen, and never skips undoing one that did.
             try
@@ -638,12 +641,12 @@ internal partial class Module1
             }
             finally
             {
-                Interlocked.Increment(ref dj);
+                Interlocked.Increment(ref AllDomainsCount);
                 flag = true;
             }
-            // hx runs with the counter already raised; if it throws, the catch block lowers the
-            // counter again.
-            hx(__param0);
+            // InitializeNativeModuleCore runs with the counter up; if it throws, the catch block
+            // lowers the counter again.
+            InitializeNativeModuleCore(__param0);
         }
         catch (Exception ex)
         {
@@ -656,7 +659,7 @@ internal partial class Module1
             }
             // Reports the failure with whatever text the handle holds at this point, together with
             // the exception that was caught.
-            um(GetGCHandleTarget((NativeHandle*)__param0), innerException);
+            ThrowModuleLoadException(GetGCHandleTarget((NativeHandle*)__param0), innerException);
         }
     }
 
@@ -737,7 +740,7 @@ internal partial class Module1
     /// StoredHandle is null, so callers must check before unboxing.
     /// </summary>
     [DebuggerStepThrough]
-    internal unsafe static ValueType GetStoredValue()
+    internal unsafe static ValueType GetStoredGCHandle()
     {
         void* ptr = StoredHandle;
         if (ptr != null)
@@ -749,18 +752,18 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// True when ix() returns non-null; StoredHandle is not consulted here.
+    /// True when GetStoredValue() returns non-null; StoredHandle is not consulted here.
     /// </summary>
     [DebuggerStepThrough]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool HasStoredValue()
     {
-        int result = ((ix() != null) ? 1 : 0);
+        int result = ((GetStoredValue() != null) ? 1 : 0);
         return (byte)result != 0;
     }
 
     /// <summary>
-    /// When HasStoredValue is false, StoredHandle is cleared, a new object is handed to iw and the
+    /// Without a stored value, StoredHandle is cleared, a new object goes to SetStoredValue and the
     /// count restarts at 0. Every call, including that first one, then raises InitCount, so n calls
     /// with no release leave the count at n.
     /// </summary>
@@ -771,7 +774,7 @@ internal partial class Module1
         {
             object obj = new object();
             StoredHandle = null;
-            iw(obj);
+            SetStoredValue(obj);
             InitCount = 0;
         }
         InitCount++;
@@ -791,8 +794,8 @@ internal partial class Module1
 
     /// <summary>
     /// Pairs with EnsureStoredValue: each call lowers InitCount, and the call that reaches 0
-    /// invokes iy(). Example: two ensures followed by two releases call iy() once, on the second
-    /// release.
+    /// invokes DestroyStoredValue(). Example: two ensures followed by two releases call
+    /// DestroyStoredValue() once, on the second release.
     /// </summary>
     [DebuggerStepThrough]
     internal static void ReleaseStoredValue()
@@ -800,15 +803,16 @@ internal partial class Module1
         InitCount--;
         if (InitCount == 0)
         {
-            iy();
+            DestroyStoredValue();
         }
     }
 
     /// <summary>
     /// When TryInitStoredValue succeeds, this sets up an empty exit list: 128 bytes of unmanaged
-    /// memory give 32 four-byte slots, ek records 32, and el and em hold the same encoded start
-    /// pointer, meaning no entries yet. It returns 1 on success. It returns 0 when the stored value
-    /// couldn't be set up, in which case nothing is allocated.
+    /// memory give 32 four-byte slots, __exit_list_size records 32, and __onexitbegin_m and
+    /// __onexitend_m hold the same encoded start pointer, meaning no entries yet. It returns 1 on
+    /// success. It returns 0 when the stored value couldn't be set up, in which case nothing is
+    /// allocated.
     /// </summary>
     [DebuggerStepThrough]
     internal unsafe static int _initatexit_m()
@@ -817,11 +821,11 @@ internal partial class Module1
         if (TryInitStoredValue())
         {
             IntPtr pointer = Marshal.AllocHGlobal(128);
-            // The pointer is kept only in encoded form, so any code that reads el or em must
-            // decode it before use.
-            el = (delegate*<void>*)_encode_pointer((void*)((IntPtr)pointer).ToPointer());
-            em = el;
-            ek = 32u;
+            // The pointer is kept only in encoded form, so any code that reads __onexitbegin_m or
+            // __onexitend_m must decode it before use.
+            __onexitbegin_m = (delegate*<void>*)_encode_pointer((void*)((IntPtr)pointer).ToPointer());
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size = 32u;
             result = 1;
         }
         return result;
