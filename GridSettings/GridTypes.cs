@@ -72,10 +72,10 @@ internal unsafe partial class Module1
     // The XMLSettings members whose code is in the native half: declared only.
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool tf(XMLSettings* _this);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void tg(XMLSettings* _this);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool tp(XMLSettings* _this, char* name, int value);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern char* tq(XMLSettings* _this, char* xpath, char* def_val);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern int tr(XMLSettings* _this, char* xpath, int def_val);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern long ts(XMLSettings* _this, char* xpath, long def_val);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool WriteIntValue(XMLSettings* _this, char* name, int value);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern char* ReadStringValue(XMLSettings* _this, char* xpath, char* def_val);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern int ReadIntValue(XMLSettings* _this, char* xpath, int def_val);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern long ReadLongValue(XMLSettings* _this, char* xpath, long def_val);
 
     // The three-argument forms of the range destroyers, as the vector helpers call them: each picks
     // its element type's pointer category, as std::_Destroy_range(_First, _Last, _Al) does.

@@ -3260,7 +3260,7 @@ internal partial class Module1
 
     /// <summary>
     /// Refuses to write and returns false unless both the document and the root are present;
-    /// otherwise it returns tp's result.
+    /// otherwise it returns WriteIntValue's result.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool SetIntValue(XMLSettings* _this, char* name, int value)
@@ -3272,14 +3272,14 @@ internal partial class Module1
         }
         else
         {
-            result = tp(_this, name, value);
+            result = WriteIntValue(_this, name, value);
         }
         return result;
     }
 
     /// <summary>
     /// The status is preset to 3, which is what the caller sees when the document or root is
-    /// missing. After tq the status must be 0, and any other value returns def_val with that status
+    /// missing. After ReadStringValue the status must be 0; any other returns def_val with that status
     /// kept. Only a one-character text of '0' or '1' is accepted: "1" gives true and "0" gives
     /// false, while "yes" or a missing value sets status 4 and returns def_val. The buffer at byte
     /// 0 is released once the text has been examined.
@@ -3295,7 +3295,7 @@ internal partial class Module1
         }
         else
         {
-            char* bstrVal = tq(_this, xpath, null);
+            char* bstrVal = ReadStringValue(_this, xpath, null);
             if ((*(int*)((byte*)_this + 12)) != 0)
             {
                 result = def_val;
@@ -3330,7 +3330,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Status handling matches GetBoolValue. tr is given -1 as its fallback, and any negative
+    /// Status handling matches GetBoolValue. ReadIntValue gets -1 as its fallback, and any negative
     /// result sets status 4 and returns def_val. Stored negative numbers therefore can't be read
     /// through this method: a stored -5 returns def_val with status 4, while a stored 42 returns
     /// 42.
@@ -3345,7 +3345,7 @@ internal partial class Module1
         }
         else
         {
-            int num = tr(_this, xpath, -1);
+            int num = ReadIntValue(_this, xpath, -1);
             if ((*(int*)((byte*)_this + 12)) != 0)
             {
                 result = def_val;
@@ -3364,12 +3364,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Forwards straight to ts, with no loaded check and no status preset, unlike the int and bool
+    /// Forwards to ReadLongValue, with no loaded check or status preset, unlike the int and bool
     /// getters.
     /// </summary>
     internal unsafe static long GetLongValue(XMLSettings* _this, char* xpath, long def_val)
     {
-        long result = ts(_this, xpath, def_val);
+        long result = ReadLongValue(_this, xpath, def_val);
         return result;
     }
 
