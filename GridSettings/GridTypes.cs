@@ -32,7 +32,8 @@ internal struct NativeBlockH { }
 internal struct NativeBlockJ { }
 internal struct NativeBlockL { }
 
-// A native narrow string (ur, us, ut), held 12 bytes into a logic_error.
+// A native narrow string (InitNativeString, DestroyNativeString, GetNativeStringChars), held 12
+// bytes into a logic_error.
 internal struct NativeString { }
 
 // A slot whose first word holds a GCHandle to a string (AllocGCHandle ... GetGCHandleTarget).
@@ -79,23 +80,23 @@ internal unsafe partial class Module1
 
     // The three-argument forms of the range destroyers, as the vector helpers call them: each picks
     // its element type's pointer category, as std::_Destroy_range(_First, _Last, _Al) does.
-    internal static void pd(Point* _First, Point* _Last, NativeBlockF* _Al)
+    internal static void DestroyPoints(Point* _First, Point* _Last, NativeBlockF* _Al)
     {
-        pd(_First, _Last, _Al, default(std._Nonscalar_ptr_iterator_tag));
+        DestroyPoints(_First, _Last, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
 
-    internal static void pj(PeakCandidate* _First, PeakCandidate* _Last, NativeBlockH* _Al)
+    internal static void DestroyPeakCandidates(PeakCandidate* _First, PeakCandidate* _Last, NativeBlockH* _Al)
     {
-        pj(_First, _Last, _Al, default(std._Nonscalar_ptr_iterator_tag));
+        DestroyPeakCandidates(_First, _Last, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
 
-    internal static void pp(RangeInt32* _First, RangeInt32* _Last, NativeBlockJ* _Al)
+    internal static void DestroyRanges(RangeInt32* _First, RangeInt32* _Last, NativeBlockJ* _Al)
     {
-        pp(_First, _Last, _Al, default(std._Nonscalar_ptr_iterator_tag));
+        DestroyRanges(_First, _Last, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
 
-    internal static void pv(float* _First, float* _Last, NativeBlockL* _Al)
+    internal static void DestroyFloats(float* _First, float* _Last, NativeBlockL* _Al)
     {
-        pv(_First, _Last, _Al, default(std._Scalar_ptr_iterator_tag));
+        DestroyFloats(_First, _Last, _Al, default(std._Scalar_ptr_iterator_tag));
     }
 }

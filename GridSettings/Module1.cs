@@ -147,17 +147,17 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.ThisCall, PreserveSig = true, SetLastError = true)]
-    public unsafe extern static NativeString* ur(NativeString* p0, NativeString* p1);
+    public unsafe extern static NativeString* InitNativeString(NativeString* p0, NativeString* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.ThisCall, PreserveSig = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    public unsafe extern static void us(NativeString* p0);
+    public unsafe extern static void DestroyNativeString(NativeString* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.ThisCall, PreserveSig = true, SetLastError = true)]
-    public unsafe extern static sbyte* ut(NativeString* p0);
+    public unsafe extern static sbyte* GetNativeStringChars(NativeString* p0);
 
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
@@ -177,12 +177,12 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.ThisCall, PreserveSig = true, SetLastError = true)]
-    public unsafe extern static std.exception* uv(std.exception* p0, std.exception* p1);
+    public unsafe extern static std.exception* InitException(std.exception* p0, std.exception* p1);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.ThisCall, PreserveSig = true, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public unsafe extern static void uw(std.exception* p0);
+    public unsafe extern static void DestroyException(std.exception* p0);
 
     /// <summary>
     /// _encode_pointer wraps the exit list pointers before they are stored in the statics;
@@ -211,12 +211,12 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.ThisCall, PreserveSig = true, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public unsafe extern static NativeString* ur(NativeString* p0, sbyte* p1);
+    public unsafe extern static NativeString* InitNativeString(NativeString* p0, sbyte* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.ThisCall, PreserveSig = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    public unsafe extern static sbyte* ux(std.exception* p0);
+    public unsafe extern static sbyte* GetExceptionMessage(std.exception* p0);
 
     /// <summary>
     /// Every container and iterator check below calls this when an index or pointer falls outside
@@ -294,12 +294,12 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.ThisCall, PreserveSig = true, SetLastError = true)]
-    public unsafe extern static std.exception* uv(std.exception* p0);
+    public unsafe extern static std.exception* InitException(std.exception* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.ThisCall, PreserveSig = true, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public unsafe extern static std.exception* uv(std.exception* p0, sbyte** p1);
+    public unsafe extern static std.exception* InitException(std.exception* p0, sbyte** p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
@@ -727,11 +727,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Reads the message by applying ut to the string object stored 12 bytes into the logic_error.
+    /// Reads the message with GetNativeStringChars from the string 12 bytes into the logic_error.
     /// </summary>
     internal unsafe static sbyte* GetLogicErrorMessage(std.logic_error* _this)
     {
-        sbyte* result = ut((NativeString*)((byte*)_this + 12));
+        sbyte* result = GetNativeStringChars((NativeString*)((byte*)_this + 12));
         return result;
     }
 
@@ -1867,8 +1867,8 @@ internal partial class Module1
     /// Resets all three pointers, then reserves room for _Capacity points with none constructed:
     /// first and last both point at the new buffer, and the storage end is first + 8 * _Capacity. A
     /// capacity of zero returns false and leaves an empty vector. A capacity above GetPointMaxSize
-    /// goes to mr() instead of allocating, and the method still returns true in that branch if mr()
-    /// returns.
+    /// goes to ReportPointVectorTooLong() instead of allocating; the method still returns true in
+    /// that branch if that call returns.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool ReserveVector(std.ba* _this, uint _Capacity)
@@ -1885,7 +1885,7 @@ internal partial class Module1
         {
             if (GetPointMaxSize(_this) < _Capacity)
             {
-                mr();
+                ReportPointVectorTooLong();
             }
             else
             {
@@ -1915,12 +1915,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Fills _Count points starting at _Ptr with copies of *_Val through oy, and returns the
-    /// address just past the last one.
+    /// Fills _Count points from _Ptr with copies of *_Val through UninitializedFillPoints, and
+    /// returns the address just past the last one.
     /// </summary>
     internal unsafe static Point* FillVectorRange(std.ba* _this, Point* _Ptr, uint _Count, Point* _Val)
     {
-        oy(_Ptr, _Count, _Val, (NativeBlockF*)((byte*)_this + 8));
+        UninitializedFillPoints(_Ptr, _Count, _Val, (NativeBlockF*)((byte*)_this + 8));
         Point* result = (Point*)((byte*)_Ptr + (int)(_Count * 8u));
         return result;
     }
@@ -1974,8 +1974,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same reservation rules as ReserveVector, but with 24-byte elements and na() for an oversize
-    /// request.
+    /// Same reservation rules as ReserveVector, but with 24-byte elements and
+    /// ReportPeakCandidateVectorTooLong() for an oversize request.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool ReservePeakCandidates(std.ay* _this, uint _Capacity)
@@ -1992,7 +1992,7 @@ internal partial class Module1
         {
             if (GetPeakCandidateMaxSize(_this) < _Capacity)
             {
-                na();
+                ReportPeakCandidateVectorTooLong();
             }
             else
             {
@@ -2025,7 +2025,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static PeakCandidate* FillPeakCandidateRange(std.ay* _this, PeakCandidate* _Ptr, uint _Count, PeakCandidate* _Val)
     {
-        pa(_Ptr, _Count, _Val, (NativeBlockH*)((byte*)_this + 8));
+        UninitializedFillPeakCandidates(_Ptr, _Count, _Val, (NativeBlockH*)((byte*)_this + 8));
         PeakCandidate* result = (PeakCandidate*)((byte*)_Ptr + (int)(_Count * 24u));
         return result;
     }
@@ -2073,7 +2073,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same rules as ReserveVector for 8-byte ranges; nl() handles requests above GetRangeMaxSize.
+    /// Same rules as ReserveVector for 8-byte ranges; ReportRangeVectorTooLong() handles requests
+    /// above GetRangeMaxSize.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool ReserveRanges(std.az* _this, uint _Capacity)
@@ -2090,7 +2091,7 @@ internal partial class Module1
         {
             if (GetRangeMaxSize(_this) < _Capacity)
             {
-                nl();
+                ReportRangeVectorTooLong();
             }
             else
             {
@@ -2117,7 +2118,7 @@ internal partial class Module1
 
     internal unsafe static RangeInt32* FillRangeVector(std.az* _this, RangeInt32* _Ptr, uint _Count, RangeInt32* _Val)
     {
-        pc(_Ptr, _Count, _Val, (NativeBlockJ*)((byte*)_this + 8));
+        UninitializedFillRanges(_Ptr, _Count, _Val, (NativeBlockJ*)((byte*)_this + 8));
         RangeInt32* result = (RangeInt32*)((byte*)_Ptr + (int)(_Count * 8u));
         return result;
     }
@@ -2241,7 +2242,7 @@ internal partial class Module1
 
     internal unsafe static void DestroyPointRange(std.ba* _this, Point* _First, Point* _Last)
     {
-        pd(_First, _Last, (NativeBlockF*)((byte*)_this + 8));
+        DestroyPoints(_First, _Last, (NativeBlockF*)((byte*)_this + 8));
     }
 
     /// <summary>
@@ -2253,11 +2254,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Forwards the element count to pi with a null hint.
+    /// Forwards the element count to AllocatePoints with a null hint.
     /// </summary>
     internal unsafe static Point* AllocatePointBuffer(NativeBlockF* _this, uint _Count)
     {
-        Point* result = pi(_Count, null);
+        Point* result = AllocatePoints(_Count, null);
         return result;
     }
 
@@ -2274,7 +2275,7 @@ internal partial class Module1
 
     internal unsafe static void DestroyPeakCandidateRange(std.ay* _this, PeakCandidate* _First, PeakCandidate* _Last)
     {
-        pj(_First, _Last, (NativeBlockH*)((byte*)_this + 8));
+        DestroyPeakCandidates(_First, _Last, (NativeBlockH*)((byte*)_this + 8));
     }
 
     internal unsafe static void FreePeakCandidateBuffer(NativeBlockH* _this, PeakCandidate* _Ptr, uint __unnamed001)
@@ -2284,7 +2285,7 @@ internal partial class Module1
 
     internal unsafe static PeakCandidate* AllocatePeakCandidateBuffer(NativeBlockH* _this, uint _Count)
     {
-        PeakCandidate* result = po(_Count, null);
+        PeakCandidate* result = AllocatePeakCandidates(_Count, null);
         return result;
     }
 
@@ -2323,7 +2324,7 @@ internal partial class Module1
 
     internal unsafe static void DestroyRangeItems(std.az* _this, RangeInt32* _First, RangeInt32* _Last)
     {
-        pp(_First, _Last, (NativeBlockJ*)((byte*)_this + 8));
+        DestroyRanges(_First, _Last, (NativeBlockJ*)((byte*)_this + 8));
     }
 
     internal unsafe static void FreeRangeBuffer(NativeBlockJ* _this, RangeInt32* _Ptr, uint __unnamed001)
@@ -2333,7 +2334,7 @@ internal partial class Module1
 
     internal unsafe static RangeInt32* AllocateRangeBuffer(NativeBlockJ* _this, uint _Count)
     {
-        RangeInt32* result = pu(_Count, null);
+        RangeInt32* result = AllocateRanges(_Count, null);
         return result;
     }
 
@@ -2367,8 +2368,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Float reservation: the storage end is first + 4 * _Capacity, and oo() handles oversize
-    /// requests.
+    /// Float reservation: the storage end is first + 4 * _Capacity, and ReportFloatVectorTooLong()
+    /// handles oversize requests.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool ReserveFloats(std.bd* _this, uint _Capacity)
@@ -2385,7 +2386,7 @@ internal partial class Module1
         {
             if (GetFloatVectorMaxSize(_this) < _Capacity)
             {
-                oo();
+                ReportFloatVectorTooLong();
             }
             else
             {
@@ -2400,15 +2401,15 @@ internal partial class Module1
 
     internal unsafe static void DestroyFloatRange(std.bd* _this, float* _First, float* _Last)
     {
-        pv(_First, _Last, (NativeBlockL*)((byte*)_this + 8));
+        DestroyFloats(_First, _Last, (NativeBlockL*)((byte*)_this + 8));
     }
 
     /// <summary>
-    /// Fills _Count floats through pw and returns the address just past them.
+    /// Fills _Count floats through UninitializedFillFloats and returns the address just past them.
     /// </summary>
     internal unsafe static float* FillFloatRange(std.bd* _this, float* _Ptr, uint _Count, float* _Val)
     {
-        pw(_Ptr, _Count, _Val, (NativeBlockL*)((byte*)_this + 8));
+        UninitializedFillFloats(_Ptr, _Count, _Val, (NativeBlockL*)((byte*)_this + 8));
         float* result = (float*)((byte*)_Ptr + (int)(_Count * 4u));
         return result;
     }
@@ -2499,7 +2500,7 @@ internal partial class Module1
 
     internal unsafe static std._Aux_cont* AllocateAuxContBuffer(std.bw* _this, uint _Count)
     {
-        std._Aux_cont* result = py(_Count, null);
+        std._Aux_cont* result = AllocateAuxConts(_Count, null);
         return result;
     }
 
@@ -2556,7 +2557,7 @@ internal partial class Module1
 
     internal unsafe static float* AllocateFloatBuffer(NativeBlockL* _this, uint _Count)
     {
-        float* result = pz(_Count, null);
+        float* result = AllocateFloats(_Count, null);
         return result;
     }
 
@@ -2597,8 +2598,8 @@ internal partial class Module1
     /// <summary>
     /// Moves the iterator by _Off points of 8 bytes each. Before moving it checks that the iterator
     /// has a container and that the new pointer stays within the [first, last] span read through
-    /// jn. Example: starting at first with 3 constructed points, _Off 3 lands on last and is
-    /// allowed, while _Off 4 is rejected.
+    /// GetIteratorContainer. Example: starting at first with 3 constructed points, _Off 3 lands on
+    /// last and is allowed, while _Off 4 is rejected.
     /// </summary>
     internal unsafe static std.av* OffsetPointIterator(std.av* _this, int _Off)
     {
@@ -2606,7 +2607,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        if ((uint)((*(int*)((byte*)_this + 4)) + _Off * 8) > (uint)(*(int*)((byte*)jn((std._Iterator_base_aux*)_this) + 16)) || (uint)((*(int*)((byte*)_this + 4)) + _Off * 8) < (uint)(*(int*)((byte*)jn((std._Iterator_base_aux*)_this) + 12)))
+        if ((uint)((*(int*)((byte*)_this + 4)) + _Off * 8) > (uint)(*(int*)((byte*)GetIteratorContainer((std._Iterator_base_aux*)_this) + 16)) || (uint)((*(int*)((byte*)_this + 4)) + _Off * 8) < (uint)(*(int*)((byte*)GetIteratorContainer((std._Iterator_base_aux*)_this) + 12)))
         {
             _invalid_parameter_noinfo();
         }
@@ -2624,7 +2625,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        if ((uint)((*(int*)((byte*)_this + 4)) + _Off * 24) > (uint)(*(int*)((byte*)jn((std._Iterator_base_aux*)_this) + 16)) || (uint)((*(int*)((byte*)_this + 4)) + _Off * 24) < (uint)(*(int*)((byte*)jn((std._Iterator_base_aux*)_this) + 12)))
+        if ((uint)((*(int*)((byte*)_this + 4)) + _Off * 24) > (uint)(*(int*)((byte*)GetIteratorContainer((std._Iterator_base_aux*)_this) + 16)) || (uint)((*(int*)((byte*)_this + 4)) + _Off * 24) < (uint)(*(int*)((byte*)GetIteratorContainer((std._Iterator_base_aux*)_this) + 12)))
         {
             _invalid_parameter_noinfo();
         }
@@ -2649,7 +2650,7 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        if ((uint)((*(int*)((byte*)_this + 4)) + _Off * 8) > (uint)(*(int*)((byte*)jn((std._Iterator_base_aux*)_this) + 16)) || (uint)((*(int*)((byte*)_this + 4)) + _Off * 8) < (uint)(*(int*)((byte*)jn((std._Iterator_base_aux*)_this) + 12)))
+        if ((uint)((*(int*)((byte*)_this + 4)) + _Off * 8) > (uint)(*(int*)((byte*)GetIteratorContainer((std._Iterator_base_aux*)_this) + 16)) || (uint)((*(int*)((byte*)_this + 4)) + _Off * 8) < (uint)(*(int*)((byte*)GetIteratorContainer((std._Iterator_base_aux*)_this) + 12)))
         {
             _invalid_parameter_noinfo();
         }
@@ -2660,7 +2661,7 @@ internal partial class Module1
 
     internal unsafe static Point* CopyPointRange(std.ba* _this, Point* _First, Point* _Last, Point* _Ptr)
     {
-        Point* result = qm(_First, _Last, _Ptr, (NativeBlockF*)((byte*)_this + 8));
+        Point* result = UninitializedCopyPoints(_First, _Last, _Ptr, (NativeBlockF*)((byte*)_this + 8));
         return result;
     }
 
@@ -2674,7 +2675,7 @@ internal partial class Module1
 
     internal unsafe static PeakCandidate* CopyPeakCandidateRange(std.ay* _this, PeakCandidate* _First, PeakCandidate* _Last, PeakCandidate* _Ptr)
     {
-        PeakCandidate* result = qs(_First, _Last, _Ptr, (NativeBlockH*)((byte*)_this + 8));
+        PeakCandidate* result = UninitializedCopyPeakCandidates(_First, _Last, _Ptr, (NativeBlockH*)((byte*)_this + 8));
         return result;
     }
 
@@ -2685,7 +2686,7 @@ internal partial class Module1
 
     internal unsafe static RangeInt32* CopyRangeItems(std.az* _this, RangeInt32* _First, RangeInt32* _Last, RangeInt32* _Ptr)
     {
-        RangeInt32* result = qw(_First, _Last, _Ptr, (NativeBlockJ*)((byte*)_this + 8));
+        RangeInt32* result = UninitializedCopyRanges(_First, _Last, _Ptr, (NativeBlockJ*)((byte*)_this + 8));
         return result;
     }
 
@@ -2752,7 +2753,7 @@ internal partial class Module1
     /// does nothing, this only walks the range. _Last must be reachable from _First in whole steps,
     /// or the loop never stops.
     /// </summary>
-    internal unsafe static void pd(Point* _First, Point* _Last, NativeBlockF* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
+    internal unsafe static void DestroyPoints(Point* _First, Point* _Last, NativeBlockF* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
     {
         while (_First != _Last)
         {
@@ -2784,7 +2785,7 @@ internal partial class Module1
     /// Same walk over peak candidates with a 24-byte step; _Last must lie a whole number of steps
     /// from _First.
     /// </summary>
-    internal unsafe static void pj(PeakCandidate* _First, PeakCandidate* _Last, NativeBlockH* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
+    internal unsafe static void DestroyPeakCandidates(PeakCandidate* _First, PeakCandidate* _Last, NativeBlockH* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
     {
         while (_First != _Last)
         {
@@ -2802,7 +2803,7 @@ internal partial class Module1
     /// <summary>
     /// Same walk over ranges with an 8-byte step.
     /// </summary>
-    internal unsafe static void pp(RangeInt32* _First, RangeInt32* _Last, NativeBlockJ* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
+    internal unsafe static void DestroyRanges(RangeInt32* _First, RangeInt32* _Last, NativeBlockJ* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
     {
         while (_First != _Last)
         {
@@ -2825,18 +2826,18 @@ internal partial class Module1
     /// <summary>
     /// Floats need no destruction, so this overload does nothing.
     /// </summary>
-    internal unsafe static void pv(float* _First, float* _Last, NativeBlockL* _Al, std._Scalar_ptr_iterator_tag __unnamed003)
+    internal unsafe static void DestroyFloats(float* _First, float* _Last, NativeBlockL* _Al, std._Scalar_ptr_iterator_tag __unnamed003)
     {
     }
 
     internal unsafe static void FillFloats(float* _First, uint _Count, float* _Val, NativeBlockL* __unnamed000, std._Scalar_ptr_iterator_tag __unnamed001, std._Range_checked_iterator_tag __unnamed002)
     {
-        rr(_First, _Count, _Val);
+        FillFloatValues(_First, _Count, _Val);
     }
 
     internal unsafe static void ConstructPoint(NativeBlockF* __unnamed000, Point* _Ptr, Point* _Val)
     {
-        rs(_Ptr, _Val);
+        ConstructPointValue(_Ptr, _Val);
     }
 
     internal unsafe static void DestroyPoint(NativeBlockF* __unnamed000, Point* _Ptr)
@@ -2846,7 +2847,7 @@ internal partial class Module1
 
     internal unsafe static void ConstructPeakCandidate(NativeBlockH* __unnamed000, PeakCandidate* _Ptr, PeakCandidate* _Val)
     {
-        ru(_Ptr, _Val);
+        ConstructPeakCandidateValue(_Ptr, _Val);
     }
 
     internal unsafe static void DestroyPeakCandidate(NativeBlockH* __unnamed000, PeakCandidate* _Ptr)
@@ -2856,7 +2857,7 @@ internal partial class Module1
 
     internal unsafe static void ConstructRange(NativeBlockJ* __unnamed000, RangeInt32* _Ptr, RangeInt32* _Val)
     {
-        rw(_Ptr, _Val);
+        ConstructRangeValue(_Ptr, _Val);
     }
 
     internal unsafe static void DestroyRange(NativeBlockJ* __unnamed000, RangeInt32* _Ptr)
@@ -2878,7 +2879,7 @@ internal partial class Module1
 
     internal unsafe static Point* MovePoints(Point* _First, Point* _Last, Point* _Dest, NativeBlockF* _Al, std._Undefined_move_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
     {
-        Point* result = ry(_First, _Last, _Dest, _Al);
+        Point* result = UninitializedMovePoints(_First, _Last, _Dest, _Al);
         return result;
     }
 
@@ -2890,13 +2891,13 @@ internal partial class Module1
 
     internal unsafe static PeakCandidate* MovePeakCandidates(PeakCandidate* _First, PeakCandidate* _Last, PeakCandidate* _Dest, NativeBlockH* _Al, std._Undefined_move_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
     {
-        PeakCandidate* result = sa(_First, _Last, _Dest, _Al);
+        PeakCandidate* result = UninitializedMovePeakCandidates(_First, _Last, _Dest, _Al);
         return result;
     }
 
     internal unsafe static RangeInt32* MoveRanges(RangeInt32* _First, RangeInt32* _Last, RangeInt32* _Dest, NativeBlockJ* _Al, std._Undefined_move_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
     {
-        RangeInt32* result = sc(_First, _Last, _Dest, _Al);
+        RangeInt32* result = UninitializedMoveRanges(_First, _Last, _Dest, _Al);
         return result;
     }
 

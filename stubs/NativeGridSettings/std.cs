@@ -50,32 +50,32 @@ namespace std
 
 internal unsafe partial class Module1
 {
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern std._Container_base_aux* jn(std._Iterator_base_aux* _this);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern std._Container_base_aux* GetIteratorContainer(std._Iterator_base_aux* _this);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void lf(std.bn* _this);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void lo(std.bp* _this);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void lz(std.bq* _this);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void mf(std.br* _this);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void mr();
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void na();
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void nl();
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void oo();
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void oy(Point* _First, uint _Count, Point* _Val, NativeBlockF* _Al);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void pa(PeakCandidate* _First, uint _Count, PeakCandidate* _Val, NativeBlockH* _Al);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void pc(RangeInt32* _First, uint _Count, RangeInt32* _Val, NativeBlockJ* _Al);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void pw(float* _First, uint _Count, float* _Val, NativeBlockL* _Al);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern Point* pi(uint _Count, Point* __unnamed001);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern PeakCandidate* po(uint _Count, PeakCandidate* __unnamed001);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern RangeInt32* pu(uint _Count, RangeInt32* __unnamed001);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern std._Aux_cont* py(uint _Count, std._Aux_cont* __unnamed001);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern float* pz(uint _Count, float* __unnamed001);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern Point* qm(Point* _First, Point* _Last, Point* _Dest, NativeBlockF* _Al);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern PeakCandidate* qs(PeakCandidate* _First, PeakCandidate* _Last, PeakCandidate* _Dest, NativeBlockH* _Al);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern RangeInt32* qw(RangeInt32* _First, RangeInt32* _Last, RangeInt32* _Dest, NativeBlockJ* _Al);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void rr(float* _First, uint _Count, float* _Val);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void rs(Point* _Ptr, Point* _Val);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void ru(PeakCandidate* _Ptr, PeakCandidate* _Val);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void rw(RangeInt32* _Ptr, RangeInt32* _Val);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern Point* ry(Point* _First, Point* _Last, Point* _Dest, NativeBlockF* _Al);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern PeakCandidate* sa(PeakCandidate* _First, PeakCandidate* _Last, PeakCandidate* _Dest, NativeBlockH* _Al);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern RangeInt32* sc(RangeInt32* _First, RangeInt32* _Last, RangeInt32* _Dest, NativeBlockJ* _Al);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void ReportPointVectorTooLong();
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void ReportPeakCandidateVectorTooLong();
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void ReportRangeVectorTooLong();
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void ReportFloatVectorTooLong();
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void UninitializedFillPoints(Point* _First, uint _Count, Point* _Val, NativeBlockF* _Al);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void UninitializedFillPeakCandidates(PeakCandidate* _First, uint _Count, PeakCandidate* _Val, NativeBlockH* _Al);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void UninitializedFillRanges(RangeInt32* _First, uint _Count, RangeInt32* _Val, NativeBlockJ* _Al);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void UninitializedFillFloats(float* _First, uint _Count, float* _Val, NativeBlockL* _Al);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern Point* AllocatePoints(uint _Count, Point* __unnamed001);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern PeakCandidate* AllocatePeakCandidates(uint _Count, PeakCandidate* __unnamed001);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern RangeInt32* AllocateRanges(uint _Count, RangeInt32* __unnamed001);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern std._Aux_cont* AllocateAuxConts(uint _Count, std._Aux_cont* __unnamed001);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern float* AllocateFloats(uint _Count, float* __unnamed001);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern Point* UninitializedCopyPoints(Point* _First, Point* _Last, Point* _Dest, NativeBlockF* _Al);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern PeakCandidate* UninitializedCopyPeakCandidates(PeakCandidate* _First, PeakCandidate* _Last, PeakCandidate* _Dest, NativeBlockH* _Al);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern RangeInt32* UninitializedCopyRanges(RangeInt32* _First, RangeInt32* _Last, RangeInt32* _Dest, NativeBlockJ* _Al);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void FillFloatValues(float* _First, uint _Count, float* _Val);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void ConstructPointValue(Point* _Ptr, Point* _Val);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void ConstructPeakCandidateValue(PeakCandidate* _Ptr, PeakCandidate* _Val);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void ConstructRangeValue(RangeInt32* _Ptr, RangeInt32* _Val);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern Point* UninitializedMovePoints(Point* _First, Point* _Last, Point* _Dest, NativeBlockF* _Al);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern PeakCandidate* UninitializedMovePeakCandidates(PeakCandidate* _First, PeakCandidate* _Last, PeakCandidate* _Dest, NativeBlockH* _Al);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern RangeInt32* UninitializedMoveRanges(RangeInt32* _First, RangeInt32* _Last, RangeInt32* _Dest, NativeBlockJ* _Al);
 }
