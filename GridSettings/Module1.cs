@@ -3280,7 +3280,7 @@ internal partial class Module1
 
     /// <summary>
     /// The status is preset to 3, which is what the caller sees when the document or root is
-    /// missing. After ReadStringValue the status must be 0; any other returns def_val with that status
+    /// missing. After ReadStringValue the status must be 0, else def_val returns with that status
     /// kept. Only a one-character text of '0' or '1' is accepted: "1" gives true and "0" gives
     /// false, while "yes" or a missing value sets status 4 and returns def_val. The buffer at byte
     /// 0 is released once the text has been examined.
