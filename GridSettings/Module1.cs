@@ -112,12 +112,12 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static void ThrowModuleLoadException(string p0, Exception p1);
+    public extern static void ThrowModuleLoadException(string errorMessage, Exception innerException);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true)]
-    public extern static void ThrowModuleLoadException(string p0);
+    public extern static void ThrowModuleLoadException(string errorMessage);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -127,12 +127,12 @@ internal partial class Module1
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public extern static void ThrowNestedModuleLoadException(Exception p0, Exception p1);
+    public extern static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static void RegisterModuleUninitializer(EventHandler p0);
+    public extern static void RegisterModuleUninitializer(EventHandler handler);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true)]
@@ -147,17 +147,17 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.ThisCall, PreserveSig = true, SetLastError = true)]
-    public unsafe extern static NativeString* InitNativeString(NativeString* p0, NativeString* p1);
+    public unsafe extern static NativeString* InitNativeString(NativeString* _this, NativeString* _Right);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.ThisCall, PreserveSig = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    public unsafe extern static void DestroyNativeString(NativeString* p0);
+    public unsafe extern static void DestroyNativeString(NativeString* _this);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.ThisCall, PreserveSig = true, SetLastError = true)]
-    public unsafe extern static sbyte* GetNativeStringChars(NativeString* p0);
+    public unsafe extern static sbyte* GetNativeStringChars(NativeString* _this);
 
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
@@ -177,12 +177,12 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.ThisCall, PreserveSig = true, SetLastError = true)]
-    public unsafe extern static std.exception* InitException(std.exception* p0, std.exception* p1);
+    public unsafe extern static std.exception* InitException(std.exception* _this, std.exception* _That);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.ThisCall, PreserveSig = true, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public unsafe extern static void DestroyException(std.exception* p0);
+    public unsafe extern static void DestroyException(std.exception* _this);
 
     /// <summary>
     /// _encode_pointer wraps the exit list pointers before they are stored in the statics;
@@ -211,12 +211,12 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.ThisCall, PreserveSig = true, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public unsafe extern static NativeString* InitNativeString(NativeString* p0, sbyte* p1);
+    public unsafe extern static NativeString* InitNativeString(NativeString* _this, sbyte* _Ptr);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.ThisCall, PreserveSig = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    public unsafe extern static sbyte* GetExceptionMessage(std.exception* p0);
+    public unsafe extern static sbyte* GetExceptionMessage(std.exception* _this);
 
     /// <summary>
     /// Every container and iterator check below calls this when an index or pointer falls outside
@@ -294,12 +294,12 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.ThisCall, PreserveSig = true, SetLastError = true)]
-    public unsafe extern static std.exception* InitException(std.exception* p0);
+    public unsafe extern static std.exception* InitException(std.exception* _this);
 
     [SuppressUnmanagedCodeSecurity]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.ThisCall, PreserveSig = true, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public unsafe extern static std.exception* InitException(std.exception* p0, sbyte** p1);
+    public unsafe extern static std.exception* InitException(std.exception* _this, sbyte** _What);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
