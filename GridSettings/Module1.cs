@@ -1059,21 +1059,21 @@ internal partial class Module1
     {
         float* val = pArray;
         float* ptr = (float*)((byte*)pArray + length * 4);
-        float num = float.MaxValue;
-        float num2 = -float.MaxValue;
+        float min = float.MaxValue;
+        float max = -float.MaxValue;
         for (; val < ptr; val = (float*)((byte*)val + 4))
         {
-            if (num > *val)
+            if (min > *val)
             {
-                num = *val;
+                min = *val;
             }
-            if (num2 < *val)
+            if (max < *val)
             {
-                num2 = *val;
+                max = *val;
             }
         }
-        (*(float*)minValue) = num;
-        (*(float*)maxValue) = num2;
+        (*(float*)minValue) = min;
+        (*(float*)maxValue) = max;
     }
 
     /// <summary>
@@ -1084,15 +1084,15 @@ internal partial class Module1
     {
         float* val = pArray;
         float* ptr = (float*)((byte*)pArray + length * 4);
-        float num = float.MaxValue;
+        float min = float.MaxValue;
         for (; val < ptr; val = (float*)((byte*)val + 4))
         {
-            if (num > *val)
+            if (min > *val)
             {
-                num = *val;
+                min = *val;
             }
         }
-        float result = num;
+        float result = min;
         return result;
     }
 
@@ -1103,15 +1103,15 @@ internal partial class Module1
     {
         float* val = pArray;
         float* ptr = (float*)((byte*)pArray + length * 4);
-        float num = -float.MaxValue;
+        float max = -float.MaxValue;
         for (; val < ptr; val = (float*)((byte*)val + 4))
         {
-            if (num < *val)
+            if (max < *val)
             {
-                num = *val;
+                max = *val;
             }
         }
-        float result = num;
+        float result = max;
         return result;
     }
 
@@ -1138,20 +1138,20 @@ internal partial class Module1
         {
             // The indices are not checked, so both must lie inside the array. If leftIndex is at
             // or past centerIndex, the loop never runs and centerIndex is returned.
-            float num = *(float*)((byte*)pWlArray1d + centerIndex * 4);
-            float num2 = *(float*)((byte*)pWlArray1d + leftIndex * 4);
-            float num3 = (float)((double)num2 + thresholdPercentage * ((double)num - (double)num2) / 100.0);
+            float centerValue = *(float*)((byte*)pWlArray1d + centerIndex * 4);
+            float leftValue = *(float*)((byte*)pWlArray1d + leftIndex * 4);
+            float level = (float)((double)leftValue + thresholdPercentage * ((double)centerValue - (double)leftValue) / 100.0);
             float* ptr = (float*)((byte*)pWlArray1d + centerIndex * 4);
-            int num4 = leftIndex;
-            float* ptr2 = (float*)((byte*)pWlArray1d + num4 * 4);
+            int index = leftIndex;
+            float* ptr2 = (float*)((byte*)pWlArray1d + index * 4);
             while (ptr2 < ptr)
             {
-                if ((double)(*ptr2) >= (double)num3)
+                if ((double)(*ptr2) >= (double)level)
                 {
-                    return num4;
+                    return index;
                 }
                 ptr2 = (float*)((byte*)ptr2 + 4);
-                num4++;
+                index++;
             }
             result = centerIndex;
         }
@@ -1177,20 +1177,20 @@ internal partial class Module1
         }
         else
         {
-            float num = *(float*)((byte*)pWlArray1d + centerIndex * 4);
-            float num2 = *(float*)((byte*)pWlArray1d + rightIndex * 4);
-            float num3 = (float)((double)num2 + thresholdPercentage * ((double)num - (double)num2) / 100.0);
+            float centerValue = *(float*)((byte*)pWlArray1d + centerIndex * 4);
+            float rightValue = *(float*)((byte*)pWlArray1d + rightIndex * 4);
+            float level = (float)((double)rightValue + thresholdPercentage * ((double)centerValue - (double)rightValue) / 100.0);
             float* ptr = (float*)((byte*)pWlArray1d + centerIndex * 4);
-            int num4 = rightIndex;
-            float* ptr2 = (float*)((byte*)pWlArray1d + num4 * 4);
+            int index = rightIndex;
+            float* ptr2 = (float*)((byte*)pWlArray1d + index * 4);
             while (ptr2 > ptr)
             {
-                if ((double)(*ptr2) >= (double)num3)
+                if ((double)(*ptr2) >= (double)level)
                 {
-                    return num4;
+                    return index;
                 }
                 ptr2 = (float*)((byte*)ptr2 - 4);
-                num4--;
+                index--;
             }
             result = centerIndex;
         }
@@ -1370,8 +1370,8 @@ internal partial class Module1
     {
         float* ptr = pSampleArray;
         float* ptr2 = pStandardArray;
-        float num = 0f;
-        float num2 = 0f;
+        float sumProducts = 0f;
+        float sumSquares = 0f;
         int num3 = length;
         while (true)
         {
@@ -1380,12 +1380,12 @@ internal partial class Module1
             {
                 break;
             }
-            num += (float)((double)(*ptr) * (double)(*ptr2));
-            num2 += (float)((double)(*ptr) * (double)(*ptr));
+            sumProducts += (float)((double)(*ptr) * (double)(*ptr2));
+            sumSquares += (float)((double)(*ptr) * (double)(*ptr));
             ptr = (float*)((byte*)ptr + 4);
             ptr2 = (float*)((byte*)ptr2 + 4);
         }
-        float result = (!(fabsf(num2) < 1.1920929E-07f)) ? (1f * num / num2) : 0f;
+        float result = (!(fabsf(sumSquares) < 1.1920929E-07f)) ? (1f * sumProducts / sumSquares) : 0f;
         return result;
     }
 
@@ -1440,7 +1440,7 @@ internal partial class Module1
     internal unsafe static float ComputeStandardDeviation(float* pInArray, int length, float median)
     {
         float* ptr = pInArray;
-        float num = 0f;
+        float sum = 0f;
         int num2 = length;
         while (true)
         {
@@ -1449,12 +1449,12 @@ internal partial class Module1
             {
                 break;
             }
-            float num4 = ((((*ptr)) - median));
-            num4 = ((num4) * (num4));
-            num += num4;
+            float deviation = ((((*ptr)) - median));
+            deviation = ((deviation) * (deviation));
+            sum += deviation;
             ptr = (float*)((byte*)ptr + 4);
         }
-        float result = FloatSqrt((float)((double)num / (double)(float)length));
+        float result = FloatSqrt((float)((double)sum / (double)(float)length));
         return result;
     }
 
@@ -1465,7 +1465,7 @@ internal partial class Module1
     internal unsafe static float ComputeMedian(float* pInArray, int length)
     {
         float* ptr = pInArray;
-        float num = 0f;
+        float sum = 0f;
         int num2 = length;
         while (true)
         {
@@ -1474,10 +1474,10 @@ internal partial class Module1
             {
                 break;
             }
-            num += (*ptr);
+            sum += (*ptr);
             ptr = (float*)((byte*)ptr + 4);
         }
-        float result = (float)((double)num / (double)(float)length);
+        float result = (float)((double)sum / (double)(float)length);
         return result;
     }
 
@@ -1491,24 +1491,24 @@ internal partial class Module1
     internal unsafe static void CreateWlFilterGauss(float* pResult1d, int wlCount, int linePos, float ro)
     {
         float* ptr = pResult1d;
-        float num = 0f;
+        float total = 0f;
         for (int i = 0; i < wlCount; i++)
         {
-            int num2 = i - linePos;
-            float num3 = FloatExp((float)(-1.0 * (float)num2 * (float)num2 / (2.0 * ro * ro)));
-            num += num3;
-            (*ptr) = num3;
+            int offset = i - linePos;
+            float weight = FloatExp((float)(-1.0 * (float)offset * (float)offset / (2.0 * ro * ro)));
+            total += weight;
+            (*ptr) = weight;
             ptr = (float*)((byte*)ptr + 4);
         }
         // Normalization is skipped when the total is within float epsilon of 0, for example when
         // linePos is far outside the array. The raw, near-zero weights are then left as they are.
-        if (!(FloatAbsValue(num) <= 1.1920929E-07f))
+        if (!(FloatAbsValue(total) <= 1.1920929E-07f))
         {
             ptr = pResult1d;
             int num4 = 0;
             while (num4 < wlCount)
             {
-                (*ptr) = (float)((double)(*ptr) / (double)num);
+                (*ptr) = (float)((double)(*ptr) / (double)total);
                 ptr = (float*)((byte*)ptr + 4);
                 num4++;
             }
@@ -1551,9 +1551,9 @@ internal partial class Module1
         float* ptr = pOutArray2d;
         float* ptr2 = pUsefulArray2d;
         float* ptr3 = pBgArray2d;
-        float num = ComputeMedian(pUsefulArray2d, length2d);
-        float num2 = ComputeStandardDeviation(pUsefulArray2d, length2d, num);
-        float num3 = (float)((double)num + 3.0 * (double)num2);
+        float mean = ComputeMedian(pUsefulArray2d, length2d);
+        float deviation = ComputeStandardDeviation(pUsefulArray2d, length2d, mean);
+        float cutoff = (float)((double)mean + 3.0 * (double)deviation);
         int num4 = length2d;
         while (true)
         {
@@ -1564,8 +1564,8 @@ internal partial class Module1
             }
             // The output may be the background buffer itself, because both inputs at an index are
             // read before that index is written.
-            float num6 = (((*ptr2) < (double)num3) ? ((float)((double)(*ptr3) + (double)(*ptr2))) : ((float)((double)(*ptr3) + (double)num)));
-            (*ptr) = num6;
+            float value = (((*ptr2) < (double)cutoff) ? ((float)((double)(*ptr3) + (double)(*ptr2))) : ((float)((double)(*ptr3) + (double)mean)));
+            (*ptr) = value;
             ptr = (float*)((byte*)ptr + 4);
             ptr2 = (float*)((byte*)ptr2 + 4);
             ptr3 = (float*)((byte*)ptr3 + 4);
@@ -1636,14 +1636,14 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void FilterBackgroundPoints(float* pInOut, float* pIn, int length, float thresold)
     {
-        float num = ComputeMin(pIn, length);
-        float num2 = (float)((double)num + (double)thresold);
+        float min = ComputeMin(pIn, length);
+        float level = (float)((double)min + (double)thresold);
         float* ptr = pInOut;
         float* val = pIn;
         float* ptr2 = (float*)((byte*)pIn + length * 4);
         while (val < ptr2)
         {
-            if ((*val) > (double)num2)
+            if ((*val) > (double)level)
             {
                 (*ptr) = -1f;
             }
@@ -1668,7 +1668,7 @@ internal partial class Module1
             {
                 break;
             }
-            float num3 = float.MaxValue;
+            float rowMin = float.MaxValue;
             int num4 = wlCount;
             while (true)
             {
@@ -1677,7 +1677,7 @@ internal partial class Module1
                 {
                     break;
                 }
-                num3 = (num3 < *val) ? num3 : (*val);
+                rowMin = (rowMin < *val) ? rowMin : (*val);
                 val = (float*)((byte*)val + 4);
             }
             // Rewinds the input pointer to the start of the row for the second pass; after that
@@ -1691,7 +1691,7 @@ internal partial class Module1
                 {
                     break;
                 }
-                (*ptr) = (float)((double)(*val) - (double)num3);
+                (*ptr) = (float)((double)(*val) - (double)rowMin);
                 val = (float*)((byte*)val + 4);
                 ptr = (float*)((byte*)ptr + 4);
             }
