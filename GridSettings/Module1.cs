@@ -518,9 +518,9 @@ internal partial class Module1
     /// text if that call fails. InitializeNativeModule shows how the slot is read back with
     /// GetGCHandleTarget when a failure is reported.
     /// </summary>
-    internal unsafe static void InitializeDefaultAppDomain(LanguageSupport* __param0)
+    internal unsafe static void InitializeDefaultAppDomain(LanguageSupport* _this)
     {
-        SetGCHandleTarget((NativeHandle*)__param0, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        SetGCHandleTarget((NativeHandle*)_this, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         InitializeDefaultDomain();
     }
 
@@ -530,9 +530,9 @@ internal partial class Module1
     /// SetGCHandleTarget reads it from the slot's first word.
     /// </summary>
     [DebuggerStepThrough]
-    internal unsafe static void InitializeUninitializer(LanguageSupport* __param0)
+    internal unsafe static void InitializeUninitializer(LanguageSupport* _this)
     {
-        SetGCHandleTarget((NativeHandle*)__param0, "The C++ module failed to load during registration for the unload events.\n");
+        SetGCHandleTarget((NativeHandle*)_this, "The C++ module failed to load during registration for the unload events.\n");
         RegisterModuleUninitializer(OnAppDomainUnload);
     }
 
@@ -581,9 +581,9 @@ internal partial class Module1
     {
         if (ExitHookRegistered != 0 && Interlocked.Exchange(ref ExitGuard, 1) == 0)
         {
-            bool result = Interlocked.Decrement(ref AllDomainsCount) == 0;
+            bool lastDomain = Interlocked.Decrement(ref AllDomainsCount) == 0;
             _app_exit_callback();
-            if (result)
+            if (lastDomain)
             {
                 UninitializeDefaultDomain();
             }
@@ -598,21 +598,20 @@ internal partial class Module1
     /// </summary>
     [DebuggerStepThrough]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-    internal unsafe static void CleanupOnLoadFailure(LanguageSupport* __param0, Exception innerException)
+    internal unsafe static void CleanupOnLoadFailure(LanguageSupport* _this, Exception innerException)
     {
         try
         {
-            bool flag = Interlocked.Decrement(ref AllDomainsCount) == 0;
+            bool lastDomain = Interlocked.Decrement(ref AllDomainsCount) == 0;
             RunAppExitCallback();
-            if (flag)
+            if (lastDomain)
             {
                 UninitializeDefaultDomain();
             }
         }
         catch (Exception ex)
         {
-            Exception ex2 = ex;
-            ThrowNestedModuleLoadException(innerException, ex2);
+            ThrowNestedModuleLoadException(innerException, ex);
         }
     }
 
@@ -623,17 +622,17 @@ internal partial class Module1
     /// </summary>
     [DebuggerStepThrough]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-    internal unsafe static void InitializeNativeModule(LanguageSupport* __param0)
+    internal unsafe static void InitializeNativeModule(LanguageSupport* _this)
     {
-        bool flag = false;
+        bool countRaised = false;
         // PrepareConstrainedRegions marks the next try as a constrained region, so its finally
         // block can't be cut short by an asynchronous thread abort.
         RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
-            SetGCHandleTarget((NativeHandle*)__param0, "The C++ module failed to load.\n");
+            SetGCHandleTarget((NativeHandle*)_this, "The C++ module failed to load.\n");
             RuntimeHelpers.PrepareConstrainedRegions();
-            // The empty try serves only its finally block. Raising AllDomainsCount and setting flag
+            // The empty try exists for the finally: raising AllDomainsCount and setting countRaised
             // happen together or not at all, so the catch below never undoes an increment that
             // didn't happen, and never skips undoing one that did.
             try
@@ -642,24 +641,23 @@ internal partial class Module1
             finally
             {
                 Interlocked.Increment(ref AllDomainsCount);
-                flag = true;
+                countRaised = true;
             }
             // InitializeNativeModuleCore runs with the counter up; if it throws, the catch block
             // lowers the counter again.
-            InitializeNativeModuleCore(__param0);
+            InitializeNativeModuleCore(_this);
         }
-        catch (Exception ex)
+        catch (Exception innerException)
         {
-            Exception innerException = ex;
-            // flag is false only when the failure came before the increment, in which case there
+            // countRaised is false only when the failure came before the increment; then there
             // is nothing to undo.
-            if (flag)
+            if (countRaised)
             {
-                CleanupOnLoadFailure(__param0, innerException);
+                CleanupOnLoadFailure(_this, innerException);
             }
             // Reports the failure with whatever text the handle holds at this point, together with
             // the exception that was caught.
-            ThrowModuleLoadException(GetGCHandleTarget((NativeHandle*)__param0), innerException);
+            ThrowModuleLoadException(GetGCHandleTarget((NativeHandle*)_this), innerException);
         }
     }
 
