@@ -3071,12 +3071,12 @@ internal partial class Module1
     /// </summary>
     internal unsafe static uint ReleaseBstrData(_bstr_t.Data_t* _this)
     {
-        uint num = (uint)InterlockedDecrement((int*)((byte*)_this + 8));
-        if (num == 0 && _this != null)
+        uint refCount = (uint)InterlockedDecrement((int*)((byte*)_this + 8));
+        if (refCount == 0 && _this != null)
         {
             DeleteBstrData(_this, 1u);
         }
-        uint result = num;
+        uint result = refCount;
         return result;
     }
 
@@ -3150,19 +3150,19 @@ internal partial class Module1
                     *(int*)((byte*)_this + 8) = lSrc;
                     break;
                 }
-                short num;
+                short boolValue;
                 if (vtSrc == 11)
                 {
                     *(short*)_this = 11;
                     if (lSrc != 0)
                     {
-                        num = -1;
+                        boolValue = -1;
                     }
                     else
                     {
-                        num = 0;
+                        boolValue = 0;
                     }
-                    *(short*)((byte*)_this + 8) = num;
+                    *(short*)((byte*)_this + 8) = boolValue;
                     break;
                 }
                 *(short*)_this = 3;
@@ -3344,19 +3344,19 @@ internal partial class Module1
         }
         else
         {
-            int num = ReadIntValue(_this, xpath, -1);
+            int value = ReadIntValue(_this, xpath, -1);
             if ((*(int*)((byte*)_this + 12)) != 0)
             {
                 result = def_val;
             }
-            else if (num < 0)
+            else if (value < 0)
             {
                 *(int*)((byte*)_this + 12) = 4;
                 result = def_val;
             }
             else
             {
-                result = num;
+                result = value;
             }
         }
         return result;
