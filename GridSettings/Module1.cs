@@ -230,7 +230,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true)]
-    public unsafe extern static void __CxxUnregisterExceptionObject(void* p0, int p1);
+    public unsafe extern static void __CxxUnregisterExceptionObject(void* pStorage, int rethrow);
 
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -245,17 +245,17 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    public unsafe extern static int __CxxRegisterExceptionObject(void* p0, void* p1);
+    public unsafe extern static int __CxxRegisterExceptionObject(void* ppExcept, void* pStorage);
 
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public unsafe extern static int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
+    public unsafe extern static int __CxxExceptionFilter(void* ppExcept, void* pType, int adjectives, void* pBuildObj);
 
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.StdCall, PreserveSig = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public unsafe extern static void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
+    public unsafe extern static void _CxxThrowException(void* pExceptionObject, _s__ThrowInfo* pThrowInfo);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
@@ -265,12 +265,12 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    public unsafe extern static int fputs(sbyte* p0, _iobuf* p1);
+    public unsafe extern static int fputs(sbyte* str, _iobuf* stream);
 
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public unsafe extern static _iobuf* fopen(sbyte* p0, sbyte* p1);
+    public unsafe extern static _iobuf* fopen(sbyte* filename, sbyte* mode);
 
     /// <summary>
     /// sqrt, fabs and exp take and return double; the Float helpers further down cast
@@ -304,7 +304,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true)]
-    public unsafe extern static void* memcpy(void* p0, void* p1, uint p2);
+    public unsafe extern static void* memcpy(void* dest, void* src, uint count);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
@@ -321,22 +321,22 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public unsafe extern static void* memset(void* p0, int p1, uint p2);
+    public unsafe extern static void* memset(void* dest, int c, uint count);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true)]
-    public unsafe extern static uint wcscspn(char* p0, char* p1);
+    public unsafe extern static uint wcscspn(char* str, char* strCharSet);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    public unsafe extern static double wcstod(char* p0, char** p1);
+    public unsafe extern static double wcstod(char* strSource, char** endptr);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    public unsafe extern static long _wcstoi64(char* p0, char** p1, int p2);
+    public unsafe extern static long _wcstoi64(char* strSource, char** endptr, int @base);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
@@ -351,7 +351,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    public unsafe extern static int wcstol(char* p0, char** p1, int p2);
+    public unsafe extern static int wcstol(char* strSource, char** endptr, int @base);
 
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -361,26 +361,26 @@ internal partial class Module1
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public unsafe extern static int wcscpy_s(char* p0, uint p1, char* p2);
+    public unsafe extern static int wcscpy_s(char* dest, uint dest_size, char* src);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    public unsafe extern static int _i64tow_s(long p0, char* p1, uint p2, int p3);
+    public unsafe extern static int _i64tow_s(long value, char* buffer, uint size, int radix);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true)]
-    public unsafe extern static int _itow_s(int p0, char* p1, uint p2, int p3);
+    public unsafe extern static int _itow_s(int value, char* buffer, uint size, int radix);
 
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.StdCall, PreserveSig = true, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public unsafe extern static int CoCreateInstance(_GUID* p0, IUnknown* p1, uint p2, _GUID* p3, void** p4);
+    public unsafe extern static int CoCreateInstance(_GUID* rclsid, IUnknown* pUnkOuter, uint dwClsContext, _GUID* riid, void** ppv);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public unsafe extern static void _com_issue_errorex(int p0, IUnknown* p1, _GUID* p2);
+    public unsafe extern static void _com_issue_errorex(int hr, IUnknown* perrinfo, _GUID* riid);
 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -414,7 +414,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.StdCall, PreserveSig = true, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public unsafe extern static char* SysAllocStringByteLen(sbyte* p0, uint p1);
+    public unsafe extern static char* SysAllocStringByteLen(sbyte* psz, uint len);
 
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.StdCall, PreserveSig = true, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -424,7 +424,7 @@ internal partial class Module1
     [DllImport("", ExactSpelling = false, CallingConvention = CallingConvention.Cdecl, PreserveSig = true, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public unsafe extern static int wcsncpy_s(char* p0, uint p1, char* p2, uint p3);
+    public unsafe extern static int wcsncpy_s(char* strDest, uint numberOfElements, char* strSource, uint count);
 
     /// <summary>
     /// Returns true when __native_dllmain_reason still holds uint.MaxValue, when
