@@ -459,9 +459,8 @@ internal partial class Module1
 
     /// <summary>
     /// True in two cases: HasPerProcess() holds while InitializedPerProcess is false, or
-    /// HasNative() holds while InitializedNative is false and the
-    /// native startup state is still uninitialized. The int-to-byte round trip only turns the
-    /// condition into a bool.
+    /// HasNative() holds while InitializedNative is false and the native startup state is still
+    /// uninitialized. The int-to-byte round trip only turns the condition into a bool.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool DefaultDomainNeedsInitialization()
@@ -571,9 +570,8 @@ internal partial class Module1
     /// caller see ExitGuard as 0, so a repeated unload event runs the body once. Each run lowers
     /// AllDomainsCount and always calls the app exit callback, but only the caller that brings it
     /// to 0 goes on to UninitializeDefaultDomain(). Example: with the count at 2, the first domain
-    /// to unload leaves 1 and skips it; the second
-    /// reaches 0 and calls it. The reliability attributes have the method prepared ahead of time
-    /// for use in constrained regions.
+    /// to unload leaves 1 and skips it; the second reaches 0 and calls it. The reliability
+    /// attributes have the method prepared ahead of time for use in constrained regions.
     /// </summary>
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [PrePrepareMethod]
