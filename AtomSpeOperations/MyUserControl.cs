@@ -159,7 +159,7 @@ namespace AtomSpeOperations
             comboBoxResProbe.Items.Clear();
 
             //Взяли все пробы
-            TProbeCollection proben = m_pMiddleMan.DATAITEM_Get_ProbeCollection(2u);
+            TProbeCollection proben = m_pMiddleMan.DATAITEM_Get_ProbeCollection((uint)TDataItemType.Probe);
             if (proben == null) return false;
             for (int p = 0; p < proben.Count; ++p)
             {
