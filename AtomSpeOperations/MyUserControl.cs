@@ -376,7 +376,7 @@ namespace AtomSpeOperations
             Int32 op = comboBoxOperation.SelectedIndex;
 
             int dataid1 = comboBoxSpe1.SelectedIndex == -1 ? -1 : m_comboBoxListID[comboBoxSpe1.SelectedIndex];
-            TSPE_Net pSPE1 = m_pMiddleMan.SPE_Get_FromTable(dataid1, (Int32)(-1));
+            TSPE_Net pSPE1 = m_pMiddleMan.SPE_Get_FromTable(dataid1, -1);
             if (!pSPE1.IsInit() || pSPE1.NumSPE <= 0)
             {
                 pSPE1.Destroy();
@@ -412,7 +412,7 @@ namespace AtomSpeOperations
             else
             {
                 dataid2 = comboBoxSpe2.SelectedIndex == -1 ? -1 : m_comboBoxListID[comboBoxSpe2.SelectedIndex];
-                pSPE2 = m_pMiddleMan.SPE_Get_FromTable(dataid2, (Int32)(-1));
+                pSPE2 = m_pMiddleMan.SPE_Get_FromTable(dataid2, -1);
                 if (!pSPE2.IsInit() || pSPE2.NumSPE <= 0)
                 {
                     pSPE1.Destroy();
@@ -527,8 +527,8 @@ namespace AtomSpeOperations
         //Фильтрует одну параллельную треуг. фильтром
         public void FilterParallel(Int32 id, Int32 parent_id, bool make_a_copy)
         {
-            string ncopy = m_pMiddleMan.TABLE_DataItem_Get_Name(id, (Int32)(-1));
-            TSPE_Net pProorig = m_pMiddleMan.SPE_Get_FromTable(id, (Int32)(-1));
+            string ncopy = m_pMiddleMan.TABLE_DataItem_Get_Name(id, -1);
+            TSPE_Net pProorig = m_pMiddleMan.SPE_Get_FromTable(id, -1);
             if (!pProorig.IsInit() || pProorig.NumSPE <= 0)
             {
                 pProorig.Destroy();
