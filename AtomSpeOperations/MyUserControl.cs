@@ -209,11 +209,11 @@ namespace AtomSpeOperations
 
             int probeid = comboBoxResProbe.SelectedIndex == -1 ? -1 : m_comboBoxProbesID[comboBoxResProbe.SelectedIndex];
 
-            int d1;
+            int dataid1;
             TProbe p1 = null, p1parent = null;
-            d1 = comboBoxSpe1.SelectedIndex == -1 ? -1 : m_comboBoxListID[comboBoxSpe1.SelectedIndex];
-            if (d1 == -1) return;
-            p1 = m_pMiddleMan.DATAITEM_GetProbeByID(d1);
+            dataid1 = comboBoxSpe1.SelectedIndex == -1 ? -1 : m_comboBoxListID[comboBoxSpe1.SelectedIndex];
+            if (dataid1 == -1) return;
+            p1 = m_pMiddleMan.DATAITEM_GetProbeByID(dataid1);
             p1parent = m_pMiddleMan.DATAITEM_GetProbeByID(p1.ParentID);
 
             if (probeid == -1 || probeid != p1.ParentID)
@@ -262,10 +262,10 @@ namespace AtomSpeOperations
             else
             {
                 //разбираем второй спектр
-                int d2 = comboBoxSpe2.SelectedIndex == -1 ? -1 : m_comboBoxListID[comboBoxSpe2.SelectedIndex];
-                if (d2 == -1) return;
+                int dataid2 = comboBoxSpe2.SelectedIndex == -1 ? -1 : m_comboBoxListID[comboBoxSpe2.SelectedIndex];
+                if (dataid2 == -1) return;
 
-                TProbe p2 = m_pMiddleMan.DATAITEM_GetProbeByID(d2);
+                TProbe p2 = m_pMiddleMan.DATAITEM_GetProbeByID(dataid2);
                 TProbe p2parent = m_pMiddleMan.DATAITEM_GetProbeByID(p2.ParentID);
 
                 if (probeid == -1 || probeid != p2.ParentID)
