@@ -171,16 +171,16 @@ namespace AtomSpeOperations
 
                 //Теперь параллельные 
 
-                TProbeCollection pn = m_pMiddleMan.DATAITEM_GetParallelsOfProbeID(proben[p].ID);
-                if (pn == null) return false;
-                for (int par = 0; par < pn.Count; ++par)
+                TProbeCollection probeParallels = m_pMiddleMan.DATAITEM_GetParallelsOfProbeID(proben[p].ID);
+                if (probeParallels == null) return false;
+                for (int par = 0; par < probeParallels.Count; ++par)
                 {
-                    m_comboBoxListID.Add(pn[par].ID);
+                    m_comboBoxListID.Add(probeParallels[par].ID);
 
                     for (int j = 0; j < boxes.Length; ++j)
                     {
-                        boxes[j].Items.Add(proben[p].Name + " : " + pn[par].Name);
-                        if (curid[j] == pn[par].ID)
+                        boxes[j].Items.Add(proben[p].Name + " : " + probeParallels[par].Name);
+                        if (curid[j] == probeParallels[par].ID)
                             boxes[j].SelectedIndex = boxes[j].Items.Count - 1;
                     }
                 }
@@ -591,11 +591,11 @@ namespace AtomSpeOperations
                 {
                     //Это проба, проверяем параллельные
                     (*probes)++;
-                    TProbeCollection pn = m_pMiddleMan.DATAITEM_GetParallelsOfProbeID(id);
+                    TProbeCollection probeParallels = m_pMiddleMan.DATAITEM_GetParallelsOfProbeID(id);
 
-                    for (int i = 0; i < pn.Count; ++i)
+                    for (int i = 0; i < probeParallels.Count; ++i)
                     {
-                        if (m_pMiddleMan.SPE_Get_Filtered(pn[i].ID, -1, filter) > 0)
+                        if (m_pMiddleMan.SPE_Get_Filtered(probeParallels[i].ID, -1, filter) > 0)
                             (*filtered)++;
                         else
                             (*unfiltered)++;
