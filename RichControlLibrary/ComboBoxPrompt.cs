@@ -200,8 +200,10 @@ namespace RichControlLibrary {
                 base.BackgroundImageLayoutChanged -= value;
             }
         }
-        void IControl.set_Bounds(Rectangle value) {
-            base.Bounds = value;
+        Rectangle IControl.Bounds {
+            set {
+                base.Bounds = value;
+            }
         }
         event EventHandler IControl.BindingContextChanged {
             add {

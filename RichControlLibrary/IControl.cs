@@ -16,7 +16,7 @@ namespace RichControlLibrary
         string AccessibleName { get; set; }
         System.Windows.Forms.AccessibleRole AccessibleRole { get; set; }
         int Bottom { get; }
-        void set_Bounds(System.Drawing.Rectangle value);
+        System.Drawing.Rectangle Bounds { set; }
         bool CanFocus { get; }
         bool CanSelect { get; }
         bool Capture { get; set; }

@@ -270,9 +270,12 @@ namespace RichControlLibrary
             get { return this.Bottom; }
         }
 
-        void IControl.set_Bounds(System.Drawing.Rectangle value)
+        System.Drawing.Rectangle IControl.Bounds
         {
-            this.Bounds = value;
+            set
+            {
+                this.Bounds = value;
+            }
         }
 
         bool IControl.CanFocus
