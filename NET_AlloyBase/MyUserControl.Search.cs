@@ -621,21 +621,21 @@ namespace NET_AlloyBase
         // По выбранному условию разрешить нужные поля "от" и "до", ненужные очистить
         private void dataGridSearchElements_My_UpdateOnCondChange(int row)
         {
-            DataGridViewRow r = dataGridSearchElements.Rows[row];
-            int cond = GetIndexFor_DataGridViewComboBoxCell((DataGridViewComboBoxCell)r.Cells[SearchColType]);
+            DataGridViewRow gridRow = dataGridSearchElements.Rows[row];
+            int cond = GetIndexFor_DataGridViewComboBoxCell((DataGridViewComboBoxCell)gridRow.Cells[SearchColType]);
             if (cond == SearchCondSeparator)
             {
-                r.Cells[SearchColType].Value = null;
+                gridRow.Cells[SearchColType].Value = null;
             }
             for (int col = SearchColFrom; col <= SearchColTo; col++)
             {
                 bool used = SearchCondUsesColumn(cond, col);
-                r.Cells[col].ReadOnly = !used;
-                r.Cells[col].Style.BackColor = used ? Color.Empty : SystemColors.Control;
+                gridRow.Cells[col].ReadOnly = !used;
+                gridRow.Cells[col].Style.BackColor = used ? Color.Empty : SystemColors.Control;
                 if (!used)
                 {
-                    r.Cells[col].Value = null;
-                    r.Cells[col].ErrorText = String.Empty;
+                    gridRow.Cells[col].Value = null;
+                    gridRow.Cells[col].ErrorText = String.Empty;
                 }
             }
         }
@@ -643,13 +643,13 @@ namespace NET_AlloyBase
         // Ошибка в ячейке строки-условия: нет элемента, нет условия, "от"/"до" не число 0..100 или "до" меньше "от"
         private bool dataGridSearchElements_My_CellErrorCheck(int row, int col)
         {
-            DataGridViewRow r = dataGridSearchElements.Rows[row];
-            int cond = GetIndexFor_DataGridViewComboBoxCell((DataGridViewComboBoxCell)r.Cells[SearchColType]);
+            DataGridViewRow gridRow = dataGridSearchElements.Rows[row];
+            int cond = GetIndexFor_DataGridViewComboBoxCell((DataGridViewComboBoxCell)gridRow.Cells[SearchColType]);
             string error = String.Empty;
-            if (!IsSearchCondition(r))
+            if (!IsSearchCondition(gridRow))
             {
             }
-            else if (col == SearchColName && r.Cells[col].Value == null)
+            else if (col == SearchColName && gridRow.Cells[col].Value == null)
             {
                 error = "Выберите элемент";
             }
@@ -659,17 +659,17 @@ namespace NET_AlloyBase
             }
             else if (SearchCondUsesColumn(cond, col))
             {
-                double value = ToConcentration(r.Cells[col].Value, -1);
+                double value = ToConcentration(gridRow.Cells[col].Value, -1);
                 if (value < 0 || value > 100)
                 {
                     error = "Введите концентрацию от 0 до 100";
                 }
-                else if (col == SearchColTo && value < ToConcentration(r.Cells[SearchColFrom].Value, 0))
+                else if (col == SearchColTo && value < ToConcentration(gridRow.Cells[SearchColFrom].Value, 0))
                 {
                     error = "Верхняя граница меньше нижней";
                 }
             }
-            r.Cells[col].ErrorText = error;
+            gridRow.Cells[col].ErrorText = error;
             return error.Length == 0;
         }
     }

@@ -244,13 +244,13 @@ namespace NET_AlloyBase
         {
             string nowdatetimeassec = null;
             string olddate = null;
-            long nanosecFor1jan1970;
+            long ticksFor1jan1970;
             DateTime jan1st1970;
 
             DateTime nowdatetime = DateTime.Now;
             jan1st1970 = new DateTime(1970, 1, 1, 0, 0, 0, 0);
-            nanosecFor1jan1970 = jan1st1970.Ticks;
-            nowdatetimeassec = Convert.ToString((nowdatetime.Ticks - nanosecFor1jan1970) / 10000000);
+            ticksFor1jan1970 = jan1st1970.Ticks;
+            nowdatetimeassec = Convert.ToString((nowdatetime.Ticks - ticksFor1jan1970) / 10000000);
 
             olddate = NativeHelpers.GetNodeValue(m_pParserXML, pNode, "date_changed", false, false);
             if (olddate == null)
@@ -353,23 +353,23 @@ namespace NET_AlloyBase
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        private bool ContainsNode(TreeNode node1, TreeNode node2) 
+        private bool ContainsNode(TreeNode container, TreeNode node) 
         {
-            if (node2.Equals(node1))
+            if (node.Equals(container))
             {
                 return true;
             }
-            else if (node2.Parent == null)
+            else if (node.Parent == null)
             {
                 return false;
             }
-            else if (node2.Parent.Equals(node1))
+            else if (node.Parent.Equals(container))
             {
                 return true;
             }
             else
             {
-                return ContainsNode(node1, node2.Parent);
+                return ContainsNode(container, node.Parent);
             }
         }
 
@@ -810,10 +810,10 @@ namespace NET_AlloyBase
 
         private unsafe int GetSourceIdFromNumber(int number)
         {
-            string xpath = null;
-            xpath = NativeHelpers.GetNodeValue(m_pParserXML, ((CParserXML)m_pParserXML).root, 
+            string idText = null;
+            idText = NativeHelpers.GetNodeValue(m_pParserXML, ((CParserXML)m_pParserXML).root, 
             "/catalog/source_list/source["+ Convert.ToString(number + 1) +"]/id", true, false);
-            int id = Convert.ToInt32(xpath);
+            int id = Convert.ToInt32(idText);
             return id;
         }
 
@@ -956,23 +956,23 @@ namespace NET_AlloyBase
         {
             if (m_bSearchIsActive)
             {
-                bool p1 = false;
-                bool p2 = false;
+                bool bHasConditions = false;
+                bool bShowOnProperties = false;
 
                 if (tabControlMain.SelectedTab == tabPageProperties)
                 {
-                    p1 = false;
+                    bHasConditions = false;
                     if (dataGridSearchElements.Rows.Count >= 1)
                     {
                         if (!dataGridSearchElements.Rows[0].IsNewRow)
                         {
-                            p1 = true;
+                            bHasConditions = true;
                         }
                     }
-                    p2 = p1;
+                    bShowOnProperties = bHasConditions;
                 }
 
-                if (p2)
+                if (bShowOnProperties)
                 {
                     tableLayoutPanelProperties.Controls.Add(tableLayoutPanelSearch_Chemy, 0, 3);
                     tableLayoutPanelProperties.RowStyles[3].SizeType = SizeType.Percent;
@@ -1622,9 +1622,9 @@ namespace NET_AlloyBase
             DisposeComponents();
         }
 
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool p)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (p)
+            if (disposing)
             {
                 try
                 {
