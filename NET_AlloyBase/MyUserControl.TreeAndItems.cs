@@ -250,7 +250,7 @@ namespace NET_AlloyBase
             DateTime nowdatetime = DateTime.Now;
             jan1st1970 = new DateTime(1970, 1, 1, 0, 0, 0, 0);
             ticksFor1jan1970 = jan1st1970.Ticks;
-            nowdatetimeassec = Convert.ToString((nowdatetime.Ticks - ticksFor1jan1970) / 10000000);
+            nowdatetimeassec = Convert.ToString((nowdatetime.Ticks - ticksFor1jan1970) / TimeSpan.TicksPerSecond);
 
             olddate = NativeHelpers.GetNodeValue(m_pParserXML, pNode, "date_changed", false, false);
             if (olddate == null)
