@@ -23,7 +23,7 @@ namespace NET_AlloyBase
 		// Сам узел базы (не копия) по XPath; null, если его нет
 		public virtual IXMLDOMNode GetOrigItem(string xpath)
 		{
-			IXMLDOMNode node = null;
+			IXMLDOMNode node;
 			NativeHelpers.SelectNode(this.m_pParserXML, out node, xpath, false);
 			return node;
 		}
@@ -125,36 +125,30 @@ namespace NET_AlloyBase
 
 		public virtual int GetParameterAsInt(string alloy, string element, int param)
 		{
-			string value = null;
-			value = this.GetParameterAsString(alloy, element, param);
+			string value = this.GetParameterAsString(alloy, element, param);
 			return Convert.ToInt32(value, System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 		public virtual double GetParameterAsDouble(string alloy, string element, int param)
 		{
-			string value = null;
-			value = this.GetParameterAsString(alloy, element, param);
+			string value = this.GetParameterAsString(alloy, element, param);
 			return Convert.ToDouble(value, System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 		public string GetXPathFromPath(string alloy)
 		{
-			int start = 0;
-			string prefix = null;
-			System.Text.StringBuilder stringBuilder = null;
-			string segment = null;
 			if (string.IsNullOrEmpty(alloy))
 			{
 				throw new Exception("Failed on: String ^alloy is IsNullOrEmpty");
 			}
-			prefix = "/catalog/alloys_list/";
-			start = 0;
+			string prefix = "/catalog/alloys_list/";
+			int start = 0;
 			if (alloy[0] == '/')
 			{
 				start++;
 			}
-			stringBuilder = new System.Text.StringBuilder(prefix);
-			segment = string.Empty;
+			System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder(prefix);
+			string segment = string.Empty;
 			while (start < alloy.Length)
 			{
 				int slash = alloy.IndexOf('/', start);

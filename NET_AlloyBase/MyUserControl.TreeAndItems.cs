@@ -186,17 +186,11 @@ namespace NET_AlloyBase
         // Сформулировать параметры для добавления сплава и добавить его
         private unsafe void AddNewAlloy()
         {
-            TreeNode nodeParent;
+            TreeNode nodeParent = null;
             TreeNode nodeAfter = null;
-
-            nodeParent = null;
-            nodeAfter = null;
 
             if (MainTree.SelectedNode != null)
             {
-                nodeParent = null;
-                nodeAfter = null;
-
                 int itemtype = NativeHelpers.GetItemType(m_pParserXML, GetFullXPathFromTreeNode(MainTree.SelectedNode));
                 if (itemtype != ItemTypeFolder)
                 {
@@ -242,17 +236,12 @@ namespace NET_AlloyBase
         // Только обновляет поля в самом pParserXML
         private unsafe void UpdateChangeDataToNow(IXMLDOMNode pNode)
         {
-            string nowdatetimeassec = null;
-            string olddate = null;
-            long ticksFor1jan1970;
-            DateTime jan1st1970;
-
             DateTime nowdatetime = DateTime.Now;
-            jan1st1970 = new DateTime(1970, 1, 1, 0, 0, 0, 0);
-            ticksFor1jan1970 = jan1st1970.Ticks;
-            nowdatetimeassec = Convert.ToString((nowdatetime.Ticks - ticksFor1jan1970) / TimeSpan.TicksPerSecond);
+            DateTime jan1st1970 = new DateTime(1970, 1, 1, 0, 0, 0, 0);
+            long ticksFor1jan1970 = jan1st1970.Ticks;
+            string nowdatetimeassec = Convert.ToString((nowdatetime.Ticks - ticksFor1jan1970) / TimeSpan.TicksPerSecond);
 
-            olddate = NativeHelpers.GetNodeValue(m_pParserXML, pNode, "date_changed", false, false);
+            string olddate = NativeHelpers.GetNodeValue(m_pParserXML, pNode, "date_changed", false, false);
             if (olddate == null)
             {
                 NativeHelpers.AddAttribute(m_pParserXML, pNode, "date_changed", nowdatetimeassec, false);
@@ -288,11 +277,6 @@ namespace NET_AlloyBase
 
         private unsafe void MainTree_DragOver(object sender, DragEventArgs e)
         {
-            TreeNode targetNode = null;
-            TreeNode nodeParent;
-            TreeNode dragNode = null;
-            nodeParent = null;
-
             // Retrieve the client coordinates of the drop location.
             Point targetPoint = new Point(e.X, e.Y);
 
@@ -300,10 +284,10 @@ namespace NET_AlloyBase
             Point clientPoint = MainTree.PointToClient(targetPoint);
 
             // Get the node at the target location.
-            targetNode = MainTree.GetNodeAt(clientPoint);
+            TreeNode targetNode = MainTree.GetNodeAt(clientPoint);
 
             // Retrieve the node that was dragged.
-            dragNode = e.Data.GetData(typeof(TreeNode)) as TreeNode;
+            TreeNode dragNode = e.Data.GetData(typeof(TreeNode)) as TreeNode;
 
             MainTree.SelectedNode = targetNode;
 
@@ -328,7 +312,7 @@ namespace NET_AlloyBase
             }
             else if (fulltype == ItemTypeAlloy)
             {
-                nodeParent = targetNode.Parent;
+                TreeNode nodeParent = targetNode.Parent;
                 if (nodeParent != null && ContainsNode(dragNode, nodeParent))
                 {
                     e.Effect = DragDropEffects.None;
@@ -375,11 +359,9 @@ namespace NET_AlloyBase
 
         private unsafe void MainTree_MouseDown(object sender, MouseEventArgs e)
         {
-            TreeNode clickedNode = null;
-
             if (m_bEditEnabled && e.Button == MouseButtons.Right)
             {
-                clickedNode = this.MainTree.GetNodeAt(e.X, e.Y);
+                TreeNode clickedNode = this.MainTree.GetNodeAt(e.X, e.Y);
 
                 if (clickedNode == null)
                 {
@@ -428,28 +410,22 @@ namespace NET_AlloyBase
         // Получить IXMLDOMNode, ассоциированный с узлом дерева
         private unsafe void GetNodeFromTreeNode(TreeNode treenode, out IXMLDOMNode ppNode)
         {
-            string xpath = null;
-
             ppNode = null;
-            xpath = GetFullXPathFromTreeNode(treenode);
+            string xpath = GetFullXPathFromTreeNode(treenode);
             NativeHelpers.SelectNode(m_pParserXML, out ppNode, xpath, true);
         }
 
         // Узнаем полный XPath, соотв. узлу дерева MyUserControl
         private string GetFullXPathFromTreeNode(TreeNode treenode)
         {
-            string fullpath;
-            fullpath = null;
-
             if (treenode == null)
             {
                 return "/catalog/alloys_list";
             }
 
-            TreeNode pitem = null;
-            pitem = treenode;
+            TreeNode pitem = treenode;
 
-            fullpath = pitem.Tag + "";
+            string fullpath = pitem.Tag + "";
 
             while (pitem.Parent != null)
             {
@@ -462,8 +438,7 @@ namespace NET_AlloyBase
 
         private void textBoxMask_TextChanged(object sender, EventArgs e)
         {
-            string mask = null;
-            mask = textBoxMask.Text.Trim();
+            string mask = textBoxMask.Text.Trim();
             if (mask.Length == 0)
             {
                 timerMaskApply.Stop();
@@ -810,8 +785,7 @@ namespace NET_AlloyBase
 
         private unsafe int GetSourceIdFromNumber(int number)
         {
-            string idText = null;
-            idText = NativeHelpers.GetNodeValue(m_pParserXML, ((CParserXML)m_pParserXML).root, 
+            string idText = NativeHelpers.GetNodeValue(m_pParserXML, ((CParserXML)m_pParserXML).root, 
             "/catalog/source_list/source["+ Convert.ToString(number + 1) +"]/id", true, false);
             int id = Convert.ToInt32(idText);
             return id;
@@ -821,10 +795,9 @@ namespace NET_AlloyBase
         private unsafe string CorrectNewLinesInString(string text, uint* number_of_lines)
         {
             int i;
-            string newstring = null;
 
             *number_of_lines = 1;
-            newstring = String.Empty;
+            string newstring = String.Empty;
             
             for (i = 0; i < text.Length; i++)
             {
@@ -847,7 +820,6 @@ namespace NET_AlloyBase
 
         private string CommentToToolTip(string orig)
         {
-            StringBuilder res = null;
             int cur_line_length, i;
 
             if (orig == null)
@@ -855,13 +827,12 @@ namespace NET_AlloyBase
                 return null;
             }
 
-            StringBuilder word = null;
             int maxlength = 30;
 
             cur_line_length = 0;
 
-            res = new StringBuilder();
-            word = new StringBuilder();
+            StringBuilder res = new StringBuilder();
+            StringBuilder word = new StringBuilder();
 
             for (i = 0; i < orig.Length; i++)
             {
@@ -1044,12 +1015,11 @@ namespace NET_AlloyBase
 
         private void dataGridSearchElements_CellEnter(object sender, DataGridViewCellEventArgs e)
         {
-            DataGridViewComboBoxEditingControl ctrl = null;
             if ((e.ColumnIndex == SearchColName) || (e.ColumnIndex == SearchColType))
             {
                 dataGridSearchElements.BeginEdit(true);
 
-                ctrl = (DataGridViewComboBoxEditingControl)dataGridSearchElements.EditingControl;
+                DataGridViewComboBoxEditingControl ctrl = (DataGridViewComboBoxEditingControl)dataGridSearchElements.EditingControl;
                 if (ctrl != null)
                 {
                     ctrl.DroppedDown = true;
