@@ -6,7 +6,7 @@ namespace NET_AlloyBase
 {
 	public partial class AlloyBaseServer : IAlloyBase_DotNet
 	{
-		public unsafe AlloyBaseServer(ParserXML _parser)
+		public AlloyBaseServer(ParserXML _parser)
 		{
 			this.m_pParserXML = _parser;
 		}
@@ -173,9 +173,9 @@ namespace NET_AlloyBase
 			return stringBuilder.ToString();
 		}
 
-		private unsafe ParserXML m_pParserXML;
+		private ParserXML m_pParserXML;
 
-		private unsafe IXMLDOMDocument FIND_pResultDom;
+		private IXMLDOMDocument FIND_pResultDom;
 
 		private string FIND_sPath;
 

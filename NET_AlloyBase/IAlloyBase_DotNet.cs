@@ -5,11 +5,11 @@ using MSXML2;
 // An interface for calls from NET plugins to Atom3D's plugins 
 public interface IAlloyBase_DotNet
 {
-    unsafe IXMLDOMNode GetDataBase();
-    unsafe IXMLDOMNode GetOrigItem(string xpath);
-    unsafe IXMLDOMDocument GetItemsTree(string path, string mask, [MarshalAs(UnmanagedType.U1)] bool recursively, int type);
+    IXMLDOMNode GetDataBase();
+    IXMLDOMNode GetOrigItem(string xpath);
+    IXMLDOMDocument GetItemsTree(string path, string mask, [MarshalAs(UnmanagedType.U1)] bool recursively, int type);
     string GetParameterAsString(string alloy, string element, int param);
     int GetParameterAsInt(string alloy, string element, int param);
     double GetParameterAsDouble(string alloy, string element, int param);
-    unsafe IXMLDOMNode GetAlloyNode(string alloy);
+    IXMLDOMNode GetAlloyNode(string alloy);
 }

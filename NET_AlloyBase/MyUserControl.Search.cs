@@ -23,7 +23,7 @@ namespace NET_AlloyBase
         private HashSet<IXMLDOMNode> m_SearchFound = new HashSet<IXMLDOMNode>();
 
         // Узел выбранного в дереве сплава (null, если выбран не сплав)
-        private unsafe IXMLDOMNode GetSelectedAlloyNode()
+        private IXMLDOMNode GetSelectedAlloyNode()
         {
             if (MainTree.SelectedNode == null
                 || NativeHelpers.GetItemType(m_pParserXML, GetFullXPathFromTreeNode(MainTree.SelectedNode)) != ItemTypeAlloy)
@@ -181,7 +181,7 @@ namespace NET_AlloyBase
         // ---------------- Источники ----------------
 
         // Заполнить список всех источников и списки выбора источника (номер в списке = source[номер+1])
-        private unsafe void FillSourceLists()
+        private void FillSourceLists()
         {
             dataGridViewSourceList.Rows.Clear();
             comboBoxSourceLink.Items.Clear();
@@ -244,7 +244,7 @@ namespace NET_AlloyBase
             SetFlagChangesDone(true);
         }
 
-        private unsafe void buttonCreateNewSource_Click(object sender, EventArgs e)
+        private void buttonCreateNewSource_Click(object sender, EventArgs e)
         {
             if (!m_bEditEnabled)
             {
@@ -276,7 +276,7 @@ namespace NET_AlloyBase
         }
 
         // Удалить выделенные источники вместе со ссылками сплавов на них
-        private unsafe void buttonDeleteSource_Click(object sender, EventArgs e)
+        private void buttonDeleteSource_Click(object sender, EventArgs e)
         {
             if (!m_bEditEnabled || dataGridViewSourceList.SelectedRows.Count == 0)
             {
@@ -328,7 +328,7 @@ namespace NET_AlloyBase
             }
         }
 
-        private unsafe void dataGridViewSourceList_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+        private void dataGridViewSourceList_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
             if (!m_bSourceCellChanged)
             {
@@ -349,7 +349,7 @@ namespace NET_AlloyBase
         // ---------------- Маска и показ найденного ----------------
 
         // Показывать ли узел в дереве при маске и поиске: сплав - если подходит под них, папку - если в ней есть такой сплав
-        private unsafe bool IsItemShown(IXMLDOMNode node)
+        private bool IsItemShown(IXMLDOMNode node)
         {
             if (!m_bMaskIsActive && !m_bSearchIsActive)
             {
@@ -374,7 +374,7 @@ namespace NET_AlloyBase
         }
 
         // Перестроить дерево по маске и найденному; вернуть число показанных сплавов
-        private unsafe int ShowFilteredTree()
+        private int ShowFilteredTree()
         {
             FromMaskModeOrSearchToNormal();
             int found = 0;
@@ -533,7 +533,7 @@ namespace NET_AlloyBase
             return true;
         }
 
-        private unsafe void buttonSearch_Click(object sender, EventArgs e)
+        private void buttonSearch_Click(object sender, EventArgs e)
         {
             dataGridSearchElements.EndEdit();
             bool ok = true;

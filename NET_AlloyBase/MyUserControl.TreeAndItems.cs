@@ -157,7 +157,7 @@ namespace NET_AlloyBase
         }
 
         // Заполнить дерево сплавов данными из XML
-        private unsafe void FillTreeFromXML()
+        private void FillTreeFromXML()
         {
             m_nSteelsTotal = 0;
             
@@ -184,7 +184,7 @@ namespace NET_AlloyBase
         }
 
         // Сформулировать параметры для добавления сплава и добавить его
-        private unsafe void AddNewAlloy()
+        private void AddNewAlloy()
         {
             TreeNode nodeParent = null;
             TreeNode nodeAfter = null;
@@ -234,7 +234,7 @@ namespace NET_AlloyBase
 
         // Обновить время и дату последнего изменения
         // Только обновляет поля в самом pParserXML
-        private unsafe void UpdateChangeDataToNow(IXMLDOMNode pNode)
+        private void UpdateChangeDataToNow(IXMLDOMNode pNode)
         {
             DateTime nowdatetime = DateTime.Now;
             DateTime jan1st1970 = new DateTime(1970, 1, 1, 0, 0, 0, 0);
@@ -275,7 +275,7 @@ namespace NET_AlloyBase
             dataGridElements.AllowUserToAddRows = checkBoxShowAutoAddLine.Checked;
         }
 
-        private unsafe void MainTree_DragOver(object sender, DragEventArgs e)
+        private void MainTree_DragOver(object sender, DragEventArgs e)
         {
             // Retrieve the client coordinates of the drop location.
             Point targetPoint = new Point(e.X, e.Y);
@@ -357,7 +357,7 @@ namespace NET_AlloyBase
             }
         }
 
-        private unsafe void MainTree_MouseDown(object sender, MouseEventArgs e)
+        private void MainTree_MouseDown(object sender, MouseEventArgs e)
         {
             if (m_bEditEnabled && e.Button == MouseButtons.Right)
             {
@@ -408,7 +408,7 @@ namespace NET_AlloyBase
         }
 
         // Получить IXMLDOMNode, ассоциированный с узлом дерева
-        private unsafe void GetNodeFromTreeNode(TreeNode treenode, out IXMLDOMNode ppNode)
+        private void GetNodeFromTreeNode(TreeNode treenode, out IXMLDOMNode ppNode)
         {
             ppNode = null;
             string xpath = GetFullXPathFromTreeNode(treenode);
@@ -783,7 +783,7 @@ namespace NET_AlloyBase
             }
         }
 
-        private unsafe int GetSourceIdFromNumber(int number)
+        private int GetSourceIdFromNumber(int number)
         {
             string idText = NativeHelpers.GetNodeValue(m_pParserXML, ((CParserXML)m_pParserXML).root, 
             "/catalog/source_list/source["+ Convert.ToString(number + 1) +"]/id", true, false);
@@ -1061,7 +1061,7 @@ namespace NET_AlloyBase
         }
 
         // Заполнить дерево: folder и alloy под узлом xpath, своим XPath каждого узла в Tag
-        private unsafe void RecursivelyLoadTree(IXMLDOMNode root, TreeNodeCollection nodes, string xpath)
+        private void RecursivelyLoadTree(IXMLDOMNode root, TreeNodeCollection nodes, string xpath)
         {
             foreach (IXMLDOMNode node in root.selectNodes(xpath + "/*[self::folder or self::alloy]"))
             {
@@ -1096,7 +1096,7 @@ namespace NET_AlloyBase
             }
         }
 
-        private unsafe void CalculateTotalAlloysNumber()
+        private void CalculateTotalAlloysNumber()
         {
             m_nSteelsTotal = ((CParserXML)m_pParserXML).root.selectNodes("/catalog/alloys_list//alloy").length;
         }
@@ -1205,7 +1205,7 @@ namespace NET_AlloyBase
         }
 
         // Текст дочернего элемента name ("" если его нет)
-        private unsafe string GetChildText(IXMLDOMNode node, string name)
+        private string GetChildText(IXMLDOMNode node, string name)
         {
             string text = NativeHelpers.GetNodeValue(m_pParserXML, node, name, true, false);
             return text ?? String.Empty;
@@ -1244,7 +1244,7 @@ namespace NET_AlloyBase
         }
 
         // Создать элемент сплава или папки под nodeParent (null - корень) после nodeAfter (null - в конец)
-        private unsafe TreeNode InsertNewItem(IXMLDOMNode item, TreeNode nodeParent, TreeNode nodeAfter)
+        private TreeNode InsertNewItem(IXMLDOMNode item, TreeNode nodeParent, TreeNode nodeAfter)
         {
             IXMLDOMNode parent;
             GetNodeFromTreeNode(nodeParent, out parent);
@@ -1283,7 +1283,7 @@ namespace NET_AlloyBase
             return treenode;
         }
 
-        private unsafe IXMLDOMNode NewItem(string nodename, string name, params string[] children)
+        private IXMLDOMNode NewItem(string nodename, string name, params string[] children)
         {
             IXMLDOMNode item = ((IXMLDOMDocument)((CParserXML)m_pParserXML).root).createElement(nodename);
             SetChildText(item, "name", name);
@@ -1299,7 +1299,7 @@ namespace NET_AlloyBase
             InsertNewItem(NewItem("alloy", "Новый сплав", "substitute", "document", "comment", "chemistry", "sources", "properties", "designations", "marking"), nodeParent, nodeAfter);
         }
 
-        private unsafe void AddNewFolder()
+        private void AddNewFolder()
         {
             TreeNode nodeParent = MainTree.SelectedNode;
             TreeNode nodeAfter = null;
@@ -1311,7 +1311,7 @@ namespace NET_AlloyBase
             InsertNewItem(NewItem("folder", "Новая папка", "comment"), nodeParent, nodeAfter).BeginEdit();
         }
 
-        private unsafe void DuplicateAlloy()
+        private void DuplicateAlloy()
         {
             TreeNode selected = MainTree.SelectedNode;
             if (selected == null || NativeHelpers.GetItemType(m_pParserXML, GetFullXPathFromTreeNode(selected)) != ItemTypeAlloy)
@@ -1325,7 +1325,7 @@ namespace NET_AlloyBase
             InsertNewItem(copy, selected.Parent, selected);
         }
 
-        private unsafe void DeleteSelectedItem()
+        private void DeleteSelectedItem()
         {
             TreeNode selected = MainTree.SelectedNode;
             if (selected == null)
@@ -1385,7 +1385,7 @@ namespace NET_AlloyBase
             DeleteSelectedItem();
         }
 
-        private unsafe void MainTree_AfterLabelEdit(object sender, NodeLabelEditEventArgs e)
+        private void MainTree_AfterLabelEdit(object sender, NodeLabelEditEventArgs e)
         {
             if (e.Label == null)
             {
@@ -1409,7 +1409,7 @@ namespace NET_AlloyBase
         }
 
         // Переставить узел на место соседа (up: перед предыдущим, иначе после следующего)
-        private unsafe void MoveSelectedNode(bool up)
+        private void MoveSelectedNode(bool up)
         {
             TreeNode selected = MainTree.SelectedNode;
             TreeNode sibling = (selected == null) ? null : (up ? selected.PrevNode : selected.NextNode);
@@ -1450,7 +1450,7 @@ namespace NET_AlloyBase
         }
 
         // Перенос: на папку - в её конец, на сплав - следом за ним, мимо узлов - в конец корня
-        private unsafe void MainTree_DragDrop(object sender, DragEventArgs e)
+        private void MainTree_DragDrop(object sender, DragEventArgs e)
         {
             TreeNode dragNode = e.Data.GetData(typeof(TreeNode)) as TreeNode;
             TreeNode targetNode = MainTree.GetNodeAt(MainTree.PointToClient(new Point(e.X, e.Y)));

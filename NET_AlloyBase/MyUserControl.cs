@@ -215,11 +215,10 @@ namespace NET_AlloyBase
     public AlloyBaseServer  m_pAlloyBaseServer;
     private AtomNET.PeriodicTable  m_PeriodicTable;
     /// <summary>
-    /// Declaring a pointer field needs an unsafe context and a project that allows unsafe code. Any
-    /// code that dereferences it must also be unsafe, and the memory it points to is not tracked by
-    /// the garbage collector.
+    /// Public like the middle-man, so the parser holding the alloy database can be supplied from
+    /// outside the control.
     /// </summary>
-    public unsafe ParserXML  m_pParserXML;
+    public ParserXML  m_pParserXML;
 
     //Для программной коррекции концовок заголовков
     private string  sOriginalWindowTitle;
