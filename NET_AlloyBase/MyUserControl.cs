@@ -278,7 +278,7 @@ namespace NET_AlloyBase
       // every component that was added to it.
       if (components != null)
       {
-        ((IDisposable)components).Dispose();
+        components.Dispose();
       }
     }
   }
