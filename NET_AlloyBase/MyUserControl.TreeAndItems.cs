@@ -133,7 +133,7 @@ namespace NET_AlloyBase
             }
         }
 
-        private void SetFlagChangesDone([MarshalAs(UnmanagedType.U1)] bool flag)
+        private void SetFlagChangesDone(bool flag)
         {
             m_bFlagChangesDone = flag;
 
@@ -336,7 +336,6 @@ namespace NET_AlloyBase
             }
         }
 
-        [return: MarshalAs(UnmanagedType.U1)]
         private bool ContainsNode(TreeNode container, TreeNode node) 
         {
             if (node.Equals(container))
@@ -1592,7 +1591,7 @@ namespace NET_AlloyBase
             DisposeComponents();
         }
 
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected override void Dispose(bool disposing)
         {
             if (disposing)
             {
