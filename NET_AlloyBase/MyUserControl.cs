@@ -3,7 +3,7 @@
  * with its pop-up menu and image lists, and tab pages that use grids and browsers for composition,
  * sources, designations, marking and properties. There is also a mask panel and a search panel of
  * conditions. Alongside them sit references to the server, the middle-man, the periodic table and
- * a parser pointer, plus flags and counters for edit, mask, search and unsaved-change state. All
+ * the parser, plus flags and counters for edit, mask, search and unsaved-change state. All
  * are instance fields of one partial class, so every handler in the class reads and writes the
  * same state. DisposeComponents releases the shared component container when one exists.
  */
@@ -270,7 +270,7 @@ namespace NET_AlloyBase
 
     /// <summary>
     /// Releases only the component container, not the fields holding the server, middle-man,
-    /// periodic table or parser pointer.
+    /// periodic table or parser.
     /// </summary>
     private void DisposeComponents()
     {
