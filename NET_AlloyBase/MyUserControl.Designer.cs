@@ -65,7 +65,7 @@ namespace NET_AlloyBase
             this.label24 = new System.Windows.Forms.Label();
             this.label27 = new System.Windows.Forms.Label();
             this.labelFolderDateAdded = new System.Windows.Forms.Label();
-            this.labelFolderDateСhanged = new System.Windows.Forms.Label();
+            this.labelFolderDateChanged = new System.Windows.Forms.Label();
             this.linkLabelDetails = new System.Windows.Forms.LinkLabel();
             this.panelDetailsAlloy = new System.Windows.Forms.Panel();
             this.tableLayoutPanelDetailsAlloy = new System.Windows.Forms.TableLayoutPanel();
@@ -73,7 +73,7 @@ namespace NET_AlloyBase
             this.label6 = new System.Windows.Forms.Label();
             this.label4 = new System.Windows.Forms.Label();
             this.textBoxAlloyDocument = new System.Windows.Forms.TextBox();
-            this.labelAlloyDateСhanged = new System.Windows.Forms.Label();
+            this.labelAlloyDateChanged = new System.Windows.Forms.Label();
             this.label20 = new System.Windows.Forms.Label();
             this.label21 = new System.Windows.Forms.Label();
             this.labelAlloyDateAdded = new System.Windows.Forms.Label();
@@ -820,7 +820,7 @@ namespace NET_AlloyBase
             this.tableLayoutPanelDetailsFolder.Controls.Add(this.label24, 0, 0);
             this.tableLayoutPanelDetailsFolder.Controls.Add(this.label27, 0, 1);
             this.tableLayoutPanelDetailsFolder.Controls.Add(this.labelFolderDateAdded, 1, 0);
-            this.tableLayoutPanelDetailsFolder.Controls.Add(this.labelFolderDateСhanged, 1, 1);
+            this.tableLayoutPanelDetailsFolder.Controls.Add(this.labelFolderDateChanged, 1, 1);
             this.tableLayoutPanelDetailsFolder.Location = new System.Drawing.Point(0, 0);
             this.tableLayoutPanelDetailsFolder.Margin = new System.Windows.Forms.Padding(0);
             this.tableLayoutPanelDetailsFolder.Name = "tableLayoutPanelDetailsFolder";
@@ -863,18 +863,18 @@ namespace NET_AlloyBase
             this.labelFolderDateAdded.Text = "labelFolderDateAdded";
             this.labelFolderDateAdded.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
-            // labelFolderDateСhanged
+            // labelFolderDateChanged
             // 
-            this.labelFolderDateСhanged.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            this.labelFolderDateChanged.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.labelFolderDateСhanged.AutoSize = true;
-            this.labelFolderDateСhanged.Location = new System.Drawing.Point(205, 27);
-            this.labelFolderDateСhanged.Name = "labelFolderDateСhanged";
-            this.labelFolderDateСhanged.Size = new System.Drawing.Size(389, 25);
-            this.labelFolderDateСhanged.TabIndex = 20;
-            this.labelFolderDateСhanged.Text = "labelFolderDateСhanged";
-            this.labelFolderDateСhanged.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.labelFolderDateChanged.AutoSize = true;
+            this.labelFolderDateChanged.Location = new System.Drawing.Point(205, 27);
+            this.labelFolderDateChanged.Name = "labelFolderDateChanged";
+            this.labelFolderDateChanged.Size = new System.Drawing.Size(389, 25);
+            this.labelFolderDateChanged.TabIndex = 20;
+            this.labelFolderDateChanged.Text = "labelFolderDateChanged";
+            this.labelFolderDateChanged.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // linkLabelDetails
             // 
@@ -915,7 +915,7 @@ namespace NET_AlloyBase
             this.tableLayoutPanelDetailsAlloy.Controls.Add(this.label6, 0, 1);
             this.tableLayoutPanelDetailsAlloy.Controls.Add(this.label4, 0, 0);
             this.tableLayoutPanelDetailsAlloy.Controls.Add(this.textBoxAlloyDocument, 1, 0);
-            this.tableLayoutPanelDetailsAlloy.Controls.Add(this.labelAlloyDateСhanged, 1, 4);
+            this.tableLayoutPanelDetailsAlloy.Controls.Add(this.labelAlloyDateChanged, 1, 4);
             this.tableLayoutPanelDetailsAlloy.Controls.Add(this.label20, 0, 3);
             this.tableLayoutPanelDetailsAlloy.Controls.Add(this.label21, 0, 4);
             this.tableLayoutPanelDetailsAlloy.Controls.Add(this.labelAlloyDateAdded, 1, 3);
@@ -974,18 +974,18 @@ namespace NET_AlloyBase
             this.textBoxAlloyDocument.TabIndex = 21;
             this.textBoxAlloyDocument.Leave += new System.EventHandler(this.textBoxAlloyDocument_Leave);
             // 
-            // labelAlloyDateСhanged
+            // labelAlloyDateChanged
             // 
-            this.labelAlloyDateСhanged.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            this.labelAlloyDateChanged.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.labelAlloyDateСhanged.AutoSize = true;
-            this.labelAlloyDateСhanged.Location = new System.Drawing.Point(205, 105);
-            this.labelAlloyDateСhanged.Name = "labelAlloyDateСhanged";
-            this.labelAlloyDateСhanged.Size = new System.Drawing.Size(389, 25);
-            this.labelAlloyDateСhanged.TabIndex = 20;
-            this.labelAlloyDateСhanged.Text = "labelAlloyDateСhanged";
-            this.labelAlloyDateСhanged.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.labelAlloyDateChanged.AutoSize = true;
+            this.labelAlloyDateChanged.Location = new System.Drawing.Point(205, 105);
+            this.labelAlloyDateChanged.Name = "labelAlloyDateChanged";
+            this.labelAlloyDateChanged.Size = new System.Drawing.Size(389, 25);
+            this.labelAlloyDateChanged.TabIndex = 20;
+            this.labelAlloyDateChanged.Text = "labelAlloyDateChanged";
+            this.labelAlloyDateChanged.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // label20
             // 

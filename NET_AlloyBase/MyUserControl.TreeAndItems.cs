@@ -251,7 +251,7 @@ namespace NET_AlloyBase
                 NativeHelpers.SetAttribute(m_pParserXML, pNode, "date_changed", nowdatetimeassec, false);
             }
 
-            labelAlloyDateСhanged.Text = nowdatetime.ToString("H:mm:ss dd.MM.yyyy");
+            labelAlloyDateChanged.Text = nowdatetime.ToString("H:mm:ss dd.MM.yyyy");
         }
 
         private void textBoxAlloyName_KeyPress(object sender, KeyPressEventArgs e)
@@ -1138,7 +1138,7 @@ namespace NET_AlloyBase
                     uint lines;
                     textBoxFolderComment.Text = CorrectNewLinesInString(GetChildText(node, "comment"), &lines);
                     labelFolderDateAdded.Text = DateFromSeconds(NativeHelpers.GetNodeValue(m_pParserXML, node, "date_added", false, false));
-                    labelFolderDateСhanged.Text = DateFromSeconds(NativeHelpers.GetNodeValue(m_pParserXML, node, "date_changed", false, false));
+                    labelFolderDateChanged.Text = DateFromSeconds(NativeHelpers.GetNodeValue(m_pParserXML, node, "date_changed", false, false));
                 }
             }
         }
@@ -1152,7 +1152,7 @@ namespace NET_AlloyBase
             textBoxAlloyComment.Text = CorrectNewLinesInString(GetChildText(node, "comment"), &lines);
             textBoxAlloyPath.Text = TreePath(treenode, treenode.Text);
             labelAlloyDateAdded.Text = DateFromSeconds(NativeHelpers.GetNodeValue(m_pParserXML, node, "date_added", false, false));
-            labelAlloyDateСhanged.Text = DateFromSeconds(NativeHelpers.GetNodeValue(m_pParserXML, node, "date_changed", false, false));
+            labelAlloyDateChanged.Text = DateFromSeconds(NativeHelpers.GetNodeValue(m_pParserXML, node, "date_changed", false, false));
 
             dataGridElements.Rows.Clear();
             foreach (IXMLDOMNode element in node.selectNodes("chemistry/element"))

@@ -47,7 +47,7 @@ namespace NET_AlloyBase
     private System.Windows.Forms.Panel  panelDetails;
     private System.Windows.Forms.Panel  panelDetailsAlloy;
     private System.Windows.Forms.TableLayoutPanel  tableLayoutPanelDetailsAlloy;
-    private System.Windows.Forms.Label  labelAlloyDateСhanged;
+    private System.Windows.Forms.Label  labelAlloyDateChanged;
     private System.Windows.Forms.Label  label20;
     private System.Windows.Forms.Label  label21;
     private System.Windows.Forms.Label  labelAlloyDateAdded;
@@ -58,7 +58,7 @@ namespace NET_AlloyBase
     private System.Windows.Forms.Label  label24;
     private System.Windows.Forms.Label  label27;
     private System.Windows.Forms.Label  labelFolderDateAdded;
-    private System.Windows.Forms.Label  labelFolderDateСhanged;
+    private System.Windows.Forms.Label  labelFolderDateChanged;
     private System.Windows.Forms.LinkLabel  linkLabelDetails;
     private System.Windows.Forms.TabControl  tabControlMain;
     private System.Windows.Forms.TabPage  tabPageProperties;

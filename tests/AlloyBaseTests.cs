@@ -107,7 +107,7 @@ namespace AtomSuite.Tests
             Call("textBoxAlloyComment_Leave", null, EventArgs.Empty);   // leaving an unchanged field changes nothing
             Assert.DoesNotContain("внесены изменения", control.Text);
             Assert.Equal("Стали/Нержавеющие/12Х18Н10Т", Field<TextBox>("textBoxAlloyPath").Text);
-            Assert.Equal("0:00:00 01.03.2010", Field<Label>("labelAlloyDateСhanged").Text);
+            Assert.Equal("0:00:00 01.03.2010", Field<Label>("labelAlloyDateChanged").Text);
             DataGridView elements = Field<DataGridView>("dataGridElements");
             Assert.Equal(new object[] { "Ti", "0.4", "1", "Ti = 5C - 0.8" }, elements.Rows[3].Cells.Cast<DataGridViewCell>().Select(c => c.Value));
             Assert.Equal(new[] { "Марочник сталей и сплавов, 2003", "Справочник по цветным металлам" },
