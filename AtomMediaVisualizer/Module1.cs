@@ -10,7 +10,7 @@ using AtomMediaVisualizer;
 
 internal partial class Module1
 {
-    internal static unsafe std.bw._Node* FindLeftmost(std.bw._Node* _Pnode)
+    internal static unsafe std.bw._Node* FindRightmost(std.bw._Node* _Pnode)
     {
         while (*yi((std.bw._Node*)*(int*)yl(_Pnode)) == 0)
         {
@@ -56,7 +56,7 @@ internal partial class Module1
         }
         else if (*yi((std.bw._Node*)*(int*)yl((std.bw._Node*)*(int*)((nint)_It + 4))) == 0)
         {
-            *(int*)((nint)_It + 4) = (int)FindRightmost((std.bw._Node*)*(int*)yl((std.bw._Node*)*(int*)((nint)_It + 4)));
+            *(int*)((nint)_It + 4) = (int)FindLeftmost((std.bw._Node*)*(int*)yl((std.bw._Node*)*(int*)((nint)_It + 4)));
         }
         else
         {
@@ -156,7 +156,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.bw._Node* FindRightmost(std.bw._Node* _Pnode)
+    internal static unsafe std.bw._Node* FindLeftmost(std.bw._Node* _Pnode)
     {
         while (*yi((std.bw._Node*)*(int*)yk(_Pnode)) == 0)
         {
