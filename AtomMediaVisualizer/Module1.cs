@@ -10,14 +10,14 @@ using AtomMediaVisualizer;
 
 internal partial class Module1
 {
-    internal static unsafe std.bw._Node* FindRightmost(std.bw._Node* _Pnode)
+    internal static unsafe std._Tree_nod._Node* FindRightmost(std._Tree_nod._Node* _Pnode)
     {
-        while (*yi((std.bw._Node*)*(int*)yl(_Pnode)) == 0)
+        while (*_Isnil((std._Tree_nod._Node*)*(int*)_Right(_Pnode)) == 0)
         {
-            _Pnode = (std.bw._Node*)*(int*)yl(_Pnode);
+            _Pnode = (std._Tree_nod._Node*)*(int*)_Right(_Pnode);
         }
 
-        std.bw._Node* result = _Pnode;
+        std._Tree_nod._Node* result = _Pnode;
         return result;
     }
 
@@ -37,9 +37,9 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.bw._Node* AllocateNodes(std.NodeAllocator* _This, uint _Count)
+    internal static unsafe std._Tree_nod._Node* AllocateNodes(std.NodeAllocator* _This, uint _Count)
     {
-        std.bw._Node* result = abr(_Count, 0);
+        std._Tree_nod._Node* result = _Allocate(_Count, 0);
         return result;
     }
 
@@ -50,21 +50,21 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
 
-        if (*yi((std.bw._Node*)*(int*)((nint)_It + 4)) != 0)
+        if (*_Isnil((std._Tree_nod._Node*)*(int*)((nint)_It + 4)) != 0)
         {
             _invalid_parameter_noinfo();
         }
-        else if (*yi((std.bw._Node*)*(int*)yl((std.bw._Node*)*(int*)((nint)_It + 4))) == 0)
+        else if (*_Isnil((std._Tree_nod._Node*)*(int*)_Right((std._Tree_nod._Node*)*(int*)((nint)_It + 4))) == 0)
         {
-            *(int*)((nint)_It + 4) = (int)FindLeftmost((std.bw._Node*)*(int*)yl((std.bw._Node*)*(int*)((nint)_It + 4)));
+            *(int*)((nint)_It + 4) = (int)FindLeftmost((std._Tree_nod._Node*)*(int*)_Right((std._Tree_nod._Node*)*(int*)((nint)_It + 4)));
         }
         else
         {
-            std.bw._Node* _Pnode;
+            std._Tree_nod._Node* _Pnode;
             while (true)
             {
-                _Pnode = (std.bw._Node*)*(int*)zn((std.bw._Node*)*(int*)((nint)_It + 4));
-                if (*yi(_Pnode) != 0 || *(int*)((nint)_It + 4) != *(int*)yl(_Pnode))
+                _Pnode = (std._Tree_nod._Node*)*(int*)_Parent((std._Tree_nod._Node*)*(int*)((nint)_It + 4));
+                if (*_Isnil(_Pnode) != 0 || *(int*)((nint)_It + 4) != *(int*)_Right(_Pnode))
                 {
                     break;
                 }
@@ -119,8 +119,8 @@ internal partial class Module1
         return result2;
     }
 
-    internal static unsafe std.bw._Node* CreateNode(std.bw._Node* _This, std.bw._Node* _Larg, std.bw._Node* _Parg,
-        std.bw._Node* _Rarg, int* _Val, sbyte _Carg)
+    internal static unsafe std._Tree_nod._Node* CreateNode(std._Tree_nod._Node* _This, std._Tree_nod._Node* _Larg, std._Tree_nod._Node* _Parg,
+        std._Tree_nod._Node* _Rarg, int* _Val, sbyte _Carg)
     {
         *(int*)_This = (int)_Larg;
         *(int*)((nint)_This + 4) = (int)_Parg;
@@ -143,36 +143,36 @@ internal partial class Module1
         return _This;
     }
 
-    internal static unsafe void DestroyTree(std.TreeContainer* _This, std.bw._Node* _Rootnode)
+    internal static unsafe void DestroyTree(std.TreeContainer* _This, std._Tree_nod._Node* _Rootnode)
     {
-        std.bw._Node* ptr = _Rootnode;
-        while (*yi(ptr) == 0)
+        std._Tree_nod._Node* ptr = _Rootnode;
+        while (*_Isnil(ptr) == 0)
         {
-            DestroyTree(_This, (std.bw._Node*)*(int*)yl(ptr));
-            ptr = (std.bw._Node*)*(int*)yk(ptr);
+            DestroyTree(_This, (std._Tree_nod._Node*)*(int*)_Right(ptr));
+            ptr = (std._Tree_nod._Node*)*(int*)_Left(ptr);
             ReleaseNode((std.NodeAllocator*)((nint)_This + 12), _Rootnode);
-            zx((std.NodeAllocator*)((nint)_This + 12), _Rootnode, 1u);
+            deallocate((std.NodeAllocator*)((nint)_This + 12), _Rootnode, 1u);
             _Rootnode = ptr;
         }
     }
 
-    internal static unsafe std.bw._Node* FindLeftmost(std.bw._Node* _Pnode)
+    internal static unsafe std._Tree_nod._Node* FindLeftmost(std._Tree_nod._Node* _Pnode)
     {
-        while (*yi((std.bw._Node*)*(int*)yk(_Pnode)) == 0)
+        while (*_Isnil((std._Tree_nod._Node*)*(int*)_Left(_Pnode)) == 0)
         {
-            _Pnode = (std.bw._Node*)*(int*)yk(_Pnode);
+            _Pnode = (std._Tree_nod._Node*)*(int*)_Left(_Pnode);
         }
 
-        std.bw._Node* result = _Pnode;
+        std._Tree_nod._Node* result = _Pnode;
         return result;
     }
 
-    internal static unsafe void ReleaseNode(std.NodeAllocator* _This, std.bw._Node* _Ptr)
+    internal static unsafe void ReleaseNode(std.NodeAllocator* _This, std._Tree_nod._Node* _Ptr)
     {
         NoOpNodeAction(_Ptr);
     }
 
-    internal static unsafe void AssignNodePointer(std.cm* _This, std.bw._Node** _Ptr, std.bw._Node** _Val)
+    internal static unsafe void AssignNodePointer(std.cm* _This, std._Tree_nod._Node** _Ptr, std._Tree_nod._Node** _Val)
     {
         AllocatePointerCopy(_Ptr, _Val);
     }
@@ -215,7 +215,7 @@ internal partial class Module1
         return _This;
     }
 
-    internal static unsafe void ClearNodePointer(std.bw._Node** _Ptr)
+    internal static unsafe void ClearNodePointer(std._Tree_nod._Node** _Ptr)
     {
     }
 
@@ -239,11 +239,11 @@ internal partial class Module1
         return _This;
     }
 
-    internal static unsafe void NoOpNodeAction(std.bw._Node* _Ptr)
+    internal static unsafe void NoOpNodeAction(std._Tree_nod._Node* _Ptr)
     {
     }
 
-    internal static unsafe void AllocatePointerCopy(std.bw._Node** _Ptr, std.bw._Node** _Val)
+    internal static unsafe void AllocatePointerCopy(std._Tree_nod._Node** _Ptr, std._Tree_nod._Node** _Val)
     {
         var void1 = (void*)_Ptr;
         var void2 = @new(4u, void1);

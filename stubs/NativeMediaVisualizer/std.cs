@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 
 namespace std
 {
-    internal struct bw { internal struct _Node { } }
+    internal struct _Tree_nod { internal struct _Node { } }
     internal struct TreeContainer { internal struct const_iterator { } }
     internal struct TreeIterator { }
     internal struct NodeAllocator { }
@@ -28,12 +28,12 @@ namespace std
 // algorithms): native entry points, declared only.
 internal unsafe partial class Module1
 {
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern sbyte* yi(std.bw._Node* _Pnode);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern std.bw._Node** yl(std.bw._Node* _Pnode);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern std.bw._Node** yk(std.bw._Node* _Pnode);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern std.bw._Node** zn(std.bw._Node* _Pnode);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern std.bw._Node* abr(uint _Count, int __unnamed001);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void zx(std.NodeAllocator* _This, std.bw._Node* _Ptr, uint __unnamed001);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern sbyte* _Isnil(std._Tree_nod._Node* _Pnode);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern std._Tree_nod._Node** _Right(std._Tree_nod._Node* _Pnode);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern std._Tree_nod._Node** _Left(std._Tree_nod._Node* _Pnode);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern std._Tree_nod._Node** _Parent(std._Tree_nod._Node* _Pnode);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern std._Tree_nod._Node* _Allocate(uint _Count, int __unnamed001);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void deallocate(std.NodeAllocator* _This, std._Tree_nod._Node* _Ptr, uint __unnamed001);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void vp(std._Iterator_base_aux* _This);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void vq(std._Iterator_base_aux* _This, std._Container_base_aux* _Pcont);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern std._Container_base_aux* vr(std._Iterator_base_aux* _This);
