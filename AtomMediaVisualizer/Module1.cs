@@ -45,7 +45,7 @@ internal partial class Module1
 
     internal static unsafe void IncrementIterator(std.TreeContainer.const_iterator* _It)
     {
-        if (!vt((std._Iterator_base_aux*)_It))
+        if (!_Has_container((std._Iterator_base_aux*)_It))
         {
             _invalid_parameter_noinfo();
         }
@@ -76,14 +76,14 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.bz* AdvanceIterator(std.bz* _This, int _Off)
+    internal static unsafe std._Vector_iterator* AdvanceIterator(std._Vector_iterator* _This, int _Off)
     {
-        MoveIterator((std.TreeIterator*)_This, _Off);
-        std.bz* result = _This;
+        MoveIterator((std._Vector_const_iterator*)_This, _Off);
+        std._Vector_iterator* result = _This;
         return result;
     }
 
-    internal static unsafe std.TreeIterator* InitIterator(std.TreeIterator* _This, CItemForStorage** _Ptr, std._Container_base_aux* _Pvector)
+    internal static unsafe std._Vector_const_iterator* InitIterator(std._Vector_const_iterator* _This, CItemForStorage** _Ptr, std._Container_base_aux* _Pvector)
     {
         ResetIterator((std.cn*)_This);
         if (_Pvector == null || (uint)(*(int*)((nint)_Pvector + 12)) > (nuint)_Ptr ||
@@ -92,15 +92,15 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
 
-        vq((std._Iterator_base_aux*)_This, _Pvector);
+        _Set_container((std._Iterator_base_aux*)_This, _Pvector);
         *(int*)((nint)_This + 4) = (int)_Ptr;
         return _This;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IteratorEquals(std.TreeIterator* _This, std.TreeIterator* _Right)
+    internal static unsafe bool IteratorEquals(std._Vector_const_iterator* _This, std._Vector_const_iterator* _Right)
     {
-        if (!vt((std._Iterator_base_aux*)_This) || !vs((std._Iterator_base_aux*)_This, (std._Iterator_base_aux*)_Right))
+        if (!_Has_container((std._Iterator_base_aux*)_This) || !_Same_container((std._Iterator_base_aux*)_This, (std._Iterator_base_aux*)_Right))
         {
             _invalid_parameter_noinfo();
         }
@@ -177,23 +177,23 @@ internal partial class Module1
         AllocatePointerCopy(_Ptr, _Val);
     }
 
-    internal static unsafe std.TreeIterator* MoveIterator(std.TreeIterator* _This, int _Off)
+    internal static unsafe std._Vector_const_iterator* MoveIterator(std._Vector_const_iterator* _This, int _Off)
     {
-        if (!vt((std._Iterator_base_aux*)_This))
+        if (!_Has_container((std._Iterator_base_aux*)_This))
         {
             _invalid_parameter_noinfo();
         }
 
         if ((uint)(*(int*)((nint)_This + 4) + _Off * 4) >
-            (uint)(*(int*)((nint)vr((std._Iterator_base_aux*)_This) + 16)) ||
+            (uint)(*(int*)((nint)_Getmycont((std._Iterator_base_aux*)_This) + 16)) ||
             (uint)(*(int*)((nint)_This + 4) + _Off * 4) <
-            (uint)(*(int*)((nint)vr((std._Iterator_base_aux*)_This) + 12)))
+            (uint)(*(int*)((nint)_Getmycont((std._Iterator_base_aux*)_This) + 12)))
         {
             _invalid_parameter_noinfo();
         }
 
         *(int*)((nint)_This + 4) = *(int*)((nint)_This + 4) + _Off * 4;
-        std.TreeIterator* result = _This;
+        std._Vector_const_iterator* result = _This;
         return result;
     }
 
@@ -203,7 +203,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe CItemForStorage** LowerBoundPointer(std.bn* _This, CItemForStorage** _First, CItemForStorage** _Last,
+    internal static unsafe CItemForStorage** MoveIntoRawStorage(std.vector* _This, CItemForStorage** _First, CItemForStorage** _Last,
         CItemForStorage** _Ptr)
     {
         CItemForStorage** result = acc(_First, _Last, _Ptr, (std.NativeCopyHelper*)((nint)_This + 8));

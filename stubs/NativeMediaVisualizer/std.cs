@@ -7,10 +7,10 @@ namespace std
 {
     internal struct _Tree_nod { internal struct _Node { } }
     internal struct TreeContainer { internal struct const_iterator { } }
-    internal struct TreeIterator { }
+    internal struct _Vector_const_iterator { }
     internal struct NodeAllocator { }
-    internal struct bn { }
-    internal struct bz { }
+    internal struct vector { }
+    internal struct _Vector_iterator { }
     internal struct ck { }
     internal struct cm { }
     internal struct cn { }
@@ -35,10 +35,10 @@ internal unsafe partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern std._Tree_nod._Node* _Allocate(uint _Count, int __unnamed001);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void deallocate(std.NodeAllocator* _This, std._Tree_nod._Node* _Ptr, uint __unnamed001);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void vp(std._Iterator_base_aux* _This);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void vq(std._Iterator_base_aux* _This, std._Container_base_aux* _Pcont);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern std._Container_base_aux* vr(std._Iterator_base_aux* _This);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool vs(std._Iterator_base_aux* _This, std._Iterator_base_aux* _Other);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool vt(std._Iterator_base_aux* _This);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void _Set_container(std._Iterator_base_aux* _This, std._Container_base_aux* _Pcont);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern std._Container_base_aux* _Getmycont(std._Iterator_base_aux* _This);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool _Same_container(std._Iterator_base_aux* _This, std._Iterator_base_aux* _Other);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] [return: MarshalAs(UnmanagedType.U1)] internal static extern bool _Has_container(std._Iterator_base_aux* _This);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern CItemForStorage** acc(CItemForStorage** _First, CItemForStorage** _Last, CItemForStorage** _Val, std.NativeCopyHelper* _Pred);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void acg(CItemForStorage** _First, uint _Count, CItemForStorage** _Val);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern CItemForStorage** acl(CItemForStorage** _First, CItemForStorage** _Last, CItemForStorage** _Dest, std.NativeCopyHelper* _Al);
