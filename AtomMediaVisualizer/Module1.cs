@@ -197,9 +197,9 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe MyUserControl GetUserControl(Microsoft.VisualC.MFC.bk* _This)
+    internal static unsafe MyUserControl GetUserControl(Microsoft.VisualC.MFC.CWinFormsControl<MyUserControl>* _This)
     {
-        MyUserControl result = GetHandleTarget((bp*)((nint)_This + 200));
+        MyUserControl result = GetHandleTarget((gcroot<MyUserControl>*)((nint)_This + 200));
         return result;
     }
 
@@ -258,7 +258,7 @@ internal partial class Module1
         return _This;
     }
 
-    internal static unsafe MyUserControl GetHandleTarget(bp* _This)
+    internal static unsafe MyUserControl GetHandleTarget(gcroot<MyUserControl>* _This)
     {
         MyUserControl result;
         nint value = new IntPtr(*(int*)_This);
@@ -561,7 +561,7 @@ internal partial class Module1
     }
 
     [DebuggerStepThrough]
-    internal static unsafe void FreeUserControlHandle(bp* _This)
+    internal static unsafe void FreeUserControlHandle(gcroot<MyUserControl>* _This)
     {
         nint value = new IntPtr(*(int*)_This);
         GCHandle gchandle = (GCHandle)value;
@@ -570,7 +570,7 @@ internal partial class Module1
     }
 
     [DebuggerStepThrough]
-    internal static unsafe eb* AllocMiddleManHandle(eb* _This)
+    internal static unsafe gcroot<MiddleMan>* AllocMiddleManHandle(gcroot<MiddleMan>* _This)
     {
         nint nintValue = (nint)GCHandle.Alloc(null);
         var handle = (IntPtr)nintValue;
@@ -580,7 +580,7 @@ internal partial class Module1
     }
 
     [DebuggerStepThrough]
-    internal static unsafe void FreeMiddleManHandle(eb* _This)
+    internal static unsafe void FreeMiddleManHandle(gcroot<MiddleMan>* _This)
     {
         nint value = new IntPtr(*(int*)_This);
         GCHandle gchandle = (GCHandle)value;
@@ -589,16 +589,16 @@ internal partial class Module1
     }
 
     [DebuggerStepThrough]
-    internal static unsafe eb* SetMiddleManTarget(eb* _This, MiddleMan t)
+    internal static unsafe gcroot<MiddleMan>* SetMiddleManTarget(gcroot<MiddleMan>* _This, MiddleMan t)
     {
         nint value = new IntPtr(*(int*)_This);
         GCHandle gchandle = (GCHandle)value;
         gchandle.Target = t;
-        eb* result = _This;
+        gcroot<MiddleMan>* result = _This;
         return result;
     }
 
-    internal static unsafe MiddleMan GetMiddleManTarget(eb* _This)
+    internal static unsafe MiddleMan GetMiddleManTarget(gcroot<MiddleMan>* _This)
     {
         nint value = new IntPtr(*(int*)_This);
         GCHandle gchandle = (GCHandle)value;
@@ -606,7 +606,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe MiddleMan GetMiddleManTargetCopy(eb* _This)
+    internal static unsafe MiddleMan GetMiddleManTargetCopy(gcroot<MiddleMan>* _This)
     {
         nint value = new IntPtr(*(int*)_This);
         GCHandle gchandle = (GCHandle)value;
@@ -614,14 +614,14 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe AFX_MSGMAP* GetMessageMap(Microsoft.VisualC.MFC.bk* _This)
+    internal static unsafe AFX_MSGMAP* GetMessageMap(Microsoft.VisualC.MFC.CWinFormsControl<MyUserControl>* _This)
     {
         AFX_MSGMAP* cMyUserControltheMessageMap = abe();
         return cMyUserControltheMessageMap;
     }
 
     [DebuggerStepThrough]
-    internal static unsafe bp* AllocUserControlHandle(bp* _This)
+    internal static unsafe gcroot<MyUserControl>* AllocUserControlHandle(gcroot<MyUserControl>* _This)
     {
         nint nintValue = (nint)GCHandle.Alloc(null);
         var handle = (IntPtr)nintValue;
@@ -631,17 +631,17 @@ internal partial class Module1
     }
 
     [DebuggerStepThrough]
-    internal static unsafe bp* SetUserControlTarget(bp* _This, MyUserControl t)
+    internal static unsafe gcroot<MyUserControl>* SetUserControlTarget(gcroot<MyUserControl>* _This, MyUserControl t)
     {
         nint nintValue = new IntPtr(*(int*)_This);
         var gchandle = (GCHandle)nintValue;
         gchandle.Target = t;
 
-        bp* result = _This;
+        gcroot<MyUserControl>* result = _This;
         return result;
     }
 
-    internal static unsafe HWND__* GetControlHandle(Microsoft.VisualC.MFC.bk* _This)
+    internal static unsafe HWND__* GetControlHandle(Microsoft.VisualC.MFC.CWinFormsControl<MyUserControl>* _This)
     {
         var result = GetUserControl(_This).Handle.ToPointer();
         return (HWND__*)result;

@@ -21,8 +21,8 @@ internal struct AFX_EXCEPTION_LINK { }
 
 namespace Microsoft.VisualC.MFC
 {
-    // CWinFormsControl<MyUserControl> and its CWnd-derived base
-    internal struct bk { }
+    // CWinFormsControl<MyUserControl> (afxwinforms.h) and its CWnd-derived base
+    internal struct CWinFormsControl<TManagedControl> { }
     internal struct bl { }
     internal struct CControlCreationInfo { internal enum HandleKind { } }
     internal struct CControlCreationInfoEx { }

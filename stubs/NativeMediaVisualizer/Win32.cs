@@ -12,9 +12,8 @@ internal struct _RTL_CRITICAL_SECTION { }
 internal struct _GUID { }
 internal struct IUnknown { }
 internal struct IStream { }
-// gcroot<MyUserControl> and gcroot<MiddleMan> (vcclr.h)
-internal struct bp { }
-internal struct eb { }
+// gcroot<T^> (vcclr.h): a GCHandle to a managed object held by native code (gcroot<MyUserControl^>, gcroot<MiddleMan^>)
+internal struct gcroot<T> { }
 
 // The Windows API functions the native half calls: native entry points, declared only.
 internal unsafe partial class Module1
