@@ -408,7 +408,7 @@ internal partial class Module1
 
     internal static unsafe void HandleResize(CWnd* _This, uint nType, int cx, int cy)
     {
-        ana(_This);
+        Default(_This);
     }
 
     internal static unsafe int GetRectHeight(CRect* _This)
@@ -439,7 +439,7 @@ internal partial class Module1
 
     internal static unsafe void ForwardGetMinMaxInfo(CWnd* _This, tagMINMAXINFO* lpMMI)
     {
-        ana(_This);
+        Default(_This);
     }
 
     internal static int _AfxInitManaged()
@@ -700,7 +700,7 @@ internal partial class Module1
 
     internal static unsafe void MoveWindowRect(CWnd* _This, tagRECT* lpRect, int bRepaint)
     {
-        agn(_This, *(int*)lpRect, *(int*)((nint)lpRect + 4), *(int*)((nint)lpRect + 8) - *(int*)lpRect,
+        MoveWindow(_This, *(int*)lpRect, *(int*)((nint)lpRect + 4), *(int*)((nint)lpRect + 8) - *(int*)lpRect,
             *(int*)((nint)lpRect + 12) - *(int*)((nint)lpRect + 4), bRepaint);
     }
 
@@ -711,7 +711,7 @@ internal partial class Module1
 
     internal static unsafe int CreateDialogFromId(CDialog* _This, uint nIDTemplate, CWnd* pParentWnd)
     {
-        var result = agp(_This, (ushort)nIDTemplate, pParentWnd);
+        var result = Create(_This, (ushort)nIDTemplate, pParentWnd);
         return result;
     }
 
@@ -754,7 +754,7 @@ internal partial class Module1
 
     internal static unsafe int InitAppInstance(CNET_MediaVisualizerApp* _This)
     {
-        ath((CWinApp*)_This);
+        InitInstance((CWinApp*)_This);
         atg();
         AfxEnableControlContainer(null);
 
@@ -837,7 +837,7 @@ internal partial class Module1
 
     internal static unsafe CArchive* SerializeItemCollection(CArchive* ar, CItemForStorageCollection** pOb)
     {
-        var num = anf(ar, ahy());
+        var num = ReadObject(ar, ahy());
         *(int*)pOb = (int)num;
 
         return ar;
@@ -987,7 +987,7 @@ internal partial class Module1
 
     internal static unsafe CArchive* SerializePictureCollection(CArchive* ar, CPictureForStorage** pOb)
     {
-        var num = anf(ar, akg());
+        var num = ReadObject(ar, akg());
         *(int*)pOb = (int)num;
 
         return ar;
@@ -996,7 +996,7 @@ internal partial class Module1
     internal static unsafe CArchive* SerializeAnsiString(CArchive* _This, NativeAssignHelper* str)
     {
         AfxWriteStringLength(_This, (uint)atp((bm*)str), 0);
-        atr(_This, (void*)ams((bm*)str), (uint)atp((bm*)str));
+        Write(_This, (void*)ams((bm*)str), (uint)atp((bm*)str));
 
         var result = _This;
         return result;
@@ -1005,7 +1005,7 @@ internal partial class Module1
     internal static unsafe CArchive* SerializeWideString(CArchive* _This, bi* str)
     {
         AfxWriteStringLength(_This, (uint)aub((cs*)str), 1);
-        atr(_This, (void*)ans((cs*)str), (uint)(aub((cs*)str) * 2));
+        Write(_This, (void*)ans((cs*)str), (uint)(aub((cs*)str) * 2));
 
         var result = _This;
         return result;

@@ -32,21 +32,21 @@ internal struct COccManager { }
 // The MFC functions and members the native half calls: native entry points, declared only.
 internal unsafe partial class Module1
 {
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern int ana(CWnd* _This);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void agn(CWnd* _This, int x, int y, int nWidth, int nHeight, int bRepaint);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern int agp(CDialog* _This, ushort nIDTemplate, CWnd* pParentWnd);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern int Default(CWnd* _This);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void MoveWindow(CWnd* _This, int x, int y, int nWidth, int nHeight, int bRepaint);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern int Create(CDialog* _This, ushort nIDTemplate, CWnd* pParentWnd);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void arz(CWnd* _This);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void ars(CCmdTarget* _This);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern CRuntimeClass* arw();
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern CRuntimeClass* atn();
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void ary(Microsoft.VisualC.MFC.CControlCreationInfo* _This);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern int ath(CWinApp* _This);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern int InitInstance(CWinApp* _This);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern int ati(CWinApp* _This);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void atg();
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern CArchive* auq(CArchive* _This, int i);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern CArchive* aur(CArchive* _This, int* i);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void atr(CArchive* _This, void* lpBuf, uint nMax);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern CObject* anf(CArchive* _This, CRuntimeClass* pClass);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void Write(CArchive* _This, void* lpBuf, uint nMax);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern CObject* ReadObject(CArchive* _This, CRuntimeClass* pClass);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void AfxWriteStringLength(CArchive* ar, uint nLength, int bUnicode);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void AfxClassInit(CRuntimeClass* pNewClass);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void AfxEnableControlContainer(COccManager* pOccManager);
