@@ -930,7 +930,7 @@ internal partial class Module1
     internal static unsafe Status SaveImageToStream(Image* _This, IStream* stream, _GUID* clsidEncoder, EncoderParameters* encoderParams)
     {
         Status result;
-        result = wr(_This, GdipSaveImageToStream(*(int*)((nint)_This + 4), stream, clsidEncoder, encoderParams));
+        result = SetStatus(_This, GdipSaveImageToStream(*(int*)((nint)_This + 4), stream, clsidEncoder, encoderParams));
         return result;
     }
 
@@ -971,8 +971,8 @@ internal partial class Module1
         else
         {
             *(int*)((nint)to + 56) = *(int*)((nint)_This + 56);
-            *(int*)((nint)to + 60) = (int)ajs(*(int*)((nint)_This + 60), 0, 0, (int)ajl(*(int*)((nint)_This + 60)),
-                (int)ajm(*(int*)((nint)_This + 60)), ajn(*(int*)((nint)_This + 60)));
+            *(int*)((nint)to + 60) = (int)Clone(*(int*)((nint)_This + 60), 0, 0, (int)GetWidth(*(int*)((nint)_This + 60)),
+                (int)GetHeight(*(int*)((nint)_This + 60)), GetPixelFormat(*(int*)((nint)_This + 60)));
             result = true;
         }
 

@@ -21,10 +21,10 @@ internal unsafe partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern Gdiplus.Status GdipSaveImageToStream(int image, IStream* stream, _GUID* clsidEncoder, Gdiplus.EncoderParameters* encoderParams);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern Gdiplus.Status GdipGetImageEncodersSize(uint* numEncoders, uint* size);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern Gdiplus.Status GdipGetImageEncoders(uint numEncoders, uint size, Gdiplus.ImageCodecInfo* encoders);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern Gdiplus.Status wr(Gdiplus.Image* _This, Gdiplus.Status status);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern Gdiplus.Status SetStatus(Gdiplus.Image* _This, Gdiplus.Status status);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void aji(Gdiplus.Image* _This);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern uint ajl(int _This);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern uint ajm(int _This);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern int ajn(int _This);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern Gdiplus.Bitmap* ajs(int _This, int x, int y, int width, int height, int format);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern uint GetWidth(int _This);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern uint GetHeight(int _This);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern int GetPixelFormat(int _This);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern Gdiplus.Bitmap* Clone(int _This, int x, int y, int width, int height, int format);
 }
