@@ -851,16 +851,16 @@ internal partial class Module1
 
     internal static unsafe void ResetItemStorage(CItemForStorage* _This)
     {
-        ato((bm*)((nint)_This + 4));
-        ato((bm*)((nint)_This + 8));
-        ato((bm*)((nint)_This + 12));
+        Empty((CSimpleStringT<sbyte>*)((nint)_This + 4));
+        Empty((CSimpleStringT<sbyte>*)((nint)_This + 8));
+        Empty((CSimpleStringT<sbyte>*)((nint)_This + 12));
         *(long*)((nint)_This + 16) = 0L;
-        ato((bm*)((nint)_This + 24));
-        ato((bm*)((nint)_This + 28));
-        ato((bm*)((nint)_This + 32));
-        ato((bm*)((nint)_This + 36));
+        Empty((CSimpleStringT<sbyte>*)((nint)_This + 24));
+        Empty((CSimpleStringT<sbyte>*)((nint)_This + 28));
+        Empty((CSimpleStringT<sbyte>*)((nint)_This + 32));
+        Empty((CSimpleStringT<sbyte>*)((nint)_This + 36));
         *(int*)((nint)_This + 40) = 0;
-        auc((cs*)((nint)_This + 44));
+        Empty((CSimpleStringT<char>*)((nint)_This + 44));
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -882,7 +882,7 @@ internal partial class Module1
             amw((NativeAssignHelper*)((nint)to + 32), (NativeAssignHelper*)((nint)_This + 32));
             amw((NativeAssignHelper*)((nint)to + 36), (NativeAssignHelper*)((nint)_This + 36));
             *(int*)((nint)to + 40) = *(int*)((nint)_This + 40);
-            arb((bi*)((nint)to + 44), (bi*)((nint)_This + 44));
+            arb((CStringW*)((nint)to + 44), (CStringW*)((nint)_This + 44));
             result = true;
         }
 
@@ -995,23 +995,23 @@ internal partial class Module1
 
     internal static unsafe CArchive* SerializeAnsiString(CArchive* _This, NativeAssignHelper* str)
     {
-        AfxWriteStringLength(_This, (uint)atp((bm*)str), 0);
-        Write(_This, (void*)ams((bm*)str), (uint)atp((bm*)str));
+        AfxWriteStringLength(_This, (uint)GetLength((CSimpleStringT<sbyte>*)str), 0);
+        Write(_This, (void*)ams((CSimpleStringT<sbyte>*)str), (uint)GetLength((CSimpleStringT<sbyte>*)str));
 
         var result = _This;
         return result;
     }
 
-    internal static unsafe CArchive* SerializeWideString(CArchive* _This, bi* str)
+    internal static unsafe CArchive* SerializeWideString(CArchive* _This, CStringW* str)
     {
-        AfxWriteStringLength(_This, (uint)aub((cs*)str), 1);
-        Write(_This, (void*)ans((cs*)str), (uint)(aub((cs*)str) * 2));
+        AfxWriteStringLength(_This, (uint)GetLength((CSimpleStringT<char>*)str), 1);
+        Write(_This, (void*)ans((CSimpleStringT<char>*)str), (uint)(GetLength((CSimpleStringT<char>*)str) * 2));
 
         var result = _This;
         return result;
     }
 
-    internal static unsafe cq* InitByteBuffer(cq* _This, uint nElements)
+    internal static unsafe CTempBuffer<sbyte>* InitByteBuffer(CTempBuffer<sbyte>* _This, uint nElements)
     {
         *(int*)_This = 0;
 
@@ -1019,7 +1019,7 @@ internal partial class Module1
         return _This;
     }
 
-    internal static unsafe void ReleaseByteBuffer(cq* _This)
+    internal static unsafe void ReleaseByteBuffer(CTempBuffer<sbyte>* _This)
     {
         if (!(*(int*)_This == (nint)_This + 4))
         {
@@ -1027,13 +1027,13 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe sbyte* GetByteBufferData(cq* _This)
+    internal static unsafe sbyte* GetByteBufferData(CTempBuffer<sbyte>* _This)
     {
         sbyte* result = (sbyte*)*(int*)_This;
         return result;
     }
 
-    internal static unsafe cr* InitCharBuffer(cr* _This, uint nElements)
+    internal static unsafe CTempBuffer<char>* InitCharBuffer(CTempBuffer<char>* _This, uint nElements)
     {
         *(int*)_This = 0;
 
@@ -1041,7 +1041,7 @@ internal partial class Module1
         return _This;
     }
 
-    internal static unsafe void ReleaseCharBuffer(cr* _This)
+    internal static unsafe void ReleaseCharBuffer(CTempBuffer<char>* _This)
     {
         if (!(*(int*)_This == (nint)_This + 4))
         {
@@ -1049,35 +1049,35 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe char* GetCharBufferData(cr* _This)
+    internal static unsafe char* GetCharBufferData(CTempBuffer<char>* _This)
     {
         char* result = (char*)*(int*)_This;
         return result;
     }
 
-    internal static unsafe sbyte* AllocByteBuffer(cq* _This, uint nElements)
+    internal static unsafe sbyte* AllocByteBuffer(CTempBuffer<sbyte>* _This, uint nElements)
     {
-        var result = EnsureByteCapacity(_This, ale(nElements, 1u));
+        var result = EnsureByteCapacity(_This, AtlMultiplyThrow(nElements, 1u));
         return result;
     }
 
-    internal static unsafe void FreeByteBuffer(cq* _This)
+    internal static unsafe void FreeByteBuffer(CTempBuffer<sbyte>* _This)
     {
         FreeMemoryBlock((void*)*(int*)_This);
     }
 
-    internal static unsafe char* AllocCharBuffer(cr* _This, uint nElements)
+    internal static unsafe char* AllocCharBuffer(CTempBuffer<char>* _This, uint nElements)
     {
-        var result = EnsureCharCapacity(_This, ale(nElements, 2u));
+        var result = EnsureCharCapacity(_This, AtlMultiplyThrow(nElements, 2u));
         return result;
     }
 
-    internal static unsafe void FreeCharBuffer(cr* _This)
+    internal static unsafe void FreeCharBuffer(CTempBuffer<char>* _This)
     {
         FreeMemoryBlock((void*)*(int*)_This);
     }
 
-    internal static unsafe sbyte* EnsureByteCapacity(cq* _This, uint nBytes)
+    internal static unsafe sbyte* EnsureByteCapacity(CTempBuffer<sbyte>* _This, uint nBytes)
     {
         if (nBytes > 128u)
         {
@@ -1092,7 +1092,7 @@ internal partial class Module1
         return memory;
     }
 
-    internal static unsafe char* EnsureCharCapacity(cr* _This, uint nBytes)
+    internal static unsafe char* EnsureCharCapacity(CTempBuffer<char>* _This, uint nBytes)
     {
         if (nBytes > 128u)
         {
@@ -1107,7 +1107,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void AllocByteBufferHeap(cq* _This, uint nBytes)
+    internal static unsafe void AllocByteBufferHeap(CTempBuffer<sbyte>* _This, uint nBytes)
     {
         var ptr = (sbyte*)MallocBytes(nBytes);
         if (ptr == null)
@@ -1118,7 +1118,7 @@ internal partial class Module1
         *(int*)_This = (int)ptr;
     }
 
-    internal static unsafe void AllocCharBufferHeap(cr* _This, uint nBytes)
+    internal static unsafe void AllocCharBufferHeap(CTempBuffer<char>* _This, uint nBytes)
     {
         var ptr = (char*)MallocBytes(nBytes);
         if (ptr == null)

@@ -20,7 +20,7 @@ internal struct CItemForStorage
     [FieldOffset(32)] internal NativeAssignHelper str_20;
     [FieldOffset(36)] internal NativeAssignHelper str_24;
     [FieldOffset(40)] internal int source_param;
-    [FieldOffset(44)] internal bi wstr_2C;
+    [FieldOffset(44)] internal CStringW wstr_2C;
 }
 
 // A stored picture: a CItemForStorage followed by a value and a bitmap handle (CopyPictureStorage).

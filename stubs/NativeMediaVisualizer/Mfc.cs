@@ -1,4 +1,4 @@
-// Stand-in for the MFC classes (afx.h, afxwin.h, afxwinforms.h) that AtomMediaVisualizer's native half names:
+// Stand-in for the MFC classes (afx.h, afxstr.h, afxwin.h, afxwinforms.h) that AtomMediaVisualizer's native half names:
 // opaque structs and the functions it calls, declared only: outside code that does not exist here.
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
@@ -18,6 +18,8 @@ internal struct CPoint { }
 internal struct AFX_MSGMAP { }
 internal struct AFX_CLASSINIT { }
 internal struct AFX_EXCEPTION_LINK { }
+// afxstr.h's wide string, CStringT<wchar_t, StrTraitMFC<wchar_t>>
+internal struct CStringW { }
 
 namespace Microsoft.VisualC.MFC
 {
