@@ -789,7 +789,7 @@ internal partial class Module1
     internal static unsafe int ReadVariantObject(CBlob* _This, CObject** pObj, tagVARIANT* pVar)
     {
         tagSAFEARRAY* itemValue = (tagSAFEARRAY*)*(int*)((nint)pVar + 8);
-        int result = ahl(_This, pObj, itemValue);
+        int result = SafeArrayToObject(_This, pObj, itemValue);
 
         return result;
     }
@@ -798,7 +798,7 @@ internal partial class Module1
     {
         VariantInit(pVar);
         *(short*)pVar = 8209;
-        *(int*)((nint)pVar + 8) = (int)ahk(_This, pObj);
+        *(int*)((nint)pVar + 8) = (int)ObjectToSafeArray(_This, pObj);
 
         int result = 1;
         return result;
@@ -806,7 +806,7 @@ internal partial class Module1
 
     internal static unsafe void* SerializeToBuffer(CObjectTransporter* _This, CObject* pobj, int* len)
     {
-        void* result = (void*)ahi((CBlob*)_This, pobj, len);
+        void* result = (void*)ObjectToBuffer((CBlob*)_This, pobj, len);
         return result;
     }
 
@@ -814,7 +814,7 @@ internal partial class Module1
     internal static unsafe bool DeserializeFromBuffer(CObjectTransporter* _This, CObject** pobj, void* pbuf, int len)
     {
         bool result;
-        if (ahj((CBlob*)_This, pobj, (byte*)pbuf, len) != 0)
+        if (BufferToObject((CBlob*)_This, pobj, (byte*)pbuf, len) != 0)
         {
             bool flag = true;
             result = flag;
@@ -837,7 +837,7 @@ internal partial class Module1
 
     internal static unsafe CArchive* SerializeItemCollection(CArchive* ar, CItemForStorageCollection** pOb)
     {
-        var num = ReadObject(ar, ahy());
+        var num = ReadObject(ar, GetItemCollectionThisClass());
         *(int*)pOb = (int)num;
 
         return ar;
@@ -987,7 +987,7 @@ internal partial class Module1
 
     internal static unsafe CArchive* SerializePictureCollection(CArchive* ar, CPictureForStorage** pOb)
     {
-        var num = ReadObject(ar, akg());
+        var num = ReadObject(ar, GetPictureThisClass());
         *(int*)pOb = (int)num;
 
         return ar;

@@ -55,12 +55,12 @@ internal unsafe partial class Module1
 {
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void wo(CPlotForStoragePoint* _This, CPlotForStoragePoint* __that);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern void wm(CPlotForStoragePoint* _This);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern CRuntimeClass* ahy();
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern CRuntimeClass* akg();
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern CRuntimeClass* GetItemCollectionThisClass();
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern CRuntimeClass* GetPictureThisClass();
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern AFX_MSGMAP* abe();
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern AFX_MSGMAP* agu();
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern byte* ahi(CBlob* _This, CObject* pObj, int* len);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern int ahj(CBlob* _This, CObject** pObj, byte* pBuf, int len);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern tagSAFEARRAY* ahk(CBlob* _This, CObject* pObj);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern int ahl(CBlob* _This, CObject** pObj, tagSAFEARRAY* psa);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern byte* ObjectToBuffer(CBlob* _This, CObject* pObj, int* len);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern int BufferToObject(CBlob* _This, CObject** pObj, byte* pBuf, int len);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern tagSAFEARRAY* ObjectToSafeArray(CBlob* _This, CObject* pObj);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern int SafeArrayToObject(CBlob* _This, CObject** pObj, tagSAFEARRAY* psa);
 }
