@@ -463,7 +463,7 @@ internal partial class Module1
         AfxTryCleanup();
     }
 
-    internal static unsafe CArchive* AdvanceArchive(CArchive* _This, int i)
+    internal static unsafe CArchive* WriteArchiveValue(CArchive* _This, int i)
     {
         var result = auq(_This, i);
         return result;
@@ -985,7 +985,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe CArchive* SerializePictureCollection(CArchive* ar, CPictureForStorage** pOb)
+    internal static unsafe CArchive* SerializePicture(CArchive* ar, CPictureForStorage** pOb)
     {
         var num = ReadObject(ar, GetPictureThisClass());
         *(int*)pOb = (int)num;
@@ -1157,7 +1157,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe CArchive* SeekArchiveUnsigned(CArchive* _This, uint u)
+    internal static unsafe CArchive* WriteArchiveUnsigned(CArchive* _This, uint u)
     {
         var result = auq(_This, (int)u);
         return result;
