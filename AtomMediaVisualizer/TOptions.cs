@@ -122,13 +122,12 @@ namespace AtomMediaVisualizer
          {
             // Load and parse the file
             XmlElement RootElement = null;
-            XmlDocument XMLDocument = null;
 
             // Store the root of the document
             RootElement = null;
 
             // Create the main XML document
-            XMLDocument = new XmlDocument();
+            XmlDocument XMLDocument = new XmlDocument();
             // With no resolver, loading does not fetch any external DTD or entity that the file
             // refers to.
             XMLDocument.XmlResolver = null;
