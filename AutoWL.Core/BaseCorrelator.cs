@@ -221,8 +221,8 @@ namespace AutoWL
         {
             ScanResult2D result = null;
             if (double.IsNaN(m_median)) throw new ApplicationException("Median is not computed.");
-            int numC1 = C.dk(numC1Pow2);
-            int numC2 = C.dk(numC2Pow2);
+            int numC1 = C.Pow2(numC1Pow2);
+            int numC2 = C.Pow2(numC2Pow2);
             m_scanStatus2D = new ScanStatus2D(m_median, GetRoughMaximum(), numC1, numC2);
             m_scanStatus = m_scanStatus2D;
             

@@ -37,7 +37,7 @@ namespace AutoWL
         /// <summary>
         /// Возвращает 2 в степени n.
         /// </summary>
-        public static int dk(int n)
+        public static int Pow2(int n)
         {
             return 1 << n;
         }
@@ -45,7 +45,7 @@ namespace AutoWL
         /// <summary>
         /// Значение полинома с коэффициентами pCoeffs (от младшего) в точке x.
         /// </summary>
-        public static double du(double x, double* pCoeffs, int coeffsLength)
+        public static double EvaluatePolynomial(double x, double* pCoeffs, int coeffsLength)
         {
             double value = 0;
             for (int i = coeffsLength - 1; i >= 0; --i)
@@ -56,16 +56,16 @@ namespace AutoWL
         /// <summary>
         /// pOut[i] = полином(pIn[i] + startPixel).
         /// </summary>
-        public static void ds(double startPixel, double* pOut, double* pIn, int length, double* pCoeffs, int coeffsLength)
+        public static void TransformPeaks(double startPixel, double* pOut, double* pIn, int length, double* pCoeffs, int coeffsLength)
         {
             for (int i = 0; i < length; ++i)
-                pOut[i] = du(pIn[i] + startPixel, pCoeffs, coeffsLength);
+                pOut[i] = EvaluatePolynomial(pIn[i] + startPixel, pCoeffs, coeffsLength);
         }
 
         /// <summary>
         /// pOut[i] = c0 + c1 * x + c2 * x * x, где x = pIn[i] + startPixel.
         /// </summary>
-        public static void ds(double startPixel, double* pOut, double* pIn, int length, double c0, double c1, double c2)
+        public static void TransformPeaks(double startPixel, double* pOut, double* pIn, int length, double c0, double c1, double c2)
         {
             for (int i = 0; i < length; ++i)
             {
@@ -78,7 +78,7 @@ namespace AutoWL
         /// Дискретизует координаты пиков на сетку из outLength отсчётов, покрывающую [minValue, maxValue]:
         /// каждый пик в диапазоне прибавляет 1 к ближайшему отсчёту.
         /// </summary>
-        public static void dr(double* pOut, int outLength, double* pPeaks, int peaksLength, double minValue, double maxValue)
+        public static void DiscretizePeaks(double* pOut, int outLength, double* pPeaks, int peaksLength, double minValue, double maxValue)
         {
             for (int i = 0; i < outLength; ++i)
                 pOut[i] = 0;
@@ -97,7 +97,7 @@ namespace AutoWL
         /// <summary>
         /// Разворачивает массив на месте.
         /// </summary>
-        public static void dv(double* pArray, int length)
+        public static void Reverse(double* pArray, int length)
         {
             for (int i = 0, j = length - 1; i < j; ++i, --j)
             {
@@ -110,7 +110,7 @@ namespace AutoWL
         /// <summary>
         /// Поэлементно умножает комплексные массивы: pInOut[i] *= pIn[i].
         /// </summary>
-        public static void dt(complex* pInOut, complex* pIn, int n)
+        public static void MulComplexArrays(complex* pInOut, complex* pIn, int n)
         {
             for (int i = 0; i < n; ++i)
             {
