@@ -174,9 +174,9 @@ namespace AutoWL
             m_minSamplePeak = samplePeaks.Coords[0];
             m_samplePeaks = samplePeaks;
             m_standardPeaks = standardPeaks;
-            m_pTransformedSamplePeaks = (double*)C.@new((uint)(samplePeaks.Length * sizeof(double)));
-            m_pCorrelationResult = (double*)C.@new((uint)(n * sizeof(double)));
-            m_pCorrelationResultTemp = (double*)C.@new((uint)(n * sizeof(double)));
+            m_pTransformedSamplePeaks = (double*)Native.@new((uint)(samplePeaks.Length * sizeof(double)));
+            m_pCorrelationResult = (double*)Native.@new((uint)(n * sizeof(double)));
+            m_pCorrelationResultTemp = (double*)Native.@new((uint)(n * sizeof(double)));
         }
 
         /// <summary>
@@ -186,17 +186,17 @@ namespace AutoWL
         {
             if (m_pTransformedSamplePeaks != null)
             {
-                C.delete(m_pTransformedSamplePeaks);
+                Native.delete(m_pTransformedSamplePeaks);
                 m_pTransformedSamplePeaks = null;
             }
             if (m_pCorrelationResult != null)
             {
-                C.delete(m_pCorrelationResult);
+                Native.delete(m_pCorrelationResult);
                 m_pCorrelationResult = null;
             }
             if (m_pCorrelationResultTemp != null)
             {
-                C.delete(m_pCorrelationResultTemp);
+                Native.delete(m_pCorrelationResultTemp);
                 m_pCorrelationResultTemp = null;
             }
         }
@@ -221,8 +221,8 @@ namespace AutoWL
         {
             ScanResult2D result = null;
             if (double.IsNaN(m_median)) throw new ApplicationException("Median is not computed.");
-            int numC1 = C.Pow2(numC1Pow2);
-            int numC2 = C.Pow2(numC2Pow2);
+            int numC1 = Native.Pow2(numC1Pow2);
+            int numC2 = Native.Pow2(numC2Pow2);
             m_scanStatus2D = new ScanStatus2D(m_median, GetRoughMaximum(), numC1, numC2);
             m_scanStatus = m_scanStatus2D;
             

@@ -51,23 +51,23 @@ namespace AutoWL
         
         unsafe public static void DiscretizePeaksToRealArray(double* pOutFunction, int outFunctionLength, double* pPeaks, int peaksLength, double minValue, double maxValue)
         {
-            C.DiscretizePeaks(pOutFunction, outFunctionLength, pPeaks, peaksLength, minValue, maxValue);
+            Native.DiscretizePeaks(pOutFunction, outFunctionLength, pPeaks, peaksLength, minValue, maxValue);
         }
         
         unsafe public static void Reverse(double* pArray, int length)
         {
-            C.Reverse(pArray, length);
+            Native.Reverse(pArray, length);
         }
 
         unsafe public static double Transform(double @in, double* pCoeffs, int coeffsLength)
         {
-            return C.EvaluatePolynomial(@in, pCoeffs, coeffsLength);
+            return Native.EvaluatePolynomial(@in, pCoeffs, coeffsLength);
         }
 
         unsafe public static double Transform(double @in, double[] coeffs)
         {
             fixed (double* pCoeffs = coeffs)
-                return C.EvaluatePolynomial(@in, pCoeffs, coeffs.Length);
+                return Native.EvaluatePolynomial(@in, pCoeffs, coeffs.Length);
         }
 
         public static double Transform(double @in, Spline3 spline)
@@ -77,12 +77,12 @@ namespace AutoWL
         
         unsafe public static void TransformPeaks(double* pOutPeaks, double* pInPeaks, int length, double* pCoeffs, int coeffsLength, double startPixel)
         {
-            C.TransformPeaks(startPixel, pOutPeaks, pInPeaks, length, pCoeffs, coeffsLength);
+            Native.TransformPeaks(startPixel, pOutPeaks, pInPeaks, length, pCoeffs, coeffsLength);
         }
 
         unsafe public static void TransformPeaks(double* pOutPeaks, double* pInPeaks, int length, Spline3 spline, double startPixel)
         {
-            C.TransformPeaks(startPixel, pOutPeaks, pInPeaks, length, spline.C0, spline.C1, spline.C2);
+            Native.TransformPeaks(startPixel, pOutPeaks, pInPeaks, length, spline.C0, spline.C1, spline.C2);
         }
         
         unsafe public static void TransformPeaks(double[] outPeaks, double[] inPeaks, double[] coeffs, double startPixel)
@@ -90,7 +90,7 @@ namespace AutoWL
             fixed (double* pOutPeaks = outPeaks)
             fixed (double* pInPeaks = inPeaks)
             fixed (double* pCoeffs = coeffs)
-                C.TransformPeaks(startPixel, pOutPeaks, pInPeaks, inPeaks.Length, pCoeffs, coeffs.Length);
+                Native.TransformPeaks(startPixel, pOutPeaks, pInPeaks, inPeaks.Length, pCoeffs, coeffs.Length);
         }
 
         public static double[] TransformPeaks(double[] inPeaks, double[] coeffs, double startPixel)
@@ -102,7 +102,7 @@ namespace AutoWL
 
         unsafe public static void MulComplexArrays(complex* pInOut, complex* pIn, int n)
         {
-            C.MulComplexArrays(pInOut, pIn, n);
+            Native.MulComplexArrays(pInOut, pIn, n);
         }
 
         public static int ComputeNumberOfCounts(double from, double to, double delta)

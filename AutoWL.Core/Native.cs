@@ -16,7 +16,7 @@ namespace AutoWL
     /// <summary>
     /// Низкоуровневые процедуры: память, полиномы, массивы.
     /// </summary>
-    internal static unsafe class C
+    internal static unsafe class Native
     {
         /// <summary>
         /// Выделяет блок памяти размером size байт.
