@@ -42,8 +42,7 @@ namespace AutoWL
         {
             get
             {
-                double[] coeffs = _coeffs;
-                return coeffs;
+                return _coeffs;
             }
         }
 
@@ -59,8 +58,7 @@ namespace AutoWL
                 {
                     throw new InvalidOperationException("Coefficients length should be greater than 0.");
                 }
-                int result = Coeffs.Length - 1;
-                return result;
+                return Coeffs.Length - 1;
             }
         }
 
@@ -68,8 +66,7 @@ namespace AutoWL
         {
             get
             {
-                double result = Coeffs[0];
-                return result;
+                return Coeffs[0];
             }
             set
             {
@@ -81,8 +78,7 @@ namespace AutoWL
         {
             get
             {
-                double result = Coeffs[1];
-                return result;
+                return Coeffs[1];
             }
             set
             {
@@ -94,8 +90,7 @@ namespace AutoWL
         {
             get
             {
-                double result = Coeffs[2];
-                return result;
+                return Coeffs[2];
             }
             set
             {
@@ -107,8 +102,7 @@ namespace AutoWL
         {
             get
             {
-                double result = Coeffs[3];
-                return result;
+                return Coeffs[3];
             }
             set
             {
@@ -120,8 +114,7 @@ namespace AutoWL
         {
             get
             {
-                double result = Coeffs[4];
-                return result;
+                return Coeffs[4];
             }
             set
             {
@@ -133,8 +126,7 @@ namespace AutoWL
         {
             get
             {
-                double result = Coeffs[5];
-                return result;
+                return Coeffs[5];
             }
             set
             {
@@ -204,8 +196,7 @@ namespace AutoWL
 
         public double GetMedian()
         {
-            double result = From + (To - From) / 2.0;
-            return result;
+            return From + (To - From) / 2.0;
         }
     }
 
@@ -344,8 +335,7 @@ namespace AutoWL
         {
             get
             {
-                int length = _length;
-                return length;
+                return _length;
             }
             set
             {
@@ -361,8 +351,7 @@ namespace AutoWL
         {
             get
             {
-                double[] coords = _coords;
-                return coords;
+                return _coords;
             }
             set
             {
@@ -378,8 +367,7 @@ namespace AutoWL
         {
             get
             {
-                double[] values = _values;
-                return values;
+                return _values;
             }
             set
             {
