@@ -440,8 +440,7 @@ namespace AutoWL
 
         protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
         {
-            PropertyChangedEventHandler propertyChanged = null;
-            propertyChanged = _propertyChanged;
+            PropertyChangedEventHandler propertyChanged = _propertyChanged;
             if (propertyChanged != null)
             {
                 propertyChanged(value0, value1);
