@@ -380,8 +380,7 @@ namespace AutoWL
         /// <returns>Массив результатов медианы.</returns>
         public double[] ComputeMedian(double fromC1, double toC1, int numC1, double c2)
         {
-            double[] m_res = null;
-            m_res = new double[numC1];
+            double[] result = new double[numC1];
 
             m_scanStatus1D = new ScanStatus1D(double.NaN, double.NaN, GetRoughMaximum(), numC1);
             m_scanStatus = m_scanStatus1D;
@@ -404,12 +403,12 @@ namespace AutoWL
                 m_scanStatus1D.ComputedStartIndex = 0;
                 m_scanStatus1D.ComputedFinishIndex = i + 1;
                 median += mmm;
-                m_res[i] = mmm;
+                result[i] = mmm;
                 m_progressPercentage = Math.Min(100, (int)(i * progressStep));
             }
             m_median = median / numC1;
 
-            return m_res;
+            return result;
         }
 
         /// <summary>
