@@ -398,12 +398,12 @@ namespace AutoWL
                     return null;
                 }
                 FunctionPoint64F p = Correlate(fromC1 + step * i, c2);
-                double mmm = p.Value;
-                m_scanStatus1D.Values[i] = mmm;
+                double maximumValue = p.Value;
+                m_scanStatus1D.Values[i] = maximumValue;
                 m_scanStatus1D.ComputedStartIndex = 0;
                 m_scanStatus1D.ComputedFinishIndex = i + 1;
-                median += mmm;
-                result[i] = mmm;
+                median += maximumValue;
+                result[i] = maximumValue;
                 m_progressPercentage = Math.Min(100, (int)(i * progressStep));
             }
             m_median = median / numC1;
