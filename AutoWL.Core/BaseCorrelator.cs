@@ -229,7 +229,7 @@ namespace AutoWL
             // вспомогательные вычисления
             double stepC1 = CoreUtility.ComputeStep(c1Width, numC1);
             double stepC2 = CoreUtility.ComputeStep(fromC2, toC2, numC2);
-            double c12Radio = fromC2 - scanArea.C2;
+            double fromC2Offset = fromC2 - scanArea.C2;
             double progressStep = 100.0 / numC2;
             result = new ScanResult2D(numC1, numC2);
             result.RoughMedian = m_median;
@@ -240,7 +240,7 @@ namespace AutoWL
             {
                 // Вычисляем c2
                 double area_c2 = stepC2 * j;
-                double c12offset = (c12Radio + area_c2) * scanArea.C1C2Ratio;
+                double c12offset = (fromC2Offset + area_c2) * scanArea.C1C2Ratio;
                 area_c2 += fromC2;
 
                 // Внутренний цикл
