@@ -53,8 +53,7 @@ namespace NET_CameraPlugin
 
         public Config Clone()
         {
-            Config result = null;
-            result = new Config();
+            Config result = new Config();
 
             // A null name is not copied, so the clone keeps String.Empty from its constructor.
             if ( m_sCameraName != null ) result.m_sCameraName = m_sCameraName;
