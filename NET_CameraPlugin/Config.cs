@@ -125,9 +125,7 @@ namespace NET_CameraPlugin
             XmlElement  xmlRoot = null;
             XmlNode     xmlNode = null;
 
-            xmlRoot = null;
             string sTemp;
-            xmlNode = null;
 
             System.Exception except = null;
 
