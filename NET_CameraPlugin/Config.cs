@@ -73,7 +73,6 @@ namespace NET_CameraPlugin
         public void SaveToFile(string sFilename)
         {
             XmlTextWriter xmlWriter = null;
-            System.Exception except = null;
 
 			try
 			{
@@ -111,7 +110,7 @@ namespace NET_CameraPlugin
 				xmlWriter.Close();
 			}
 			catch( System.Exception e )
-			{ if( xmlWriter != null ) xmlWriter.Close(); except = e; throw except; }
+			{ if( xmlWriter != null ) xmlWriter.Close(); throw e; }
 
         }
 
@@ -126,8 +125,6 @@ namespace NET_CameraPlugin
             XmlNode     xmlNode = null;
 
             string sTemp;
-
-            System.Exception except = null;
 
             try
             {
@@ -157,7 +154,7 @@ namespace NET_CameraPlugin
             m_iSaveImages_Interval = StringToDecimal( xmlNode.SelectSingleNode("interval" ).InnerText );
             }
             catch( System.Exception e )
-            { except = e; throw except; }
+            { throw e; }
 
         }
 
