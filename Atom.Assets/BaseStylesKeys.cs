@@ -116,7 +116,7 @@ namespace Atom.Assets {
 		
 		private static ThemedResources s_resources =
 			new ThemedResources(new Uri("/Atom.Assets;component/Assets/BaseStyles.xaml", UriKind.Relative));
-        private static ThemedResources s_resources2 =
+        private static ThemedResources s_autoWLResources =
             new ThemedResources(new Uri("/AutoWL;component/Assets/Styles.xaml", UriKind.Relative));
 	}
 }
