@@ -230,7 +230,7 @@ namespace AutoWL
             _isp.CrystalProgressChanged += IspCrystalProgressChanged;
 
             _ispDevice = (FunctionDevice)_context.Device;
-            _ispCoeffs = IspUtility.FitPolynomialByValues(5, _ispDevice.Function, _ispDevice.Function.Values.First(), _ispDevice.Function.Values.Last(), 0, 0);
+            _ispCoeffs = IspUtility.FitPolynomialByValues(IspCalibrationSettings.Pow, _ispDevice.Function, _ispDevice.Function.Values.First(), _ispDevice.Function.Values.Last(), 0, 0);
 
             foreach (int crystalIndex in group)
                 IspCalibrateCrystal(crystalIndex, false);

@@ -477,7 +477,7 @@ namespace AutoWL
         public void CalibrateCrystalIsp(out double[] maxCoeffs, int crystalIndex, Function wlFunction, double minCoordOrValue, double maxCoordOrValue, double pixelsShift, bool byCoordsOrValues)
         {
             CurCrystalIndex = crystalIndex;
-            double[] cs = FitPolynomial(5, wlFunction, minCoordOrValue, maxCoordOrValue, -500.0, 0.0, byCoordsOrValues);
+            double[] cs = FitPolynomial(IspCalibrationSettings.Pow, wlFunction, minCoordOrValue, maxCoordOrValue, IspCalibrationSettings.GapPixels, 0.0, byCoordsOrValues);
             double[] cs2 = new double[cs.Length];
             Polynom.LinearTrans(cs2, cs, cs.Length - 1, 0.0, 1.0);
 
@@ -498,7 +498,7 @@ namespace AutoWL
                 return;
             }
 
-            CurCrystalProgessIncrement = 1;
+            CurCrystalProgessIncrement = IspCalibrationSettings.Search2DIncrement;
 
             ScanShiftScale2(out maxCoeffs, out corrMaximums, out corrShift, out min, out max, out shift, out scale, cs2, _calibrator.Context.StandardPeaks, _calibrator.Context.Crystals[crystalIndex], shift, -IspCalibrationSettings.Search2DShiftRange.HalfWidth, IspCalibrationSettings.Search2DShiftRange.HalfWidth, IspCalibrationSettings.Search2DShiftRange.Count, 0, scale - IspCalibrationSettings.Search2DScaleRange.HalfWidth, scale + IspCalibrationSettings.Search2DScaleRange.HalfWidth, IspCalibrationSettings.Search2DScaleRange.Count, scaleShiftRatio);
             if (_needStop)
@@ -517,7 +517,7 @@ namespace AutoWL
 
         private bool FirstIterationValidateCorrPeak(CorrelationPeak corrPeak)
         {
-            bool result = (corrPeak.SNR > 8.0) && (corrPeak.Width < 0.03);
+            bool result = (corrPeak.SNR > IspCalibrationSettings.SearchPeakMinSnr) && (corrPeak.Width < IspCalibrationSettings.SearchPeakMaxWidthScale);
             return result;
         }
 
@@ -578,12 +578,12 @@ namespace AutoWL
                 if (peakKeyValuePairs.Count >= 2)
                 {
                     scaleRange = IspCalibrationSettings.SearchPeakScalePrecisionRange;
-                    CurCrystalProgessIncrement = 5;
+                    CurCrystalProgessIncrement = IspCalibrationSettings.SearchPrecisionIncrement;
                 }
                 else
                 {
                     scaleRange = IspCalibrationSettings.SearchPeakScaleRoughRange;
-                    CurCrystalProgessIncrement = 1;
+                    CurCrystalProgessIncrement = IspCalibrationSettings.SearchRoughIncrement;
                 }
 
                 ScanShiftScale2(out localCoeffs, out corrMaximums, out corrShift, out min, out max, out shift, out scale, crystalCoeffs, _calibrator.Context.StandardPeaks, _calibrator.Context.Crystals[crystalIndex], 0, currentShift, 0.0, 1, 0, currentScale - scaleRange.HalfWidth, currentScale + scaleRange.HalfWidth, scaleRange.Count, 0.0);

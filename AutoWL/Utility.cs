@@ -302,7 +302,7 @@ namespace AutoWL
                 wl.SetInfo(info);
             }
             var crystal = crystals[0];
-            var points = ComputeCalibrationPoints(0.05, 6, standardPeaks, crystals, coeffs, pow, crystalPointsModes,
+            var points = ComputeCalibrationPoints(AutoWLConstants.WLPoints_ErrorStepPixels, AutoWLConstants.WLPoints_ErrorHalfCount, standardPeaks, crystals, coeffs, pow, crystalPointsModes,
                 oldPoints);
             var zeroShifts = crystals.Select(c => (double)c.StartPixel).ToArray();
             var shifts = ComputeShifts(crystals, coeffs, pow, true);
