@@ -428,7 +428,6 @@ namespace AutoWL
                 }
             }
 
-            var groupInfo = crystal.GroupInfo;
             if (hasBefore)
             {
                 result.SplineScanArea = CopySplineInfo(before);
@@ -657,7 +656,7 @@ namespace AutoWL
                 const int to = 200;
 
                 CorrelationUtility.Correlate(CorrelationMode.Peak9, cor,
-                    c1, c2, (double)ErrorStep, (double)to);
+                    c1, c2, ErrorStep, to);
                 var shift = frm + ErrorStep * Utility.ComputeMaxIndex(cor);
 
                 var merged = shift > 0 ?
@@ -732,15 +731,13 @@ namespace AutoWL
                     CoreUtility.TransformPeaks(result.Crystal.Peaks.Coords, result.Coeffs, 0.0),
                     result.Crystal.Peaks.Values, result.Crystal.Peaks.Flags), result.PixelSize);
             double numberOfswitchedPeaks = 0;
-            foreach (double yy in errorFunction.Left.Values)
+            foreach (double y in errorFunction.Left.Values)
             {
-                double y = yy;
                 numberOfswitchedPeaks += y;
             }
 
-            foreach (double yy in errorFunction.Right.Values)
+            foreach (double y in errorFunction.Right.Values)
             {
-                double y = yy;
                 numberOfswitchedPeaks += y;
             }
 
@@ -943,7 +940,7 @@ namespace AutoWL
                 }
 
                 var scanState = (SearchingAwCrystalState)_context.Result.CrystalContextCollection[crystalGlobalIndex].State;
-                scanState.Completed = ((1.0 * (i + 1)) / (double)c2Array.Length );
+                scanState.Completed = ((1.0 * (i + 1)) / c2Array.Length );
             }
 
 

@@ -649,7 +649,6 @@ namespace AutoWL
                 throw new ArgumentOutOfRangeException("crystalIndex");
             }
 
-            double range = rangeScale;
             maxCoeffs = initialCoeffs;
 
             double corrShift, min, max;
@@ -664,7 +663,7 @@ namespace AutoWL
 
                 int index = pow + 1;
 
-                ScanCN(out maxCoeffs, out corrMaximums, out corrShift, out min, out max, maxCoeffs, standardPeaks, crystals[crystalIndex], range * bigRange[pow], numPoints, index, correlationDeltaPixels);
+                ScanCN(out maxCoeffs, out corrMaximums, out corrShift, out min, out max, maxCoeffs, standardPeaks, crystals[crystalIndex], rangeScale * bigRange[pow], numPoints, index, correlationDeltaPixels);
                 OnSave1D(Path.Combine(_calibrator.CurLogDirectory, string.Format("iteration-{0:D2}-c{1}.jpg", iteration, index)), CreateShiftScaleXs(corrMaximums), corrMaximums);
             }
         }

@@ -876,9 +876,8 @@ namespace AutoWL
                 count = 0;
 
                 int index = 0;
-                foreach (double wl2 in peaks.Coords)
+                foreach (double wl in peaks.Coords)
                 {
-                    var wl = wl2;
                     if (leftWL <= wl && wl < rightWL)
                     {
                         tempCoords[count] = wl - leftWL;
