@@ -139,7 +139,7 @@ namespace AutoWL
             // are zero-padded. Example: three crystals with 4, 4 and 3 coefficients give a
             // 12-element array, and the third crystal's fourth slot stays 0.
             int elemetsNumber = results.Max(item => item.Coeffs.Length);
-            int pixelsNumber = elemetsNumber - 1;
+            int pow = elemetsNumber - 1;
             double[] coeffs = new double[results.Length * elemetsNumber];
 
             for (int i = 0; i < results.Length; i++)
@@ -163,7 +163,7 @@ namespace AutoWL
             // timestamps written out match the current states.
             UpdateWLInfo(Context);
             TWL_Net wl = Utility.CreateWL(Context.WLInfo, Context.StandardPeaks,
-                Context.Crystals, Context.Result.TwoRowShifts, coeffs, pixelsNumber, successCrystals, 
+                Context.Crystals, Context.Result.TwoRowShifts, coeffs, pow, successCrystals, 
                 Context.WLBackup.GetPoints());
 
             if (Context.Spectrum.Spe.Is2Row())
@@ -425,7 +425,7 @@ namespace AutoWL
                 }
                 else
                 {
-                    double graph = averageGaps[Context.Crystals[i].GlobalIndex];
+                    double averageGap = averageGaps[Context.Crystals[i].GlobalIndex];
                     CrystalGroupInfo currentGroupInfo = Context.Crystals[i].GroupInfo;
                     CrystalResult beforeResult = Context.GetBeforeValidResultInGroupByGlobalIndex(i);
                     CrystalResult afterResult = Context.GetAfterValidResultInGroupByGlobalIndex(i);
@@ -464,33 +464,33 @@ namespace AutoWL
                         }
                         else
                         {
-                            from = beforeResult.MaxLambda + graph;
-                            to = afterResult.MinLambda - graph;
+                            from = beforeResult.MaxLambda + averageGap;
+                            to = afterResult.MinLambda - averageGap;
                         }
 
-                        length = (to - from - (count - 1) * graph) / count;
+                        length = (to - from - (count - 1) * averageGap) / count;
                     }
                     else if (beforeResult == null)
                     {
                         // With only a following neighbour, the run is extrapolated backwards from
                         // it, and each crystal is as long as that neighbour.
                         length = afterResult.Length;
-                        from = afterResult.MinLambda - count * (length + graph);
-                        to = afterResult.MinLambda - graph;
+                        from = afterResult.MinLambda - count * (length + averageGap);
+                        to = afterResult.MinLambda - averageGap;
                     }
                     else
                     {
                         // With only a preceding neighbour, the run is extrapolated forwards using
                         // the preceding crystal's length.
                         length = beforeResult.Length;
-                        from = beforeResult.MaxLambda + graph;
-                        to = beforeResult.MaxLambda + count * (length + graph);
+                        from = beforeResult.MaxLambda + averageGap;
+                        to = beforeResult.MaxLambda + count * (length + averageGap);
                     }
 
                     for (int j = 0; j < count; j++)
                     {
                         Crystal crystal = Context.Crystals[startIndex + j];
-                        double begin = from + j * (length + graph);
+                        double begin = from + j * (length + averageGap);
 
                         // The coefficients are the start wavelength, the length divided by the
                         // pixel count, and 0, so every crystal in the run gets the same length per
@@ -537,9 +537,9 @@ namespace AutoWL
 
             for (int i = 0; i < Context.Crystals.Length; i++)
             {
-                Crystal c = Context.Crystals[i];
+                Crystal crystal = Context.Crystals[i];
                 Crystal unfilteredCrystal = Context.UnfilteredCrystals[i];
-                AwCrystalStateContext s = new AwCrystalStateContext(c, unfilteredCrystal);
+                AwCrystalStateContext stateContext = new AwCrystalStateContext(crystal, unfilteredCrystal);
                 AwCrystalState state = null;
                 TWL_Net.WLCrystal info = Context.WLInfo.Crystals[i];
                 // A stored result is current only if it was modified no earlier than the spectrum
@@ -556,21 +556,21 @@ namespace AutoWL
                 // count.
                 if (isAlreadyGoodSuccess)
                 {
-                    state = new AlreadySuccessAwCrystalState(s, true, CreateAlreadyComputedResult(i), 
+                    state = new AlreadySuccessAwCrystalState(stateContext, true, CreateAlreadyComputedResult(i), 
                         info.Elements, info.Modified, spectrumTime, isValid);
                 }
                 else if (isAlreadyBadSuccess)
                 {
-                    state = new AlreadyBadResultAwCrystalState(s, true, CreateAlreadyComputedResult(i), 
+                    state = new AlreadyBadResultAwCrystalState(stateContext, true, CreateAlreadyComputedResult(i), 
                         info.Elements, info.Modified, spectrumTime, isValid);
                 }
                 else
                 {
-                    state = CreateCrystaleState(s);
+                    state = CreateCrystaleState(stateContext);
                 }
 
-                s.State = state;
-                CrystalContextCollection.Add(s);
+                stateContext.State = state;
+                CrystalContextCollection.Add(stateContext);
             }
         }
     }
