@@ -96,15 +96,15 @@ namespace AutoWL
 
         private void Init(double[] coeffs, Crystal crystal)
         {
-            double lastPixel = 0;
+            double firstPixel = 0;
             // The two evaluated pixels are 0 and PixelsPerCrystal - 1. With 1024 pixels, MinLambda
             // comes from pixel 0 and MaxLambda from pixel 1023.
-            double firstPixel = lastPixel + crystal.GroupInfo.PixelsPerCrystal - 1;
+            double lastPixel = firstPixel + crystal.GroupInfo.PixelsPerCrystal - 1;
 
             Crystal = crystal;
             Coeffs = coeffs;
-            MinLambda = CoreUtility.Transform(lastPixel, coeffs);
-            MaxLambda = CoreUtility.Transform(firstPixel, coeffs);
+            MinLambda = CoreUtility.Transform(firstPixel, coeffs);
+            MaxLambda = CoreUtility.Transform(lastPixel, coeffs);
             Length = MaxLambda - MinLambda;
             PixelSize = Utility.ComputePixelSize(0, crystal.GroupInfo.PixelsPerCrystal, coeffs);
         }
