@@ -49,7 +49,7 @@ namespace AutoWL
         private WriteableBitmap _wbFor2D;
         private Bitmap _bitmapFor1D;
         private Bitmap _bitmapFor2D;
-        private Graphics _g;
+        private Graphics _graphics;
 
         private ScanStatus _status;
         private ScanStatus1D _status1D;
@@ -271,7 +271,7 @@ namespace AutoWL
                 return;
             }
 
-            _g.DrawLine(pen, (float)x1, (float)(_bitmapFor1D.Height - y1),
+            _graphics.DrawLine(pen, (float)x1, (float)(_bitmapFor1D.Height - y1),
                                           (float)x2, (float)(_bitmapFor1D.Height - y2));
         }
 
@@ -297,9 +297,9 @@ namespace AutoWL
                     _bitmapFor1D = new Bitmap(_wbFor1D.PixelWidth, _wbFor1D.PixelHeight, _wbFor1D.BackBufferStride, PixelFormat.Format32bppPArgb, _wbFor1D.BackBuffer);
                 }
 
-                if (_g != null) _g.Dispose();
-                _g = Graphics.FromImage(_bitmapFor1D);
-                _g.Clear(BackColor);
+                if (_graphics != null) _graphics.Dispose();
+                _graphics = Graphics.FromImage(_bitmapFor1D);
+                _graphics.Clear(BackColor);
                 _image.Source = _wbFor1D;
             }
             else if (_status2D != null)
@@ -310,9 +310,9 @@ namespace AutoWL
                     _bitmapFor2D = new Bitmap(_wbFor2D.PixelWidth, _wbFor2D.PixelHeight, _wbFor2D.BackBufferStride, PixelFormat.Format32bppPArgb, _wbFor2D.BackBuffer);
                 }
 
-                if (_g != null) _g.Dispose();
-                _g = Graphics.FromImage(_bitmapFor2D);
-                _g.Clear(BackColor);
+                if (_graphics != null) _graphics.Dispose();
+                _graphics = Graphics.FromImage(_bitmapFor2D);
+                _graphics.Clear(BackColor);
                 _image.Source = _wbFor2D;
             }
 
@@ -321,7 +321,7 @@ namespace AutoWL
                 if (double.IsNaN(_status1D.RoughMedian))
                 {
                     using (Font font = new Font("Arial", 30.0f))
-                        _g.DrawString("median", font, SysDraw.Brushes.White, new System.Drawing.Point(20, 20));
+                        _graphics.DrawString("median", font, SysDraw.Brushes.White, new System.Drawing.Point(20, 20));
                 }
                 else
                 {
@@ -368,18 +368,18 @@ namespace AutoWL
             if (width != bmp.Width || height != bmp.Height)
                 throw new Exception("Bitmap size and size of calibration status data are not match.");
 
-            using (BitmapDecorator bd = new BitmapDecorator(bmp))
+            using (BitmapDecorator decorator = new BitmapDecorator(bmp))
             {
                 double length = max - min;
                 for (int y = 0; y < height; y++)
                 {
                     for (int x = 0; x < width; x++)
                     {
-                        int im = length == 0 ? 0 : (int)(255 * (data[x, y] - min) / length);
-                        if (im > 255)
-                            im = 255;
+                        int paletteIndex = length == 0 ? 0 : (int)(255 * (data[x, y] - min) / length);
+                        if (paletteIndex > 255)
+                            paletteIndex = 255;
 
-                        bd.SetPixel(x, y, PaletteColors[im]);
+                        decorator.SetPixel(x, y, PaletteColors[paletteIndex]);
                     }
                 }
             }
@@ -397,24 +397,24 @@ namespace AutoWL
             result.Lock();
 
             double length = max - min;
-            int im;
+            int paletteIndex;
             SysDraw.Color paletteColor;
 
-            int* pc = (int*)result.BackBuffer.ToPointer();
+            int* pixel = (int*)result.BackBuffer.ToPointer();
             int x, y;
 
 
-            for (x = 0; x < height; x++)
+            for (y = 0; y < height; y++)
             {
-                for (y = 0; y < width; y++)
+                for (x = 0; x < width; x++)
                 {
-                    im = length == 0 ? 0 : (int)(255 * (data[y, x] - min) / length);
-                    if (im > 255)
-                        im = 255;
+                    paletteIndex = length == 0 ? 0 : (int)(255 * (data[x, y] - min) / length);
+                    if (paletteIndex > 255)
+                        paletteIndex = 255;
 
-                    paletteColor = PaletteColors[im];
-                    *pc = (unchecked((int)0xFF000000)) + (paletteColor.R << 16) + (paletteColor.G << 8) + (paletteColor.B);
-                    pc++;
+                    paletteColor = PaletteColors[paletteIndex];
+                    *pixel = (unchecked((int)0xFF000000)) + (paletteColor.R << 16) + (paletteColor.G << 8) + (paletteColor.B);
+                    pixel++;
                 }
             }
 
