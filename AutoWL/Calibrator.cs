@@ -143,15 +143,15 @@ namespace AutoWL
 
         public void IspStopCrystalCalibration(int crystalIndex)
         {
-            var cs = _context.Result.CrystalContextCollection[crystalIndex];
-            cs.State = new CanceledAwCrystalState(cs);
+            var crystalState = _context.Result.CrystalContextCollection[crystalIndex];
+            crystalState.State = new CanceledAwCrystalState(crystalState);
         }
         public void IspSuccessCrystal(int crystalIndex, double[] coeffs)
         {
             var crystal = _context.Crystals[crystalIndex];
-            var cs = _context.Result.CrystalContextCollection[crystalIndex];
+            var crystalState = _context.Result.CrystalContextCollection[crystalIndex];
             var result = new CrystalResult(coeffs, crystal);
-            cs.State = new SuccessAwCrystalState(cs, result, null, null);
+            crystalState.State = new SuccessAwCrystalState(crystalState, result, null, null);
         }
         public void IspNotFoundCrystal(int crystalIndex)
         {
@@ -174,12 +174,12 @@ namespace AutoWL
             double[] coeffs = null;
             if (crystalIndex < 1)
             {
-                var c = IspUtility.Coeffs[0];
+                var roughCoeffs = IspUtility.Coeffs[0];
                 double[,] result;
                 double maximum;
                 double minCorrelationWl;
                 double maxCorrelationWl;
-                _isp.CalibrateFirstCrystal(out coeffs, out result, out maximum, out minCorrelationWl, out maxCorrelationWl, crystalIndex, c);
+                _isp.CalibrateFirstCrystal(out coeffs, out result, out maximum, out minCorrelationWl, out maxCorrelationWl, crystalIndex, roughCoeffs);
             }
             else
             {
@@ -192,12 +192,12 @@ namespace AutoWL
                 {
                     var successState = (SuccessAwCrystalState)prevCrystalState.State;
                     var prevCoeffs = successState.Result.Coeffs;
-                    double b = double.NaN;
-                    double e = double.NaN;
+                    double begin = double.NaN;
+                    double end = double.NaN;
 
                     if (byCoordsOrValues)
                     {
-                        IspUtility.ComputeRange(out b, out e,
+                        IspUtility.ComputeRange(out begin, out end,
                             _ispDevice.Function, _ispCoeffs,
                             crystal.GroupInfo.PixelsPerCrystal,
                             Utility.ComputePolynomDy(prevCoeffs, crystal.GroupInfo.PixelsPerCrystal));
@@ -207,12 +207,12 @@ namespace AutoWL
                         var x1 = CoreUtility.Transform(0.0, prevCoeffs);
                         var x2 = CoreUtility.Transform(crystal.GroupInfo.PixelsPerCrystal - 1, prevCoeffs);
 
-                        b = IspUtility.GetNextCrystalValueFrom(x1, x2);
-                        e = IspUtility.GetNextCrystalValueTo(x1, x2);
+                        begin = IspUtility.GetNextCrystalValueFrom(x1, x2);
+                        end = IspUtility.GetNextCrystalValueTo(x1, x2);
                     }
 
                     _isp.CalibrateCrystalIsp(out coeffs, crystalIndex, _ispDevice.Function,
-                        b, e, 0, byCoordsOrValues);
+                        begin, end, 0, byCoordsOrValues);
                 }
             }
 
@@ -465,9 +465,9 @@ namespace AutoWL
 
             if (isFirstIteration)
             {
-                var newc = Utility.ReorderCrystalGroupForCalibration(group);
+                var reorderedCrystals = Utility.ReorderCrystalGroupForCalibration(group);
                 twoSplineCrystals = new List<List<Crystal>>();
-                twoSplineCrystals.Add(new List<Crystal>(newc));
+                twoSplineCrystals.Add(new List<Crystal>(reorderedCrystals));
             }
             else
             {
@@ -478,13 +478,13 @@ namespace AutoWL
             {
                 foreach (var crystal in twoSplineWindow)
                 {
-                    var crs = _context.Result.CrystalContextCollection[crystal.GlobalIndex];
+                    var crystalState = _context.Result.CrystalContextCollection[crystal.GlobalIndex];
                     if (_stopMode == StopMode.ForAll)
                     {
-                        crs.State = new CanceledAwCrystalState(crs);
+                        crystalState.State = new CanceledAwCrystalState(crystalState);
                         continue;
                     }
-                    if (crs.State is UnstartedAwCrystalState)
+                    if (crystalState.State is UnstartedAwCrystalState)
                     {
                         _curLogDirectory = PrepareAndGetCrystalDir(crystal.GlobalIndex);
                         CalibrateCrystal(crystal.GlobalIndex);
@@ -582,7 +582,7 @@ namespace AutoWL
         {
             var x = new List<double>();
             var y = new List<double>();
-            var f = new List<CrystalPeakFlags>();
+            var flags = new List<CrystalPeakFlags>();
 
             var minPixels = firstCrystalShift + firstCrystal.Peaks.Coords.First();
             var maxPixels = firstCrystalShift + firstCrystal.Peaks.Coords.Last();
@@ -593,7 +593,7 @@ namespace AutoWL
                 {
                     x.Add(pixels);
                     y.Add(secondCrystal.Peaks.Values[i]);
-                    f.Add(secondCrystal.Peaks.Flags[i]);
+                    flags.Add(secondCrystal.Peaks.Flags[i]);
                 }
             }
 
@@ -623,7 +623,7 @@ namespace AutoWL
 
             x.AddRange(firstCrystal.Peaks.Coords.Select(item => item + firstCrystalShift));
             y.AddRange(firstCrystal.Peaks.Values);
-            f.AddRange(firstFlags);
+            flags.AddRange(firstFlags);
 
             for (int i = 0; i < secondCrystal.Peaks.Length; i++)
             {
@@ -632,13 +632,13 @@ namespace AutoWL
                 {
                     x.Add(pixels);
                     y.Add(secondCrystal.Peaks.Values[i]);
-                    f.Add(secondCrystal.Peaks.Flags[i]);
+                    flags.Add(secondCrystal.Peaks.Flags[i]);
                 }
             }
 
-            var peaks = new CrystalPeaks(x.ToArray(), y.ToArray(), f.ToArray());
-            var r = new Crystal(firstCrystal.GroupIndex, firstCrystal.GroupInfo, peaks, firstCrystal.GlobalIndex, firstCrystal.LocalIndex, firstCrystal.StartPixel);
-            return r;
+            var peaks = new CrystalPeaks(x.ToArray(), y.ToArray(), flags.ToArray());
+            var result = new Crystal(firstCrystal.GroupIndex, firstCrystal.GroupInfo, peaks, firstCrystal.GlobalIndex, firstCrystal.LocalIndex, firstCrystal.StartPixel);
+            return result;
         }
 
         private ScanResult2D ScanCrystal(int crystalGlobalIndex)
@@ -649,15 +649,15 @@ namespace AutoWL
             {
                 var crystal1 = _context.TwoRowCrystals1[crystalGlobalIndex];
                 var crystal2 = _context.TwoRowCrystals2[crystalGlobalIndex];
-                var cor = new double[4000];
-                var c1 = crystal1.Peaks.Coords;
-                var c2 = crystal2.Peaks.Coords;
-                const int frm = -200;
+                var correlation = new double[4000];
+                var coords1 = crystal1.Peaks.Coords;
+                var coords2 = crystal2.Peaks.Coords;
+                const int from = -200;
                 const int to = 200;
 
-                CorrelationUtility.Correlate(CorrelationMode.Peak9, cor,
-                    c1, c2, ErrorStep, to);
-                var shift = frm + ErrorStep * Utility.ComputeMaxIndex(cor);
+                CorrelationUtility.Correlate(CorrelationMode.Peak9, correlation,
+                    coords1, coords2, ErrorStep, to);
+                var shift = from + ErrorStep * Utility.ComputeMaxIndex(correlation);
 
                 var merged = shift > 0 ?
                         MergeCrystals(crystal1, crystal2, 0, shift, ErrorStep)
@@ -835,12 +835,12 @@ namespace AutoWL
 
             var dc2 = c2HalfWidth / c2HalfCount;
 
-            int number2 = 0;
-            c2Array[number2++] = c2;
+            int index = 0;
+            c2Array[index++] = c2;
             for (int j = 0; j < c2HalfCount; j++)
             {
-                c2Array[number2++] = c2 - dc2 * (j + 1);
-                c2Array[number2++] = c2 + dc2 * (j + 1);
+                c2Array[index++] = c2 - dc2 * (j + 1);
+                c2Array[index++] = c2 + dc2 * (j + 1);
             }
             return c2Array;
         }
@@ -855,7 +855,7 @@ namespace AutoWL
 
 
             ScanResult1D scanResult = null;
-            int number = 0;
+            int peakScansNumber = 0;
             var c2 = maximumSpline == null ? 0.0 : maximumSpline.Value.C2;
             var c2Array = CreateC2Array(c2, _context.Settings.First1DIterationHalfWidthC2,
                 _context.Settings.First1DIterationHalfCountC2);
@@ -908,7 +908,7 @@ namespace AutoWL
                     }
 
                     precisionIterationHasDataInWindow = true;
-                    number++;
+                    peakScansNumber++;
 
                     var isMedianDirty = false;
 
@@ -948,10 +948,10 @@ namespace AutoWL
             FlexScanArea? result = null;
             if (maximumSpline != null)
             {
-                var ms = maximumSpline.Value;
-                result = new FlexScanArea(ms.C1, ms.C2,
+                var spline = maximumSpline.Value;
+                result = new FlexScanArea(spline.C1, spline.C2,
                     ComputeRoughC1C2Ratio(crystal.GroupInfo.PixelsPerCrystal,
-                    ms.C1, ms.C2));
+                    spline.C1, spline.C2));
             }
 
             return result;
@@ -976,15 +976,15 @@ namespace AutoWL
         private string PrepareAndGetCrystalDir(int crystalIndex)
         {
             System.IO.DirectoryInfo info;
-            string str = string.Format("crystal_{0:D4}", (object)crystalIndex);
-            str = System.IO.Path.Combine(this._context.LogDirectory, str);
-            if (!System.IO.Directory.Exists(str))
+            string path = string.Format("crystal_{0:D4}", (object)crystalIndex);
+            path = System.IO.Path.Combine(this._context.LogDirectory, path);
+            if (!System.IO.Directory.Exists(path))
             {
-                info = System.IO.Directory.CreateDirectory(str);
+                info = System.IO.Directory.CreateDirectory(path);
             }
             else
             {
-                info = new System.IO.DirectoryInfo(str);
+                info = new System.IO.DirectoryInfo(path);
             }
 
             return info.FullName;
