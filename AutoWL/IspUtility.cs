@@ -390,9 +390,9 @@ namespace AutoWL
             midValue /= values.Length;
             midValue = minValue; //OK - исследовал
 
-            int a = Math.Min(maxIndex, (values.Length - 1) - maxIndex); //разность в значениях упоминалась в статье
-            int from = maxIndex - a;
-            int to = maxIndex + a;
+            int halfWidth = Math.Min(maxIndex, (values.Length - 1) - maxIndex); //разность в значениях упоминалась в статье
+            int from = maxIndex - halfWidth;
+            int to = maxIndex + halfWidth;
 
             int indexFrom = from;
             int indexTo = to;
@@ -477,9 +477,9 @@ namespace AutoWL
         public void CalibrateCrystalIsp(out double[] maxCoeffs, int crystalIndex, Function wlFunction, double minCoordOrValue, double maxCoordOrValue, double pixelsShift, bool byCoordsOrValues)
         {
             CurCrystalIndex = crystalIndex;
-            double[] cs = FitPolynomial(IspCalibrationSettings.Pow, wlFunction, minCoordOrValue, maxCoordOrValue, IspCalibrationSettings.GapPixels, 0.0, byCoordsOrValues);
-            double[] cs2 = new double[cs.Length];
-            Polynom.LinearTrans(cs2, cs, cs.Length - 1, 0.0, 1.0);
+            double[] fittedCoeffs = FitPolynomial(IspCalibrationSettings.Pow, wlFunction, minCoordOrValue, maxCoordOrValue, IspCalibrationSettings.GapPixels, 0.0, byCoordsOrValues);
+            double[] crystalCoeffs = new double[fittedCoeffs.Length];
+            Polynom.LinearTrans(crystalCoeffs, fittedCoeffs, fittedCoeffs.Length - 1, 0.0, 1.0);
 
             CurCrystalProgessLength = IspCalibrationSettings.SearchPeakShiftRange.Count * IspCalibrationSettings.SearchPeakScaleRoughRange.Count + IspCalibrationSettings.Search2DShiftRange.Count * IspCalibrationSettings.Search2DScaleRange.Count;
             CurCrystalProgessCompleted = 0;
@@ -491,7 +491,7 @@ namespace AutoWL
             double scaleShiftRatio;
             double min;
             double max;
-            bool success = FirstIterationScan(out maxCoeffs, out shift, out scale, out scaleShiftRatio, crystalIndex, cs2);
+            bool success = FirstIterationScan(out maxCoeffs, out shift, out scale, out scaleShiftRatio, crystalIndex, crystalCoeffs);
             if (!success)
             {
                 _calibrator.IspNotFoundCrystal(crystalIndex);
@@ -500,7 +500,7 @@ namespace AutoWL
 
             CurCrystalProgessIncrement = IspCalibrationSettings.Search2DIncrement;
 
-            ScanShiftScale2(out maxCoeffs, out corrMaximums, out corrShift, out min, out max, out shift, out scale, cs2, _calibrator.Context.StandardPeaks, _calibrator.Context.Crystals[crystalIndex], shift, -IspCalibrationSettings.Search2DShiftRange.HalfWidth, IspCalibrationSettings.Search2DShiftRange.HalfWidth, IspCalibrationSettings.Search2DShiftRange.Count, 0, scale - IspCalibrationSettings.Search2DScaleRange.HalfWidth, scale + IspCalibrationSettings.Search2DScaleRange.HalfWidth, IspCalibrationSettings.Search2DScaleRange.Count, scaleShiftRatio);
+            ScanShiftScale2(out maxCoeffs, out corrMaximums, out corrShift, out min, out max, out shift, out scale, crystalCoeffs, _calibrator.Context.StandardPeaks, _calibrator.Context.Crystals[crystalIndex], shift, -IspCalibrationSettings.Search2DShiftRange.HalfWidth, IspCalibrationSettings.Search2DShiftRange.HalfWidth, IspCalibrationSettings.Search2DShiftRange.Count, 0, scale - IspCalibrationSettings.Search2DScaleRange.HalfWidth, scale + IspCalibrationSettings.Search2DScaleRange.HalfWidth, IspCalibrationSettings.Search2DScaleRange.Count, scaleShiftRatio);
             if (_needStop)
             {
                 return;
@@ -803,7 +803,7 @@ namespace AutoWL
 
             double peakPow2 = pow2Range.Center;
 
-            double localC0;
+            double localMax;
 
             double[] localCoeffs = coeffs.ToArray();
 
@@ -818,14 +818,14 @@ namespace AutoWL
             double lastPeak2Center = double.MinValue;
             for (int i1 = 0; i1 < pow1Range.Count; i1++)
             {
-                int r1c = centerIndex - i1;
-                if (r1c < 0)
+                int pow1Index = centerIndex - i1;
+                if (pow1Index < 0)
                 {
-                    r1c = i1;
+                    pow1Index = i1;
                 }
 
-                currentPow1 = scr1[r1c];
-                if (Math.Abs(r1c - centerIndex) == 1)
+                currentPow1 = scr1[pow1Index];
+                if (Math.Abs(pow1Index - centerIndex) == 1)
                 {
                     scr2.Move(lastPeak2Center);
                 }
@@ -834,7 +834,7 @@ namespace AutoWL
                     scr2.Move(peakPow2);
                 }
 
-                localC0 = double.MinValue;
+                localMax = double.MinValue;
                 for (int i2 = 0; i2 < pow2Range.Count; i2++)
                 {
                     if (_needStop)
@@ -851,7 +851,7 @@ namespace AutoWL
                     double pixelSize = Utility.ComputePixelSize(0, crystal.GroupInfo.PixelsPerCrystal, coeffs);
                     Correlate(out currentMax, out corrShift, standardPeaks, sparsePeaks, 0.5 * pixelSize);
 
-                    corrMaximums[r1c, i2] = currentMax;
+                    corrMaximums[pow1Index, i2] = currentMax;
 
                     if (min > currentMax)
                     {
@@ -869,12 +869,12 @@ namespace AutoWL
                         maxPow2 = currentPow2;
                     }
 
-                    if (localC0 < currentMax)
+                    if (localMax < currentMax)
                     {
-                        localC0 = currentMax;
+                        localMax = currentMax;
                         peakPow2 = currentPow2;
 
-                        if (r1c == centerIndex)
+                        if (pow1Index == centerIndex)
                         {
                             lastPeak2Center = currentPow2;
                         }
