@@ -154,11 +154,11 @@ namespace AutoWL
                             {
                                 subCalibrationResult.BestIterationResultIndices[groupIndex] = elementIndex;
 
-                                double specifyC0ShiftInPixels;
-                                double specifyC0ShiftInPixels_ShiftInElements = 0.0;
-                                var specifyC1Curve = SpecifyC0(
-                                    out specifyC0ShiftInPixels, 
-                                    out specifyC0ShiftInPixels_ShiftInElements,
+                                double specifyC0Shift;
+                                double specifyC0ShiftInPixels = 0.0;
+                                var specifyC0Curve = SpecifyC0(
+                                    out specifyC0Shift, 
+                                    out specifyC0ShiftInPixels,
                                     crystalIndices,
                                     groupIndex,
                                     maxShiftScaleShift,
@@ -167,10 +167,10 @@ namespace AutoWL
                                 if (_settings.Log)
                                 {
                                     string shiftScale1DChartFilename = Path.Combine(_logDirectory, String.Format("{0:D3}_c0_group_{1}.bmp", currentElement, groupIndex));
-                                    OnSaveChart1D(shiftScale1DChartFilename, specifyC1Curve.Coords, specifyC1Curve.Values, String.Format("Уточнение сдвига C0. Максимум при {0}.", specifyC0ShiftInPixels_ShiftInElements), "Сдвиг C0 в диодах", "Корреляционное значение");
+                                    OnSaveChart1D(shiftScale1DChartFilename, specifyC0Curve.Coords, specifyC0Curve.Values, String.Format("Уточнение сдвига C0. Максимум при {0}.", specifyC0ShiftInPixels), "Сдвиг C0 в диодах", "Корреляционное значение");
                                 }
 
-                                TransformCoeffsForGroup(crystalIndices, maxShiftScaleShift, maxShiftScaleScale, specifyC0ShiftInPixels);
+                                TransformCoeffsForGroup(crystalIndices, maxShiftScaleShift, maxShiftScaleScale, specifyC0Shift);
                             }
                             
                             elemAndGroupIsDone[groupIndex] = true;
@@ -181,19 +181,19 @@ namespace AutoWL
                     // if it is last element and last group and we need to stop
                     if (groupIndex == _crystalsByGroup.Length - 1)
                     {
-                        bool any = false;
-                        bool @false = false;
-                        foreach (bool f in elemAndGroupIsDone)
+                        bool anyDone = false;
+                        bool anyNotDone = false;
+                        foreach (bool isDone in elemAndGroupIsDone)
                         {
-                            if (f) any = true;
-                            else @false = true;
+                            if (isDone) anyDone = true;
+                            else anyNotDone = true;
                         }
 
                         if (elementIndex == _settings.Elements.Length - 1) // if is last element
                         {
-                            if (any)
+                            if (anyDone)
                             {
-                                if (@false) // if not every group is ok
+                                if (anyNotDone) // if not every group is ok
                                     subCalibrationResult.Code = SubCalibrationResult.ResultCode.SuccessForSomeCrystals;
                                 else
                                     subCalibrationResult.Code = SubCalibrationResult.ResultCode.Success;
@@ -207,7 +207,7 @@ namespace AutoWL
                         {
                             if (_settings.AutoStop)
                             {
-                                if (any && !@false) // is every crystal group is OK
+                                if (anyDone && !anyNotDone) // is every crystal group is OK
                                 {
                                     subCalibrationResult.Code = SubCalibrationResult.ResultCode.Success;
                                     
@@ -233,26 +233,26 @@ namespace AutoWL
         {
             double[] buffer = new double[_numCoeffs];
 
-            fixed (double* bf = buffer)
+            fixed (double* pBuffer = buffer)
             {
                 for (int k = 0; k < crystalIndices.Length; k++)
                 {
                     int index = crystalIndices[k];
-                    double* p1spec = _spe.GetWLCoeffs(index);
+                    double* pSpeCoeffs = _spe.GetWLCoeffs(index);
 
-                    Polynom.LinearTrans(bf, p1spec, _pow, shift, scale);
+                    Polynom.LinearTrans(pBuffer, pSpeCoeffs, _pow, shift, scale);
 
-                    *bf = *bf + c0Shift;
+                    *pBuffer = *pBuffer + c0Shift;
 
-                    double* p1 = bf;
-                    double* p2 = p1spec;
+                    double* pFrom = pBuffer;
+                    double* pTo = pSpeCoeffs;
 
                     for (int i = 0; i <= _pow; i++)
                     {
-                        *p2 = *p1;
+                        *pTo = *pFrom;
 
-                        p2++;
-                        p1++;
+                        pTo++;
+                        pFrom++;
                     }
                 }
             }
@@ -319,8 +319,8 @@ namespace AutoWL
 
         private Function SpecifyC0(out double c0Shift, out double c0ShiftInPixels, int[] groupIndices, int groupIndex, double shift, double scale)
         {
-            int num = (int)(_settings.SpecifyC0HalfWidthPixels / _settings.SpecifyC0DeltaPixels);
-            double[] shiftValues = new double[num * 2 + 1];
+            int halfCount = (int)(_settings.SpecifyC0HalfWidthPixels / _settings.SpecifyC0DeltaPixels);
+            double[] shiftValues = new double[halfCount * 2 + 1];
             double[] correlationValues = new double[shiftValues.Length];
 
             double pixelSize;
@@ -335,7 +335,7 @@ namespace AutoWL
 
             for (int index = 0; index < shiftValues.Length; index++)
             {
-                mul = _settings.SpecifyC0DeltaPixels * (index - num);
+                mul = _settings.SpecifyC0DeltaPixels * (index - halfCount);
                 double factor = mul * pixelSize;
 
                 for (int coordsIndex = 0; coordsIndex < samplePeaks.Length; coordsIndex++)
