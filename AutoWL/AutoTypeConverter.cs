@@ -289,8 +289,8 @@ namespace AutoWL
             // The property type's registered converter parses the part with the caller's context
             // and culture, so number formats follow that culture.
             TypeConverter converter = TypeDescriptor.GetConverter(property.PropertyType);
-            object obj = converter.ConvertFromString(context, culture, text);
-            property.SetValue(instance, obj, null);
+            object value = converter.ConvertFromString(context, culture, text);
+            property.SetValue(instance, value, null);
         }
 
         private static string GetStringFromProperty(ITypeDescriptorContext context,

@@ -21,7 +21,7 @@ namespace AutoWL
 		/// </summary>
 		private void OnStatePropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
 		{
-			var h = StatePropertyChanged; if (h != null) h(sender, e);
+			var handler = StatePropertyChanged; if (handler != null) handler(sender, e);
 		}
 
 		/// <summary>

@@ -374,10 +374,10 @@ namespace AutoWL
                         shift += (f1 - f0) / (0.5 * (w1 + w0));
                     }
                     shifts[i] = shift;
-                    int l = (firstPixelIsZero ? 0 : crystal.StartPixel) + crystal.GroupInfo.PixelsPerCrystal - 1;
-                    int su0 = l - 1;
-                    f0 = CoreUtility.Transform(l, pCoeff, pow + 1);
-                    w0 = f0 - CoreUtility.Transform(su0, pCoeff, pow + 1);
+                    int lastPixel = (firstPixelIsZero ? 0 : crystal.StartPixel) + crystal.GroupInfo.PixelsPerCrystal - 1;
+                    int beforeLastPixel = lastPixel - 1;
+                    f0 = CoreUtility.Transform(lastPixel, pCoeff, pow + 1);
+                    w0 = f0 - CoreUtility.Transform(beforeLastPixel, pCoeff, pow + 1);
 
                     pCoeff += pow + 1;
                 }
