@@ -31,19 +31,19 @@ namespace AutoWL
 
 		public CorrelationAnalysisResult Correlate(int element)
 		{
-			TLineCollection set = _middleMan.MND_GetLinesCollectionForCorrelationAnalysis(element);
+			TLineCollection lines = _middleMan.MND_GetLinesCollectionForCorrelationAnalysis(element);
 
-			if (null == set || set.Count == 0)
+			if (null == lines || lines.Count == 0)
 			{
 				throw new InvalidOperationException();
 			}
 
-			int count = set.Count;
+			int count = lines.Count;
 			double[] wl = new double[count];
 			int j;
 			for (j = 0; j < count; j++)
 			{
-				wl[j] = set[j].WL;
+				wl[j] = lines[j].WL;
 			}
 
 			int[] nonFilteredIndexes = new int[_spe.NumLines];
@@ -53,12 +53,12 @@ namespace AutoWL
 				nonFilteredIndexes[i] = i;
 			}
 
-			double k1;
-			Peaks nonFilteredSamplePeaks = Utility.TransformCrystalGroup(out k1, nonFilteredIndexes, _crystals, _spe, 0, 1);
+			double pixelSize;
+			Peaks nonFilteredSamplePeaks = Utility.TransformCrystalGroup(out pixelSize, nonFilteredIndexes, _crystals, _spe, 0, 1);
 
 			CorrelationAnalysisResult result = new CorrelationAnalysisResult(CorrelationResultLength, CorrelationResultFrom, CorrelationResultTo, CorrelationResultDelta);
 
-			double delta = k1 * CorrelationResultDelta;
+			double delta = pixelSize * CorrelationResultDelta;
 			double shift = 0.5 * CorrelationResultLength * delta;
 			CorrelationUtility.Correlate(CorrelationMode.Peak9, result.Values, wl, nonFilteredSamplePeaks.Coords, delta, shift);
 			return result;
