@@ -191,9 +191,9 @@ namespace AutoWL
                     PropertyInfo propertyInfo = properties[i];
                     string separator = PropertySeparators[i];
                     int separtorIndex = stringValue.IndexOf(separator);
-                    string str = stringValue.Substring(0, separtorIndex).Trim();
+                    string text = stringValue.Substring(0, separtorIndex).Trim();
                     stringValue = stringValue.Remove(0, separtorIndex + separator.Length);
-                    SetPropertyFromString(context, culture, instance, propertyInfo, str);
+                    SetPropertyFromString(context, culture, instance, propertyInfo, text);
                 }
                 SetPropertyFromString(context, culture, instance, properties[properties.Length - 1], stringValue);
 
